@@ -1,0 +1,11 @@
+namespace PelneNo.Components {
+    /// <summary>
+    /// How imported data is merged into existing data.
+    /// </summary>
+    public enum RevizeMergeMode
+    {
+        Aditive,
+        Update,
+        Overwrite
+    }
+}
