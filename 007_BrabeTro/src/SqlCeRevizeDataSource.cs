@@ -213,8 +213,8 @@ namespace BrabeTro
                 conn.Close();
             if (file != dbFile)
             {
-                FileStream f = new FileStream(dbFile.ToLower(), FileMode.Open, FileAccess.Read);
-                FileStream ftmp = new FileStream(tmp.ToLower(), FileMode.Open, FileAccess.Write);
+                FileStream f = new FileStream(dbFile, FileMode.Open, FileAccess.Read);
+                FileStream ftmp = new FileStream(tmp, FileMode.Open, FileAccess.Write);
                 if(ftmp==null)
                     throw new IOException("Nelze vytvorit docasny soubor");
                 // The backup file starts with the 10-byte ASCII version stamp, followed by the raw
@@ -244,7 +244,7 @@ namespace BrabeTro
                 f.Dispose();
                 try
                 {
-                    LzmaAlone.zabal(tmp, file);
+                    new LzmaAlone().zabal(tmp, file);
                 }
                 catch (Exception err)
                 {
@@ -279,14 +279,14 @@ namespace BrabeTro
             {
                 try
                 {
-                    LzmaAlone.rozbal(file, tmp);
+                    new LzmaAlone().rozbal(file, tmp);
                 }
                 catch (Exception err)
                 {
                     throw new Exception("Chyba dekomprimace", err);
                 }
                 byte[] b = new byte[10];
-                FileStream ftmp = new FileStream(tmp.ToLower(), FileMode.Open, FileAccess.Read);
+                FileStream ftmp = new FileStream(tmp, FileMode.Open, FileAccess.Read);
                 ftmp.Read(b, 0, 10);
                 // The first 10 bytes of the unpacked file must equal the current version stamp
                 // byte for byte, including the padding spaces. Otherwise the database file is left
@@ -303,7 +303,7 @@ namespace BrabeTro
                 }
                 // FileMode.Create truncates the existing database, so this runs only after the
                 // version check has passed.
-                FileStream f = new FileStream(dbFile.ToLower(), FileMode.Create, FileAccess.Write);
+                FileStream f = new FileStream(dbFile, FileMode.Create, FileAccess.Write);
                 byte[] buff = new byte[1024];
                 Int64 l = Convert.ToInt64(ftmp.Length);
                 int pos;

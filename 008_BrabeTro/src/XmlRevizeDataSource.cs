@@ -97,7 +97,7 @@ namespace BrabeTro
                 RestoreFile(zipFile, temp);
                 try
                 {
-                    SevenZip.LzmaAlone.rozbal(temp, temp2);
+                    new SevenZip.LzmaAlone().rozbal(temp, temp2);
                 }
                 catch (Exception exc) { throw new Exception("Soubor nelze rozbalit", exc); }
                 RozdelFile(temp2);
@@ -176,7 +176,7 @@ namespace BrabeTro
             FileStream fstream = new FileStream(fln, FileMode.Open, FileAccess.Read);
             while (fstream.Position < fstream.Length)
             {
-                while ((fstream.ReadByte() != '[') | fstream.Position >= fstream.Length)
+                while ((fstream.ReadByte() != '[') && fstream.Position < fstream.Length)
                 ;
 
                 var velikost = "";
@@ -184,13 +184,13 @@ namespace BrabeTro
                 byte b = 0;
                 if (fstream.ReadByte() == '|')
                 {
-                    while ((b != '|') | fstream.Position >= fstream.Length)
+                    while ((b != '|') && fstream.Position < fstream.Length)
                     {
                         b = (byte)fstream.ReadByte();
                         if (b != '|') { velikost += (char)b; }
                     }
                     b = 0;
-                    while ((b != '|') | fstream.Position >= fstream.Length)
+                    while ((b != '|') && fstream.Position < fstream.Length)
                     {
                         b = (byte)fstream.ReadByte();
                         if (b != '|') { nazev +=  (char)b; }
@@ -270,7 +270,7 @@ namespace BrabeTro
             temp3 = _temp + "$revize.s3";
             if (createFiles(temp))
             {
-                SevenZip.LzmaAlone.zabal(temp, temp2);
+                new SevenZip.LzmaAlone().zabal(temp, temp2);
                 ChangeFile(temp2, temp3);
                 if (File.Exists(zipFile)) { File.Delete(zipFile); }
                 File.Move(temp3, zipFile);
@@ -316,7 +316,7 @@ namespace BrabeTro
             if (first && File.Exists(f2name)) File.Delete(f2name);
             FileInfo finfo = new FileInfo(f1name);
 
-            FileStream finp = new FileStream(f1name.ToLower(), FileMode.Open, FileAccess.Read);
+            FileStream finp = new FileStream(f1name, FileMode.Open, FileAccess.Read);
 
             string txt = "[|" + finp.Length.ToString() + "|" +finfo.Name.ToLower() + "|]";
             FileStream fedit = new FileStream(f2name, FileMode.Append, FileAccess.Write);
