@@ -20,7 +20,7 @@ namespace PelneNo.Dao
 			{
 				// The list is created lazily, so Elements is never null when read, even after
 				// being set to null.
-				if ( elements == null ) elements = new ArrayList();
+				if ( elements == null ) elements = new System.Collections.Generic.List<object>();
 				return elements;
 			}
 			set

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System;
 using PelneNo.Interfaces;
 
@@ -8,13 +9,13 @@ namespace PelneNo.Dao
     {
         public Customer()
         {
-            values = new ArrayList();
+            values = new List<UserValue>();
             // A new customer always starts with nine empty user-value slots.
             for (int i = 0; i < 9; i++)
             {
                  values.Add(new UserValue("", ""));
             }
-            attachments = new ArrayList();
+            attachments = new List<object>();
             contact = new Contact("", "", "");
             address = Address.Czech("", "", "");
             rootPlaces = new PlaceCollection();
@@ -194,16 +195,16 @@ namespace PelneNo.Dao
             }
         }
 
-        protected IList values;
+        protected IList<UserValue> values;
         public virtual IList UserValues
         {
             get
             {
-                return values;
+                return (IList)values;
             }
             set
             {
-                values = value;
+                values = (IList<UserValue>)value;
             }
         }
 

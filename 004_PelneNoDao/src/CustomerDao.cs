@@ -81,13 +81,13 @@ namespace PelneNo.Dao {
         /// </summary>
         public static string GetNewId(string nextId) {
             if (nextId == null)
-                nextId = RepositoryHelper.Repository.Sequences.GetNextString(RevizeSequenceType.Customer);
+                nextId = RepositoryHelper.Repository.Sequences.GetNextString(RevizeSequenceType.Customer, null);
 
             Customer customer = GetByIdText(nextId);
 
             if (customer != null) {
                 while (customer != null) {
-                    nextId = RepositoryHelper.Repository.Sequences.GetNextString(RevizeSequenceType.Customer);
+                    nextId = RepositoryHelper.Repository.Sequences.GetNextString(RevizeSequenceType.Customer, null);
                     customer = GetByIdText(nextId);
                 }
             }

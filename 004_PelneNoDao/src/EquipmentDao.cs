@@ -321,9 +321,10 @@ namespace PelneNo.Dao
 				movedEquipment.Location.RemoveEquipment(movedEquipment);
 			}
 
-			// This also runs when the target is the current location, so the equipment can end up
-			// in that place's list twice.
-			targetPlace.AddEquipment(movedEquipment);
+			// An equipment already listed in the target place (a move to its own place) is not added
+			// again.
+			if (!targetPlace.Equipments.Contains(movedEquipment))
+				targetPlace.AddEquipment(movedEquipment);
 		}
 
 		public static int GetEquipmentsStatsForCustomer(Customer customer)
@@ -444,9 +445,8 @@ namespace PelneNo.Dao
 		/// <returns></returns>
 		public static IList GetAllEquipments()
 		{
-			// The archive filter is placed before the join in the HQL text.
-			string hql = "from Equipment e" + ((returnArchive == false) ? " where e.Archive = false" : "")
-							+ " inner join fetch e.Location";
+			string hql = "from Equipment e inner join fetch e.Location"
+							+ ((returnArchive == false) ? " where e.Archive = false" : "");
 
 			IList dataList = NHibernateHelper.Session.CreateQuery(hql).List();
 			return dataList;

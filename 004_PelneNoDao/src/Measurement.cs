@@ -16,8 +16,8 @@ namespace PelneNo.Dao
 		public Measurement()
 		{
 			date = DateTime.Now;
-			values = new ListDictionary();
-			attachments = new ArrayList();
+			values = new DictionaryAdapter<int, MeasuredValue>(() => valueMap);
+			attachments = new List<object>();
 			instruments = new List<MeasuringInstrument>();
 			inspectionStatus = new MeasurementStatus(0);
 			testOperationStatus = new MeasurementStatus(0);
@@ -242,6 +242,7 @@ namespace PelneNo.Dao
 				}
 			}
 
+			protected IDictionary<int, MeasuredValue> valueMap = new Dictionary<int, MeasuredValue>();
 			protected IDictionary values;
 			public virtual IDictionary Values
 			{
@@ -368,7 +369,7 @@ MeasurementComparer());
 			{
 				if (value == null)
 					return;
-				// The key is the current count. ListDictionary.Add throws if that key already
+				// The key is the current count. Add throws if that key already
 				// exists, which can happen after a RemoveValue.
 				values.Add(values.Count, value);
 			}

@@ -37,7 +37,7 @@ namespace PelneNo.Dao
 
             try
             {
-                System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom(appPath + "\\BrabeTro.Dao.dll");
+                System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(appPath, "BrabeTro.Dao.dll"));
                 Configuration configuration = new Configuration().Configure();
                 configuration.Properties["connection.connection_string"] = "Data Source=" + filename;
                 configuration.AddAssembly(assembly);

@@ -57,7 +57,7 @@ namespace PelneNo.Dao
 		/// <summary>
 		/// List of customer values - see customer values splitting to UserValue classes
 		/// </summary>
-		protected IList values;
+		protected System.Collections.Generic.IList<UserValue> values;
 		/// <summary>
 		/// Corresponding creation date for the database
 		/// </summary>
@@ -76,12 +76,12 @@ namespace PelneNo.Dao
 		{
 			// Every new place starts with five empty user values, so code that reads UserValues by
 			// index 0 to 4 finds an entry even before any value is set.
-			this.values = new System.Collections.ArrayList();
+			this.values = new System.Collections.Generic.List<UserValue>();
 
 			for(int i=0;i<5; ++i)
 				this.values.Add(new UserValue("",""));
 
-			this.attachments = new System.Collections.ArrayList();
+			this.attachments = new System.Collections.Generic.List<object>();
 			childs = new PlaceCollection();
 			equipments = new EquipmentCollection();
 			this.createdDate = this.modifiedDate = DateTime.Now;
@@ -312,8 +312,8 @@ namespace PelneNo.Dao
 		/// </summary>
 		public virtual IList UserValues
 		{
-			get { return values; }
-			set { values = value; }
+			get { return (IList)values; }
+			set { values = (System.Collections.Generic.IList<UserValue>)value; }
 		}
 		#endregion
 		#region Methods

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using PelneNo.Dao.Metadata;
 
 namespace PelneNo.Dao
 {

@@ -725,9 +725,7 @@ namespace PelneNo.Import
 
             if (cos > 0)
             {
-                // Contains checks the dictionary key, while the loop below matches on mv.Key, so
-                // both rely on the values being keyed by their Key.
-                if (meas.Values.Contains("cosPhi"))
+                if (meas.GetValue("cosPhi") != null)
                 {
                     IDictionaryEnumerator e = meas.Values.GetEnumerator();
                     while (e.MoveNext())
@@ -1161,7 +1159,7 @@ namespace PelneNo.Import
 
                 Console.WriteLine("rozbaleni OK");
                 byte[] buffer = new byte[10];
-                FileStream fs = new FileStream(tempPath.ToLower(), FileMode.Open, FileAccess.Read);
+                FileStream fs = new FileStream(tempPath, FileMode.Open, FileAccess.Read);
                 // Reading exactly 10 bytes leaves the stream positioned just past the header, so
                 // the copy loop below copies only the database part.
                 int i = fs.Read(buffer, 0, 10);

@@ -38,7 +38,7 @@ namespace PelneNo.Dao.ReportObjects
             // A new list, so later changes to the equipment's own collection don't alter this
             // record.
             UserValues = new List<UserValue>();
-            foreach (var uval in equip.UserValues)
+            foreach (UserValue uval in equip.UserValues)
             {
                 UserValues.Add(uval);
             }
