@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Drawing;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace PelneNo.BussinessObjects
@@ -8,7 +9,7 @@ namespace PelneNo.BussinessObjects
     /// <summary>
     /// Wrapper class for separation of presentationA-Model objects from BussinessObjects
     /// </summary>
-    public abstract class BrabeTroEdit<T>
+    public abstract class BaseEdit<T>
     {
         #region Members
 
@@ -20,20 +21,28 @@ namespace PelneNo.BussinessObjects
         protected Dictionary<String, bool> changes;
         protected Dictionary<String, object> values;
         protected Hashtable values2;
+        /// <summary>
+        /// How many objects Load and Merge have put into this edit.
+        /// </summary>
+        protected int count;
 
         #endregion
 
         #region Constructor
 
-        /// <summary>
-        /// Load runs from this constructor, before any derived constructor body, so derived fields
-        /// set there are not yet assigned when Load fills the values.
-        /// </summary>
-        public BrabeTroEdit(T rpObject)
+        protected BaseEdit()
         {
             isMultiple = false;
             changes = new Dictionary<String, bool>();
             values = new Dictionary<string, object>();
+        }
+
+        /// <summary>
+        /// Load runs from this constructor, before any derived constructor body, so derived fields
+        /// set there are not yet assigned when Load fills the values.
+        /// </summary>
+        public BaseEdit(T rpObject) : this()
+        {
             Load(rpObject);
         }
 
@@ -43,6 +52,29 @@ namespace PelneNo.BussinessObjects
         #region Getters and Setters
 
         public abstract void Load(T rpObject);
+        public abstract void Merge(T rpObject);
+        public abstract void Save(T rpObject);
+        public abstract void GetPropertyError(string propertyName, object value, ErrorInfo info);
+
+        public virtual Bitmap Icon
+        {
+            get { return null; }
+        }
+
+        public virtual string Text
+        {
+            get { return ""; }
+        }
+
+        public bool IsMultiple
+        {
+            get { return count > 1; }
+        }
+
+        public int Count
+        {
+            get { return count; }
+        }
 
 
         /// <summary>
@@ -95,13 +127,40 @@ namespace PelneNo.BussinessObjects
 
         #region Common validation methods
 
+        public void Validate_NotEmpty(string propertyName, ErrorInfo info)
+        {
+            Validator.StringNotEmpty(propertyName, this[propertyName], info);
+        }
+
+        public void Validate_Length(string propertyName, int maxLength, ErrorInfo info)
+        {
+            Validator.MaxLength(propertyName, this[propertyName], maxLength, info);
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Field checks shared by the edit wrappers; each writes its finding into info.
+    /// </summary>
+    public static class Validator
+    {
+        public static void NotEmpty(string propertyName, object value, ErrorInfo info)
+        {
+            if (value == null)
+            {
+                info.ErrorText = string.Format("The '{0}' field cannot be empty", propertyName);
+                info.ErrorType = ErrorType.Critical;
+            }
+        }
+
         /// <summary>
         /// A null value passes; only an empty string is flagged as critical. A non-string value
         /// throws on the cast.
         /// </summary>
-        public void Validate_NotEmpty(string propertyName, ErrorInfo info)
+        public static void StringNotEmpty(string propertyName, object value, ErrorInfo info)
         {
-            if (this[propertyName] != null && (string)this[propertyName] == "")
+            if (value != null && (string)value == "")
             {
                 info.ErrorText = string.Format("The '{0}' field cannot be empty", propertyName);
                 info.ErrorType = ErrorType.Critical;
@@ -112,15 +171,13 @@ namespace PelneNo.BussinessObjects
         /// Measures ToString(), so with maxLength 10 the number 12345678901 is flagged. Too long is
         /// only a warning.
         /// </summary>
-        public void Validate_Length(string propertyName, int maxLength, ErrorInfo info)
+        public static void MaxLength(string propertyName, object value, int maxLength, ErrorInfo info)
         {
-            if (this[propertyName] != null && this[propertyName].ToString().Length > maxLength)
+            if (value != null && value.ToString().Length > maxLength)
             {
                 info.ErrorText = string.Format("Maximum length of field '{0}' is {1} characters", propertyName, maxLength);
                 info.ErrorType = ErrorType.Warning;
             }
         }
-
-        #endregion
     }
 }

@@ -55,7 +55,7 @@ namespace PelneNo.BussinessObjects
 
                 // Builds names such as "iEquipmentOkUserA" or "iEquipmentUnknown". Each
                 // combination must exist in Resources, or GetObject returns null.
-                return (Bitmap)Resources.ResourceManager.GetObject(resourceName);
+                return (Bitmap)Properties.Resources.ResourceManager.GetObject(resourceName);
             }
         }
 

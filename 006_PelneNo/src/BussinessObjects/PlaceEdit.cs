@@ -204,7 +204,7 @@ namespace PelneNo.BussinessObjects
         {
             get
             {
-                return IsMultiple ? Resources.iPlaceMultiple : Resources.iPlace;
+                return IsMultiple ? Properties.Resources.iPlaceMultiple : Properties.Resources.iPlace;
             }
         }
 

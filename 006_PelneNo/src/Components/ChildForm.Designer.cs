@@ -1905,10 +1905,10 @@ namespace PelneNo.Components
             if (frmTemplate.ShowDialog() == DialogResult.OK)
             {
                 EquipmentTemplate template = (EquipmentTemplate)frmTemplate.Data;
-                RevizeMerge merger = new RevizeMerge(this, RevizeMergeMode.Aditive);
+                RevizeMerge merger = new RevizeMerge(this, RevizeMergeMode.Special);
                 foreach (Equipment equip in objects)
                 {
-                    merger.Merge(template, equip, RevizeMergeMode.Aditive);
+                    merger.Merge(template, equip, RevizeMergeMode.Special);
                     merger.MergeMeasuredValues(template.MeasuredValues, equip.MeasuredValues, RevizeMergeMode.Update);
                     equip.ModifiedDate = DateTime.Now;
                 }

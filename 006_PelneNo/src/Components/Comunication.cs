@@ -102,9 +102,9 @@ namespace PelneNo.Components
         public enum ComStatus
         {
             /// <summary>
-            /// Status advances from None to Link1Ok, then to Link2Ok when the second link also
-            /// succeeds; TransferFrom and TransferTo are set while a transfer runs and are dropped
-            /// back to the link level by CheckLastOperation.
+            /// Status advances from None to UsbOk once the USB link is open, then to Link1Ok, and to
+            /// Link2Ok when the second link also succeeds; TransferFrom and TransferTo are set while
+            /// a transfer runs and are dropped back to the link level by CheckLastOperation.
             /// </summary>
             None=0, UsbOk, Link1Ok, Link2Ok, TransferFrom, TransferTo
         }
@@ -167,6 +167,20 @@ namespace PelneNo.Components
             revexSerNum = "";
             revexVersion = "";
             revexNumVersion = 0;
+        }
+
+        public unsafe bool InitUsbRevex()
+        {
+            byte[] inBuff = new byte[64];
+            Int32 size = 0;
+            fixed (byte* d = inBuff)
+            {
+                if (!initUsbSerial(d, inBuff.Length, &size))
+                    return false;
+            }
+            usbName = enc.GetString(inBuff, 0, size);
+            revexInitStatus = ComStatus.UsbOk;
+            return true;
         }
 
         public unsafe bool InitLinkRevex()

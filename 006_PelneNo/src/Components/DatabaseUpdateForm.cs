@@ -102,14 +102,14 @@ namespace PelneNo.Components {
 		{
 			get 
 			{
-				// The radio index maps directly onto the enum values; Aditive is used if the
+				// The radio index maps directly onto the enum values; Special is used if the
 				// conversion throws.
-				RevizeMergeMode value = RevizeMergeMode.Aditive;
+				RevizeMergeMode value = RevizeMergeMode.Special;
 				try 
 				{
 					value = (RevizeMergeMode) Enum.ToObject(typeof(RevizeMergeMode), this.radioMode.SelectedIndex);
 				}catch(Exception) {
-					value = RevizeMergeMode.Aditive;
+					value = RevizeMergeMode.Special;
 				}
 				return value;
 			}

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Castle.Windsor;
 using PelneNo.Components;
 using PelneNo.Dao;
 using log4net;

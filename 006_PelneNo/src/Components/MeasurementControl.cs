@@ -14,9 +14,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars;
 
 using PelneNo.Dao;
-using PelneNo.Components.Grid;
 using PelneNo.BussinessObjects;
-using PelneNo.DataModelTableAdapters;
 
 namespace PelneNo.Components
 {
@@ -68,6 +66,7 @@ namespace PelneNo.Components
         private bool isLoading = true;
         private object editValue = null;
         private bool tableMode;
+        private bool changed;
 
         #endregion
 
@@ -818,6 +817,7 @@ namespace PelneNo.Components
 
         private void onDataChanged(Boolean status)
         {
+            changed = status;
             if (tableMode)
             {
                 return;
@@ -926,6 +926,11 @@ namespace PelneNo.Components
         {
             // выполнять отмену не нужно
             return true;
+        }
+
+        public bool ObjectChanged
+        {
+            get { return changed; }
         }
 
         #endregion

@@ -8,7 +8,6 @@ namespace PelneNo.Components
     using System.Windows.Forms;
     using System.Threading;
 
-    using Iesi.Collections;
 
     using LumenWorks.Framework.IO.Csv;
 
@@ -586,8 +585,8 @@ namespace PelneNo.Components
 
             // This is a set, so deleting several places of one customer refreshes that customer
             // only once.
-            ISet customersToUpdate = new ListSet();
-            ISet nodesDeleted = new ListSet();
+            HashSet<object> customersToUpdate = new HashSet<object>();
+            HashSet<object> nodesDeleted = new HashSet<object>();
 
             BeginLoad();
             childForm.StartProgress(RevizeResources.GetString("DeleteObject"));
@@ -663,7 +662,7 @@ namespace PelneNo.Components
                 treeList1.DeleteNode(node);
             }
 
-            childForm.UpdateCustomers(new ArrayList(customersToUpdate));
+            childForm.UpdateCustomers(new ArrayList(new List<object>(customersToUpdate)));
 
             EndLoad();
 
@@ -1098,7 +1097,7 @@ namespace PelneNo.Components
                 sourceSession = NHibernateHelper.OpenSession(RevizeNodesClippBoard.Instance.SourceWindow.Factory);
             }
             RevizeMerge merging = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow
-                , this.childForm, RevizeMergeMode.Aditive);
+                , this.childForm, RevizeMergeMode.Special);
             merging.Progress += new EventHandler(merge_Progress);
             NHibernateHelper.OpenSession();
             foreach (RevizeNode rNode in sourceNodes)
@@ -1193,7 +1192,7 @@ namespace PelneNo.Components
         private void copyCustomersToPlace(IList sel, TreeListNode targetNode, bool move, bool sameWindow)
         {
             IList exceptions = new ArrayList();
-            ISet customersToUpdate = new ListSet();
+            HashSet<object> customersToUpdate = new HashSet<object>();
             object target = null;
             Place targetPlace = null;
             Customer targetCust = null;
@@ -1290,7 +1289,7 @@ namespace PelneNo.Components
             NHibernateHelper.CloseSession();
             NHibernateHelper.CloseSession(sourceSession);
             // zmeny se projevi i do rudeho uzlu u levyho okna - i kdyz byla chyba
-            childForm.UpdateCustomers(new ArrayList(customersToUpdate));
+            childForm.UpdateCustomers(new ArrayList(new List<object>(customersToUpdate)));
             
             if (exceptions.Count > 0)
             {
@@ -1320,7 +1319,7 @@ namespace PelneNo.Components
         private void copyPlaces(IList sourceNodes, TreeListNode targetNode, bool move, bool sameWindow)
         {
             IList exceptions = new ArrayList();
-            ISet customersToUpdate = new ListSet();
+            HashSet<object> customersToUpdate = new HashSet<object>();
             object target = null;
             Place targetPlace = null;
             Customer targetCust = null;
@@ -1349,7 +1348,7 @@ namespace PelneNo.Components
                 sourceSession = NHibernateHelper.OpenSession(RevizeNodesClippBoard.Instance.SourceWindow.Factory);
             }
             RevizeMerge merging = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow
-                , this.childForm, RevizeMergeMode.Aditive);
+                , this.childForm, RevizeMergeMode.Special);
             merging.Progress += new EventHandler(merge_Progress);
 
             foreach (RevizeNode rNode in sourceNodes)
@@ -1463,7 +1462,7 @@ namespace PelneNo.Components
             // that already committed is shown consistently.
             customersToUpdate.Add(targetCust.uid);
 
-            childForm.UpdateCustomers(new ArrayList(customersToUpdate));
+            childForm.UpdateCustomers(new ArrayList(new List<object>(customersToUpdate)));
             if (exceptions.Count > 0)
             {
                 // node(y) se ohlasi jako invalid
@@ -1502,7 +1501,7 @@ namespace PelneNo.Components
                 sourceSession = NHibernateHelper.OpenSession(RevizeNodesClippBoard.Instance.SourceWindow.Factory);
             }
             RevizeMerge merging = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow
-                , this.childForm, RevizeMergeMode.Aditive);
+                , this.childForm, RevizeMergeMode.Special);
             merging.Progress += new EventHandler(merge_Progress);
 
             foreach (RevizeNode rNode in sourceNodes)
@@ -2047,7 +2046,7 @@ namespace PelneNo.Components
             {
                 // Cancelling a new equipment returns the sequence number that was handed out for
                 // its Id.
-                RepositoryHelper.Repository.Sequences.GoBack(RevizeSequenceType.EquipmentId, null);
+                RepositoryHelper.Repository.Sequences.GoBack(RevizeSequenceType.Equipment, null);
                 treeList1.Enabled = true;
                 treeList1.Selection.Set(treeList1.FocusedNode);
                 this.treeListFocusedNodeChanged();

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using PelneNo.BussinessObjects;
 using PelneNo.Events;
-using PelneNo.Forms;
 using PelneNo.Dao;
 using NHibernate;
 using System.Linq;

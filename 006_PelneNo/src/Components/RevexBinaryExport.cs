@@ -1036,7 +1036,7 @@ namespace PelneNo.Components
             buff[buffPosCheck()] = (byte)(eq.UseAsWizard ? 0x80 : 0x00);
 
             //ellims
-            MeasuredValueCollection Mvs = eq.MeasuredValues;
+            IDictionary Mvs = eq.MeasuredValues;
             // One 0x5F record for each measured value. A known variable writes its code byte; a
             // custom one writes its key as a string. Both are followed by a float, a 0x10 byte, a
             // unit of up to three bytes ending in 0x00, and the lower and upper limits as floats.
@@ -1272,7 +1272,7 @@ namespace PelneNo.Components
             buff[buffPosCheck()] = (byte)(eq.UseAsWizard ? 0x80 : 0x00);
 
             //ellims
-            MeasuredValueCollection Mvs = eq.MeasuredValues;
+            IDictionary Mvs = eq.MeasuredValues;
             foreach (MeasuredValue mv in Mvs.Values)
             {
                 if (mv.Type.MeasuredVariable != null)//má odkaz na enum

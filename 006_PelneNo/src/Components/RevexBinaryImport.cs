@@ -140,9 +140,7 @@ namespace PelneNo.Components
 
             byte[] b = new byte[10];
 
-            // The path is lowered before opening. This works on case-insensitive Windows file
-            // systems.
-            FileStream f = new FileStream(fname.ToLower(), FileMode.Open, FileAccess.Read);
+            FileStream f = new FileStream(fname, FileMode.Open, FileAccess.Read);
 
             long size = f.Length;
 

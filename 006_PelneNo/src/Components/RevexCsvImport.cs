@@ -339,11 +339,11 @@ namespace PelneNo.Components
                                                     // index. The header decides which index is written,
                                                     // so a slot the Equipment lacks throws, and the
                                                     // import stops.
-                                                    ef.eq.UserValues[index].Name = item;
+                                                    ((UserValue)ef.eq.UserValues[index]).Name = item;
                                                 }
                                                 else if (headers[i].Substring(eqUserVal.Length + 3).Contains(userValVal))
                                                 {
-                                                    ef.eq.UserValues[index].Value = item;
+                                                    ((UserValue)ef.eq.UserValues[index]).Value = item;
                                                 }
                                             }
                                         }

@@ -2,22 +2,13 @@ using System;
 
 namespace PelneNo.Components {
     /// <summary>
-    /// Carries one merge result to RevizeMergeEventHandler listeners; all values are read-only once
-    /// built.
+    /// Carries one merge result to RevizeMergeEventHandler listeners; MainNode and Added are
+    /// read-only once built.
     /// </summary>
-    public class RevizeMergeEventArgs : EventArgs
+    public partial class RevizeMergeEventArgs
     {
-        private RevizeMergeMessage message;
         private Object mainNode;
         private Object added;
-
-        public RevizeMergeMessage Message
-        {
-            get
-            {
-                return message;
-            }
-        }
 
         /// <summary>
         /// The existing node the merge step applies to.
@@ -43,7 +34,7 @@ namespace PelneNo.Components {
 
         public RevizeMergeEventArgs(RevizeMergeMessage message, Object mainNode, Object added)
         {
-            this.message = message;
+            this.Message = message;
             this.mainNode = mainNode;
             this.added = added;
         }

@@ -4,7 +4,7 @@ namespace PelneNo.Components {
   /// <summary>
   /// Obsahuje data pro událost při merge dat.
   /// </summary>
-  public class RevizeMergeEventArgs : EventArgs {
+  public partial class RevizeMergeEventArgs : EventArgs {
 
     /// <summary>
     /// Inicializuje novou instanci třídy RevizeMergeEventArgs.

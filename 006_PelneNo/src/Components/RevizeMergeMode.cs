@@ -4,7 +4,7 @@ namespace PelneNo.Components {
     /// </summary>
     public enum RevizeMergeMode
     {
-        Aditive,
+        Special,
         Update,
         Overwrite
     }

@@ -24,7 +24,6 @@ using DevExpress.XtraReports.UI;
 using LumenWorks.Framework.IO.Csv;
 using log4net;
 using log4net.Config;
-using Brabetro.Import;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 

@@ -7,7 +7,6 @@ using log4net;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views;
 using NHibernate;
-using Iesi.Collections;
 using PelneNo.Dao;
 using PelneNo.Events;
 using PelneNo.Exceptions;
@@ -762,8 +761,8 @@ namespace PelneNo.Components
 
 			// Collects the owner uids of deleted places, so those customers can be refreshed after
 			// the lock is released.
-			ISet customers = new ListSet();
-			ISet customersForReload = new ListSet();
+			HashSet<object> customers = new HashSet<object>();
+			HashSet<object> customersForReload = new HashSet<object>();
 
 			canValidatePage = false;
 
@@ -914,7 +913,7 @@ namespace PelneNo.Components
 			Application.DoEvents();
 			// Refreshes the customers that owned deleted places; the set stays empty for the other
 			// entity types.
-			ChildForm.UpdateCustomers(new ArrayList(customers));
+			ChildForm.UpdateCustomers(new ArrayList(new List<object>(customers)));
 			childForm.EndProgress();
 		}
 
@@ -1125,7 +1124,7 @@ namespace PelneNo.Components
 				// factory and merged in, instead of being loaded by uid locally.
 				sourceSession = NHibernateHelper.OpenSession(RevizeNodesClippBoard.Instance.SourceWindow.Factory);
 			}
-			RevizeMerge merge = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow, ChildForm, RevizeMergeMode.Aditive);
+			RevizeMerge merge = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow, ChildForm, RevizeMergeMode.Special);
 			NHibernateHelper.OpenSession();
 
 			foreach (RevizeNode node in sourceNodes)
@@ -1189,7 +1188,7 @@ namespace PelneNo.Components
 		private void copyCustomersToPlace(IList sourceNodes, object targetObj, bool move, bool sameWindow)
 		{
 			IList errorNodes = new ArrayList();
-			ISet customersForReload = new ListSet();
+			HashSet<object> customersForReload = new HashSet<object>();
 			object parentNode = null;
 			Place parentPlace = null;
 			Customer parentCustomer = null;
@@ -1268,7 +1267,7 @@ namespace PelneNo.Components
 			}
 			NHibernateHelper.CloseSession();
 			NHibernateHelper.CloseSession(sourceSession);
-			ChildForm.UpdateCustomers(new ArrayList(customersForReload));
+			ChildForm.UpdateCustomers(new ArrayList(new List<object>(customersForReload)));
 
 			if (errorNodes.Count > 0)
 			{
@@ -1287,7 +1286,7 @@ namespace PelneNo.Components
 		private void copyPlaces(IList sourceNodes, object targetNode, bool move, bool sameWindow)
 		{
 			IList errorNodes = new ArrayList();
-			ISet customersForReload = new ListSet();
+			HashSet<object> customersForReload = new HashSet<object>();
 			Customer parentCustomer = null;
 			Place parentPlace = null;
 			object parentObj = null;
@@ -1314,7 +1313,7 @@ namespace PelneNo.Components
 			{
 				sourceSession = NHibernateHelper.OpenSession(RevizeNodesClippBoard.Instance.SourceWindow.Factory);
 			}
-			RevizeMerge merge = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow, ChildForm, RevizeMergeMode.Aditive);
+			RevizeMerge merge = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow, ChildForm, RevizeMergeMode.Special);
 			foreach (RevizeNode node in sourceNodes)
 			{
 				if (sameWindow)
@@ -1386,7 +1385,7 @@ namespace PelneNo.Components
 			NHibernateHelper.CloseSession(sourceSession);
 			// The target customer is always refreshed, even when every node failed.
 			customersForReload.Add(parentCustomer.uid);
-			ChildForm.UpdateCustomers(new ArrayList(customersForReload));
+			ChildForm.UpdateCustomers(new ArrayList(new List<object>(customersForReload)));
 			if (errorNodes.Count > 0)
 			{
 				RevizeNodesClippBoard.Instance.SetSelectedNodes(errorNodes);
@@ -1411,7 +1410,7 @@ namespace PelneNo.Components
 			{
 				sourceSession = NHibernateHelper.OpenSession(RevizeNodesClippBoard.Instance.SourceWindow.Factory);
 			}
-			RevizeMerge merge = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow, ChildForm, RevizeMergeMode.Aditive);
+			RevizeMerge merge = new RevizeMerge(RevizeNodesClippBoard.Instance.SourceWindow, ChildForm, RevizeMergeMode.Special);
 			foreach (RevizeNode node in sourceNodes)
 			{
 				if (sameWindow)

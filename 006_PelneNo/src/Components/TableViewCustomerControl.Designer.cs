@@ -6,10 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Data;
-using DevExpress.Utils.Design;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.Utils.Win;
 using System.ComponentModel;
 namespace PelneNo.Components
 {

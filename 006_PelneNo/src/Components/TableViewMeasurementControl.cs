@@ -17,13 +17,9 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using log4net;
-using Revision2.UI.UserControls.Attachment;
-using Revision2.Utils;
 using PelneNo.BussinessObjects;
 using PelneNo.Dao;
 using PelneNo.Events;
-using PelneNo.Forms;
-using Revize.Localization;
 
 namespace PelneNo.Components
 {

@@ -20,7 +20,6 @@ using DevExpress.XtraPrinting;
 using NHibernate;
 using PelneNo.BussinessObjects;
 using PelneNo.Dao;
-using PelneNo.Dao.Type;
 using PelneNo.Events;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
