@@ -43,6 +43,8 @@ namespace BrabeTro
                 for (int i = 0; i < columns.Length; i += 2)
                     Columns.Add((string)columns[i], (Type)columns[i + 1]);
                 Columns[0].AutoIncrement = true;
+                // IDs start at 1: 0 stands for "none" (treeParID, spoHodnotyID, spoMereniID).
+                Columns[0].AutoIncrementSeed = 1;
                 PrimaryKey = new DataColumn[] { Columns[0] };
             }
 
@@ -154,7 +156,11 @@ namespace BrabeTro
                 "spoHodnotyID", typeof(Int32),
                 "spoHodnotyOK", typeof(Boolean),
                 "spoMereniID", typeof(Int32),
-                "spoArchiv", typeof(Boolean)) { }
+                "spoArchiv", typeof(Boolean))
+            {
+                // The tree lists only rows with spoArchiv = 0, and the R2051 import never sets it.
+                Columns["spoArchiv"].DefaultValue = false;
+            }
 
             public SPOTREBICRow NewSPOTREBICRow() { return (SPOTREBICRow)NewRow(); }
             public void AddSPOTREBICRow(SPOTREBICRow row) { Rows.Add(row); }

@@ -189,15 +189,6 @@ namespace BrabeTro
 			}
 		}
 
-		private void hledatToolStripMenuItem_Click(object sender, EventArgs e)
-		{
-			SearchForm f = new SearchForm();
-			RevizeNode n = lastNode.Tag as RevizeNode;
-			if (n != null && n.Typ == RevizeNodeType.Strom)
-				f.TreeID = Convert.ToInt32(n.ID);
-			f.ShowDialog(this);
-		}
-
 		#endregion
 		private void vyhledatMenuItem_Click(object sender, EventArgs e)
 		{

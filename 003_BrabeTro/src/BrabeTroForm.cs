@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text;
 using SQLOps;
-using FastReport;
 using MWControls;
 
 namespace BrabeTro
@@ -51,6 +50,12 @@ namespace BrabeTro
                 BindSpotrebic(this.sPOTREBICBindingSource);
                 BindSlozka(this.sTROMBindingSource);
                 BindMereni(this.mERENIBindingSource);
+
+                // No panel is shown until a tree node is selected.
+                panelMereni.Visible = false;
+                panelSlozka.Visible = false;
+                panelSpotrebic.Visible = false;
+                panelZakaznik.Visible = false;
 
                 // načíst zákazníky
                 NactiZakazniky();

@@ -93,22 +93,22 @@ namespace BrabeTro
 
             ProgressForm.StartProgressForm(7);
 
-            zakTable = BrabeTroForm.ReadCSV(@"import\cust.csv", "ZAKAZNIK");
+            zakTable = BrabeTroForm.ReadCSV(Application.StartupPath + @"\import\cust.csv", "ZAKAZNIK");
             ProgressForm.Increment();
 
-            polTable = BrabeTroForm.ReadCSV(@"import\Device.csv", "ZARIZENI");
+            polTable = BrabeTroForm.ReadCSV(Application.StartupPath + @"\import\Device.csv", "ZARIZENI");
             ProgressForm.Increment();
 
-            merTable = BrabeTroForm.ReadCSV(@"import\MeasVal.csv", "MERENI");
+            merTable = BrabeTroForm.ReadCSV(Application.StartupPath + @"\import\MeasVal.csv", "MERENI");
             ProgressForm.Increment();
 
-            priTable = BrabeTroForm.ReadCSV(@"import\Pristroj.csv", "PRISTROJ");
+            priTable = BrabeTroForm.ReadCSV(Application.StartupPath + @"\import\Pristroj.csv", "PRISTROJ");
             ProgressForm.Increment();
 
-            faTable = BrabeTroForm.ReadCSV(@"import\Firma.csv", "DODAVATEL");
+            faTable = BrabeTroForm.ReadCSV(Application.StartupPath + @"\import\Firma.csv", "DODAVATEL");
             ProgressForm.Increment();
 
-            rtTable = BrabeTroForm.ReadCSV(@"import\RTechnik.csv", "TECHNIK");
+            rtTable = BrabeTroForm.ReadCSV(Application.StartupPath + @"\import\RTechnik.csv", "TECHNIK");
             ProgressForm.Increment();
 
             // The stored database is truncated and the DataSet emptied before anything is

@@ -18,7 +18,7 @@ namespace BrabeTro
     /// Main window: a tree of customers, folders, appliances and measurements on the left, and one
     /// detail panel on the right for the selected node.
     /// </summary>
-    public class BrabeTroForm : Form
+    public partial class BrabeTroForm : Form
     {
         /// <summary>
         /// The node whose details are shown. Menu actions and searches start from it.
@@ -33,7 +33,7 @@ namespace BrabeTro
 
         private System.ComponentModel.IContainer components;
         private StatusStrip statusStrip1;
-        public XmlRevizeDataSource BrabeTroData;
+        public SqlCeRevizeDataSource BrabeTroData;
         public XmlSettings Settings;
         public TUlozit Ul = new TUlozit();
         private MenuStrip menuRevizeView;
@@ -181,55 +181,61 @@ namespace BrabeTro
         private ToolStripMenuItem oAplikaciToolStripMenuItem;
         private ToolStripMenuItem nápovědaToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem1;
-        private TextBox dateMer1;
-        private TextBox dateSpo1;
+        private Button buttonZak1;
+        private Button buttonZak2;
+        private Button buttonSlo1;
+        private Button buttonSlo2;
+        private Button buttonSpo1;
+        private Button buttonSpo2;
+        private Button buttonMer1;
+        private Button buttonMer2;
+        private Button buttonMZ;
+        private Button buttonMerMZ;
+        private MS.Buttons.CycleButton btnSpoLimity;
+        private DateTimePicker datePickerMer1;
+        private DateTimePicker datePickerSpo1;
+        private CheckBox merDoneAll;
+        private ComboBox merOkAll;
+        private ToolStripMenuItem uložitToolStripMenuItem;
+        private ToolStripMenuItem backupToolStripMenuItem;
+        private ToolStripMenuItem restoreToolStripMenuItem;
+        private ToolStripMenuItem importExportToolStripMenuItem;
+        private ToolStripMenuItem exportRevizeViewMenuItem;
+        private ToolStripMenuItem exportCSVMenuItem;
+        private ToolStripMenuItem importCSVMenuItem;
+        private ToolStripMenuItem zrušPoložkuToolStripMenuItem;
+        private ToolStripMenuItem vyjmoutMenuItem;
+        private ToolStripMenuItem kopMenuItem;
+        private ToolStripMenuItem vložitMenuItem;
+        private ToolStripMenuItem spotřebičToolStripMenuItem;
+        private ToolStripMenuItem měřeníToolStripMenuItem;
+        private ToolStripMenuItem namnožitMenuItem;
+        private ToolStripMenuItem vyhledatMenuItem;
+        private ToolStripMenuItem vyhledatExpirovaneMenuItem;
+        private ToolStripMenuItem vložitToolStripMenuItem;
+        private ToolStripMenuItem zakToolStripMenuItem;
+        private ToolStripMenuItem slozkaToolStripMenuItem;
+        private ToolStripMenuItem nástrojeToolStripMenuItem;
+        private ToolStripMenuItem toolStripMenuItem8;
+        private ToolStripMenuItem přijmoutDataToolStripMenuItem;
+        private ToolStripMenuItem nasToolStripMenuItem;
+        private ToolStripMenuItem zakPopMenu;
+        private ToolStripMenuItem složkuPopMenu;
+        private ToolStripMenuItem spotřebičpopMenu;
+        private ToolStripMenuItem měřeníPopMenu;
+        private ToolStripMenuItem kopPopMenu;
+        private ToolStripMenuItem vyjmoutPopMenu;
+        private ToolStripMenuItem vložitPopMenu;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripSeparator toolStripSeparator5;
+        private ToolStripSeparator toolStripSeparator6;
+        private ToolStripSeparator toolStripSeparator7;
+        private ToolStripSeparator toolStripSeparator8;
         string[] arrFlagRizo;
         string[] arrPrurez;
-
-        private void BrabeTroForm_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                // Settings must exist before BindMereni, which reads the FlagRizo and Prurezy
-                // lists from them.
-                Settings = new XmlSettings(System.Windows.Forms.Application.StartupPath + "\\Revize.xml");
-                LoadSettings();
-                BrabeTroData = new XmlRevizeDataSource(brabetroDS.Tables, "1.6.0.0");
-                RevizeReport.Init(brabetroDS.Tables, System.Windows.Forms.Application.StartupPath + "\\fastreport\\");
-
-                BindZakaznik(zAKAZNIKBindingSource);
-                BindSpotrebic(sPOTREBICBindingSource);
-                BindSlozka(sTROMBindingSource);
-                BindMereni(mERENIBindingSource);
-
-                // No panel is shown until a tree node is selected.
-                panelMereni.Visible = false;
-                panelSlozka.Visible = false;
-                panelSpotrebic.Visible = false;
-                panelZakaznik.Visible = false;
-                this.Show();
-                Activate();
-            }
-            catch (Exception ex)
-            {
-                Activate();
-                MessageBox.Show("Nastala neočekávaná chyba:\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Close();
-            }
-            finally
-            {
-                // The splash closes whether loading succeeded or failed.
-                SplashForm.CloseSplash();
-            }
-        }
-		
-		private void ChangeMenuItems()
-		{
-			// Enabled whenever folders or appliances may be added, which covers customers, folders
-			// and appliances, but not measurements.
-			vyhledatPopMenuItem.Enabled		= ((Rights & RightsEnum.AddSlozka)==RightsEnum.AddSlozka) || ((Rights & RightsEnum.AddSpotrebic)==RightsEnum.AddSpotrebic);
-			vyhledatExpirovanePopupMenuItem.Enabled = vyhledatPopMenuItem.Enabled;
-		}
 
         private void otevritMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -241,14 +247,15 @@ namespace BrabeTro
             ofd.CheckFileExists = true;
             if (ofd.ShowDialog(this) == DialogResult.OK)
             {
+                XmlRevizeDataSource xmlData = new XmlRevizeDataSource(brabetroDS.Tables, "1.6.0.0");
                 // The progress form is sized for two steps per table.
-                BrabeTroData.Progress += new EventHandler(xmlData_Progress);
+                xmlData.Progress += new EventHandler(xmlData_Progress);
                 this.Update();
                 ProgressForm.StartProgressForm(brabetroDS.Tables.Count * (2));
                 try
                 {
-                    BrabeTroData.OpenFromFile(ofd.FileName);
-                    BrabeTroData.Fill(brabetroDS.Tables);
+                    xmlData.OpenFromFile(ofd.FileName);
+                    xmlData.Fill(brabetroDS.Tables);
                     ProgressForm.CloseProgressForm();
                     // The combo lists are rebuilt only after Fill, because they are made from the
                     // loaded PRISTROJ, TECHNIK, DODAVATEL and POSTUPY rows.
@@ -387,7 +394,7 @@ namespace BrabeTro
             this.labelZak4 = new System.Windows.Forms.Label();
             this.labelZak3 = new System.Windows.Forms.Label();
             this.panelMereni = new System.Windows.Forms.Panel();
-            this.dateMer1 = new System.Windows.Forms.TextBox();
+            this.datePickerMer1 = new System.Windows.Forms.DateTimePicker();
             this.merCosFiTextBox = new System.Windows.Forms.TextBox();
             this.merTechnikID = new System.Windows.Forms.ComboBox();
             this.merDodavatel = new System.Windows.Forms.ComboBox();
@@ -429,7 +436,7 @@ namespace BrabeTro
             this.textBoxSlo1 = new System.Windows.Forms.TextBox();
             this.labelSlo1 = new System.Windows.Forms.Label();
             this.panelSpotrebic = new System.Windows.Forms.Panel();
-            this.dateSpo1 = new System.Windows.Forms.TextBox();
+            this.datePickerSpo1 = new System.Windows.Forms.DateTimePicker();
             this.label25 = new System.Windows.Forms.Label();
             this.comboSpoPostup = new System.Windows.Forms.ComboBox();
             this.checkBoxSpo1 = new System.Windows.Forms.CheckBox();
@@ -485,6 +492,57 @@ namespace BrabeTro
             this.nápovědaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.oAplikaciToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.buttonZak1 = new System.Windows.Forms.Button();
+            this.buttonZak2 = new System.Windows.Forms.Button();
+            this.buttonSlo1 = new System.Windows.Forms.Button();
+            this.buttonSlo2 = new System.Windows.Forms.Button();
+            this.buttonSpo1 = new System.Windows.Forms.Button();
+            this.buttonSpo2 = new System.Windows.Forms.Button();
+            this.buttonMer1 = new System.Windows.Forms.Button();
+            this.buttonMer2 = new System.Windows.Forms.Button();
+            this.buttonMZ = new System.Windows.Forms.Button();
+            this.buttonMerMZ = new System.Windows.Forms.Button();
+            this.btnSpoLimity = new MS.Buttons.CycleButton();
+            this.merDoneAll = new System.Windows.Forms.CheckBox();
+            this.merOkAll = new System.Windows.Forms.ComboBox();
+            this.uložitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.backupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importExportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportRevizeViewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportCSVMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importCSVMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.zrušPoložkuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vyjmoutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.kopMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vložitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.spotřebičToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.měřeníToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.namnožitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vyhledatMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vyhledatExpirovaneMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vložitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.zakToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.slozkaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.nástrojeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
+            this.přijmoutDataToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.nasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.zakPopMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.složkuPopMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.spotřebičpopMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.měřeníPopMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.kopPopMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.vyjmoutPopMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.vložitPopMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             merTechnikIDLabel = new System.Windows.Forms.Label();
             merSerNoLabel = new System.Windows.Forms.Label();
             merDatmerLabel = new System.Windows.Forms.Label();
@@ -1020,7 +1078,8 @@ namespace BrabeTro
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            for (int i = 0; i < 8; i++)
+                this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(1, "RP_Misto.bmp");
             this.imageList1.Images.SetKeyName(2, "RP_spotrebic_ok.bmp");
@@ -1033,6 +1092,15 @@ namespace BrabeTro
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.zakPopMenu,
+            this.složkuPopMenu,
+            this.spotřebičpopMenu,
+            this.měřeníPopMenu,
+            this.toolStripSeparator7,
+            this.kopPopMenu,
+            this.vyjmoutPopMenu,
+            this.vložitPopMenu,
+            this.toolStripSeparator8,
             this.vyhledatPopMenuItem,
             this.vyhledatExpirovanePopupMenuItem,
             this.toolStripMenuItem9,
@@ -1120,7 +1188,7 @@ namespace BrabeTro
             // 
             this.treeView1.AllowMultiCheck = false;
             this.treeView1.AllowNoSelNode = false;
-            this.treeView1.CheckedNodes = ((System.Collections.Hashtable)(resources.GetObject("treeView1.CheckedNodes")));
+            this.treeView1.CheckedNodes = new System.Collections.Hashtable();
             this.treeView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeView1.HideSelection = false;
             this.treeView1.ImageIndex = 0;
@@ -1130,11 +1198,14 @@ namespace BrabeTro
             this.treeView1.Name = "treeView1";
             this.treeView1.PathSeparator = " - ";
             this.treeView1.SelectedImageIndex = 0;
-            this.treeView1.SelNodes = ((System.Collections.Hashtable)(resources.GetObject("treeView1.SelNodes")));
+            this.treeView1.SelNodes = new System.Collections.Hashtable();
             this.treeView1.Size = new System.Drawing.Size(281, 561);
             this.treeView1.TabIndex = 0;
             this.treeView1.AfterSelNodeChanged += new System.EventHandler(this.treeView1_AfterSelNodeChanged);
             this.treeView1.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView1_NodeMouseClick);
+            this.treeView1.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView1_NodeMouseDoubleClick);
+            this.treeView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treeView1_KeyDown);
+            this.treeView1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.treeView1_KeyPress);
             // 
             // panelZakaznik
             // 
@@ -1172,6 +1243,8 @@ namespace BrabeTro
             this.panelZakaznik.Controls.Add(this.labelZak5);
             this.panelZakaznik.Controls.Add(this.labelZak4);
             this.panelZakaznik.Controls.Add(this.labelZak3);
+            this.panelZakaznik.Controls.Add(this.buttonZak1);
+            this.panelZakaznik.Controls.Add(this.buttonZak2);
             this.panelZakaznik.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelZakaznik.Location = new System.Drawing.Point(0, 0);
             this.panelZakaznik.Name = "panelZakaznik";
@@ -1513,7 +1586,7 @@ namespace BrabeTro
             // panelMereni
             // 
             this.panelMereni.AutoScroll = true;
-            this.panelMereni.Controls.Add(this.dateMer1);
+            this.panelMereni.Controls.Add(this.datePickerMer1);
             this.panelMereni.Controls.Add(this.merCosFiTextBox);
             this.panelMereni.Controls.Add(this.merTechnikID);
             this.panelMereni.Controls.Add(this.merDodavatel);
@@ -1594,6 +1667,11 @@ namespace BrabeTro
             this.panelMereni.Controls.Add(merPozn4Label);
             this.panelMereni.Controls.Add(merFlagUrisoLabel);
             this.panelMereni.Controls.Add(merFlagPrurezLabel);
+            this.panelMereni.Controls.Add(this.buttonMer1);
+            this.panelMereni.Controls.Add(this.buttonMer2);
+            this.panelMereni.Controls.Add(this.buttonMerMZ);
+            this.panelMereni.Controls.Add(this.merDoneAll);
+            this.panelMereni.Controls.Add(this.merOkAll);
             this.panelMereni.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelMereni.Location = new System.Drawing.Point(0, 0);
             this.panelMereni.Name = "panelMereni";
@@ -1602,11 +1680,12 @@ namespace BrabeTro
             // 
             // dateMer1
             // 
-            this.dateMer1.BackColor = System.Drawing.Color.White;
-            this.dateMer1.Location = new System.Drawing.Point(33, 45);
-            this.dateMer1.Name = "dateMer1";
-            this.dateMer1.Size = new System.Drawing.Size(84, 20);
-            this.dateMer1.TabIndex = 72;
+            this.datePickerMer1.CustomFormat = "d.M.yyyy";
+            this.datePickerMer1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.datePickerMer1.Location = new System.Drawing.Point(33, 45);
+            this.datePickerMer1.Name = "datePickerMer1";
+            this.datePickerMer1.Size = new System.Drawing.Size(84, 20);
+            this.datePickerMer1.TabIndex = 72;
             // 
             // merCosFiTextBox
             // 
@@ -1963,6 +2042,8 @@ namespace BrabeTro
             this.panelSlozka.Controls.Add(this.label1);
             this.panelSlozka.Controls.Add(this.textBoxSlo1);
             this.panelSlozka.Controls.Add(this.labelSlo1);
+            this.panelSlozka.Controls.Add(this.buttonSlo1);
+            this.panelSlozka.Controls.Add(this.buttonSlo2);
             this.panelSlozka.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelSlozka.Location = new System.Drawing.Point(0, 0);
             this.panelSlozka.Name = "panelSlozka";
@@ -2010,7 +2091,7 @@ namespace BrabeTro
             // 
             // panelSpotrebic
             // 
-            this.panelSpotrebic.Controls.Add(this.dateSpo1);
+            this.panelSpotrebic.Controls.Add(this.datePickerSpo1);
             this.panelSpotrebic.Controls.Add(this.label25);
             this.panelSpotrebic.Controls.Add(this.comboSpoPostup);
             this.panelSpotrebic.Controls.Add(this.checkBoxSpo1);
@@ -2048,6 +2129,10 @@ namespace BrabeTro
             this.panelSpotrebic.Controls.Add(this.labelSpo4);
             this.panelSpotrebic.Controls.Add(this.labelSpo21);
             this.panelSpotrebic.Controls.Add(this.labelSpo3);
+            this.panelSpotrebic.Controls.Add(this.buttonSpo1);
+            this.panelSpotrebic.Controls.Add(this.buttonSpo2);
+            this.panelSpotrebic.Controls.Add(this.buttonMZ);
+            this.panelSpotrebic.Controls.Add(this.btnSpoLimity);
             this.panelSpotrebic.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelSpotrebic.Location = new System.Drawing.Point(0, 0);
             this.panelSpotrebic.Name = "panelSpotrebic";
@@ -2056,11 +2141,13 @@ namespace BrabeTro
             // 
             // dateSpo1
             // 
-            this.dateSpo1.BackColor = System.Drawing.Color.White;
-            this.dateSpo1.Location = new System.Drawing.Point(454, 241);
-            this.dateSpo1.Name = "dateSpo1";
-            this.dateSpo1.Size = new System.Drawing.Size(99, 20);
-            this.dateSpo1.TabIndex = 40;
+            this.datePickerSpo1.CustomFormat = "d.M.yyyy";
+            this.datePickerSpo1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.datePickerSpo1.Location = new System.Drawing.Point(454, 241);
+            this.datePickerSpo1.Name = "datePickerSpo1";
+            this.datePickerSpo1.Size = new System.Drawing.Size(99, 20);
+            this.datePickerSpo1.TabIndex = 40;
+            this.datePickerSpo1.ValueChanged += new System.EventHandler(this.dateTimePickerSpo1_ValueChanged);
             // 
             // label25
             // 
@@ -2123,6 +2210,7 @@ namespace BrabeTro
             this.textBoxSpo11.Size = new System.Drawing.Size(34, 20);
             this.textBoxSpo11.TabIndex = 14;
             this.textBoxSpo11.Text = "12";
+            this.textBoxSpo11.TextChanged += new System.EventHandler(this.textBoxSpo11_TextChanged);
             this.textBoxSpo11.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox_EnterKeyDown);
             // 
             // textBoxSpo10
@@ -2473,6 +2561,8 @@ namespace BrabeTro
             this.menuRevizeView.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.souborToolStripMenuItem1,
             this.úpravyToolStripMenuItem,
+            this.vložitToolStripMenuItem,
+            this.nástrojeToolStripMenuItem,
             this.nápovědaToolStripMenuItem1});
             this.menuRevizeView.Location = new System.Drawing.Point(0, 0);
             this.menuRevizeView.Name = "menuRevizeView";
@@ -2484,6 +2574,14 @@ namespace BrabeTro
             // 
             this.souborToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.otevřítToolStripMenuItem,
+            this.uložitToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.backupToolStripMenuItem,
+            this.restoreToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.importExportToolStripMenuItem,
+            this.exportRevizeViewMenuItem,
+            this.exportCSVMenuItem,
             this.toolStripMenuItem12,
             this.konecToolStripMenuItem1});
             this.souborToolStripMenuItem1.Name = "souborToolStripMenuItem1";
@@ -2514,7 +2612,19 @@ namespace BrabeTro
             // úpravyToolStripMenuItem
             // 
             this.úpravyToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.hledatToolStripMenuItem});
+            this.zrušPoložkuToolStripMenuItem,
+            this.toolStripSeparator3,
+            this.vyjmoutMenuItem,
+            this.kopMenuItem,
+            this.vložitMenuItem,
+            this.toolStripSeparator4,
+            this.spotřebičToolStripMenuItem,
+            this.měřeníToolStripMenuItem,
+            this.namnožitMenuItem,
+            this.toolStripSeparator5,
+            this.hledatToolStripMenuItem,
+            this.vyhledatMenuItem,
+            this.vyhledatExpirovaneMenuItem});
             this.úpravyToolStripMenuItem.Name = "úpravyToolStripMenuItem";
             this.úpravyToolStripMenuItem.Size = new System.Drawing.Size(54, 20);
             this.úpravyToolStripMenuItem.Text = "Úpravy";
@@ -2557,6 +2667,322 @@ namespace BrabeTro
             this.oAplikaciToolStripMenuItem.Text = "O aplikaci...";
             this.oAplikaciToolStripMenuItem.Click += new System.EventHandler(this.oAplikaciToolStripMenuItem_Click);
             // 
+            // buttonZak1
+            // 
+            this.buttonZak1.Location = new System.Drawing.Point(481, 12);
+            this.buttonZak1.Name = "buttonZak1";
+            this.buttonZak1.Size = new System.Drawing.Size(75, 23);
+            this.buttonZak1.TabIndex = 60;
+            this.buttonZak1.Text = "Editovat";
+            this.buttonZak1.Click += new System.EventHandler(this.buttonZak1_Click);
+            // 
+            // buttonZak2
+            // 
+            this.buttonZak2.Location = new System.Drawing.Point(481, 40);
+            this.buttonZak2.Name = "buttonZak2";
+            this.buttonZak2.Size = new System.Drawing.Size(75, 23);
+            this.buttonZak2.TabIndex = 61;
+            this.buttonZak2.Text = "Zrušit";
+            this.buttonZak2.Enabled = false;
+            this.buttonZak2.Click += new System.EventHandler(this.button_CancelClick);
+            // 
+            // buttonSlo1
+            // 
+            this.buttonSlo1.Location = new System.Drawing.Point(481, 12);
+            this.buttonSlo1.Name = "buttonSlo1";
+            this.buttonSlo1.Size = new System.Drawing.Size(75, 23);
+            this.buttonSlo1.TabIndex = 60;
+            this.buttonSlo1.Text = "Editovat";
+            this.buttonSlo1.Click += new System.EventHandler(this.buttonSlo1_Click);
+            // 
+            // buttonSlo2
+            // 
+            this.buttonSlo2.Location = new System.Drawing.Point(481, 40);
+            this.buttonSlo2.Name = "buttonSlo2";
+            this.buttonSlo2.Size = new System.Drawing.Size(75, 23);
+            this.buttonSlo2.TabIndex = 61;
+            this.buttonSlo2.Text = "Zrušit";
+            this.buttonSlo2.Enabled = false;
+            this.buttonSlo2.Click += new System.EventHandler(this.button_CancelClick);
+            // 
+            // buttonSpo1
+            // 
+            this.buttonSpo1.Location = new System.Drawing.Point(481, 12);
+            this.buttonSpo1.Name = "buttonSpo1";
+            this.buttonSpo1.Size = new System.Drawing.Size(75, 23);
+            this.buttonSpo1.TabIndex = 60;
+            this.buttonSpo1.Text = "Editovat";
+            this.buttonSpo1.Click += new System.EventHandler(this.buttonSpo1_Click);
+            // 
+            // buttonSpo2
+            // 
+            this.buttonSpo2.Location = new System.Drawing.Point(481, 40);
+            this.buttonSpo2.Name = "buttonSpo2";
+            this.buttonSpo2.Size = new System.Drawing.Size(75, 23);
+            this.buttonSpo2.TabIndex = 61;
+            this.buttonSpo2.Text = "Zrušit";
+            this.buttonSpo2.Enabled = false;
+            this.buttonSpo2.Click += new System.EventHandler(this.button_CancelClick);
+            // 
+            // buttonMer1
+            // 
+            this.buttonMer1.Location = new System.Drawing.Point(481, 12);
+            this.buttonMer1.Name = "buttonMer1";
+            this.buttonMer1.Size = new System.Drawing.Size(75, 23);
+            this.buttonMer1.TabIndex = 60;
+            this.buttonMer1.Text = "Editovat";
+            this.buttonMer1.Click += new System.EventHandler(this.buttonMer1_Click);
+            // 
+            // buttonMer2
+            // 
+            this.buttonMer2.Location = new System.Drawing.Point(481, 40);
+            this.buttonMer2.Name = "buttonMer2";
+            this.buttonMer2.Size = new System.Drawing.Size(75, 23);
+            this.buttonMer2.TabIndex = 61;
+            this.buttonMer2.Text = "Zrušit";
+            this.buttonMer2.Enabled = false;
+            this.buttonMer2.Click += new System.EventHandler(this.button_CancelClick);
+            // 
+            // buttonMZ
+            // 
+            this.buttonMZ.Enabled = false;
+            this.buttonMZ.ImageList = this.imageList1;
+            this.buttonMZ.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonMZ.Location = new System.Drawing.Point(481, 68);
+            this.buttonMZ.Name = "buttonMZ";
+            this.buttonMZ.Size = new System.Drawing.Size(75, 23);
+            this.buttonMZ.TabIndex = 62;
+            this.buttonMZ.Text = "Meze";
+            this.buttonMZ.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // btnSpoLimity
+            // 
+            this.btnSpoLimity.Captions = new string[] { "Bez mezních hodnot", "Vytvořit mezní hodnoty" };
+            this.btnSpoLimity.Location = new System.Drawing.Point(33, 212);
+            this.btnSpoLimity.Name = "btnSpoLimity";
+            this.btnSpoLimity.Size = new System.Drawing.Size(203, 23);
+            this.btnSpoLimity.TabIndex = 63;
+            this.btnSpoLimity.Text = "Bez mezních hodnot";
+            // 
+            // buttonMerMZ
+            // 
+            this.buttonMerMZ.Enabled = false;
+            this.buttonMerMZ.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonMerMZ.Location = new System.Drawing.Point(481, 68);
+            this.buttonMerMZ.Name = "buttonMerMZ";
+            this.buttonMerMZ.Size = new System.Drawing.Size(75, 23);
+            this.buttonMerMZ.TabIndex = 62;
+            this.buttonMerMZ.Text = "Meze";
+            this.buttonMerMZ.Click += new System.EventHandler(this.buttonMerMZ_Click);
+            // 
+            // merDoneAll
+            // 
+            this.merDoneAll.AutoSize = true;
+            this.merDoneAll.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.merDoneAll.Location = new System.Drawing.Point(293, 121);
+            this.merDoneAll.Name = "merDoneAll";
+            this.merDoneAll.Size = new System.Drawing.Size(100, 17);
+            this.merDoneAll.TabIndex = 64;
+            this.merDoneAll.Text = "Vše provedeno";
+            this.merDoneAll.ThreeState = true;
+            this.merDoneAll.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            this.merDoneAll.CheckedChanged += new System.EventHandler(this.merDoneAll_CheckedChanged);
+            // 
+            // merOkAll
+            // 
+            this.merOkAll.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.merOkAll.Items.AddRange(new object[] { "Nevyhovuje", "Vyhovuje" });
+            this.merOkAll.Location = new System.Drawing.Point(454, 119);
+            this.merOkAll.Name = "merOkAll";
+            this.merOkAll.Size = new System.Drawing.Size(102, 21);
+            this.merOkAll.TabIndex = 65;
+            this.merOkAll.SelectedIndexChanged += new System.EventHandler(this.merOkAll_SelectedIndexChanged);
+            // 
+            // uložitToolStripMenuItem
+            // 
+            this.uložitToolStripMenuItem.Name = "uložitToolStripMenuItem";
+            this.uložitToolStripMenuItem.Text = "Uložit";
+            this.uložitToolStripMenuItem.Click += new System.EventHandler(this.uložitToolStripMenuItem_Click);
+            // 
+            // backupToolStripMenuItem
+            // 
+            this.backupToolStripMenuItem.Name = "backupToolStripMenuItem";
+            this.backupToolStripMenuItem.Text = "Záloha...";
+            this.backupToolStripMenuItem.Click += new System.EventHandler(this.backupToolStripMenuItem_Click);
+            // 
+            // restoreToolStripMenuItem
+            // 
+            this.restoreToolStripMenuItem.Name = "restoreToolStripMenuItem";
+            this.restoreToolStripMenuItem.Text = "Obnova...";
+            this.restoreToolStripMenuItem.Click += new System.EventHandler(this.restoreToolStripMenuItem_Click);
+            // 
+            // importExportToolStripMenuItem
+            // 
+            this.importExportToolStripMenuItem.Name = "importExportToolStripMenuItem";
+            this.importExportToolStripMenuItem.Text = "Import z R2051...";
+            this.importExportToolStripMenuItem.Click += new System.EventHandler(this.importExportToolStripMenuItem_Click);
+            // 
+            // exportRevizeViewMenuItem
+            // 
+            this.exportRevizeViewMenuItem.Name = "exportRevizeViewMenuItem";
+            this.exportRevizeViewMenuItem.Text = "Export pro REVIZEview...";
+            this.exportRevizeViewMenuItem.Click += new System.EventHandler(this.exportRevizeViewMenuItem_Click);
+            // 
+            // exportCSVMenuItem
+            // 
+            this.exportCSVMenuItem.Name = "exportCSVMenuItem";
+            this.exportCSVMenuItem.Text = "Export CSV...";
+            this.exportCSVMenuItem.Click += new System.EventHandler(this.exportCSVMenuItem_Click);
+            // 
+            // importCSVMenuItem
+            // 
+            this.importCSVMenuItem.Name = "importCSVMenuItem";
+            this.importCSVMenuItem.Text = "Import CSV...";
+            // 
+            // zrušPoložkuToolStripMenuItem
+            // 
+            this.zrušPoložkuToolStripMenuItem.Name = "zrušPoložkuToolStripMenuItem";
+            this.zrušPoložkuToolStripMenuItem.Text = "Zrušit položku";
+            this.zrušPoložkuToolStripMenuItem.Click += new System.EventHandler(this.zrušPoložkuToolStripMenuItem_Click);
+            // 
+            // vyjmoutMenuItem
+            // 
+            this.vyjmoutMenuItem.Name = "vyjmoutMenuItem";
+            this.vyjmoutMenuItem.Text = "Vyjmout";
+            this.vyjmoutMenuItem.Click += new System.EventHandler(this.vyjmoutMenuItem_Click);
+            // 
+            // kopMenuItem
+            // 
+            this.kopMenuItem.Name = "kopMenuItem";
+            this.kopMenuItem.Text = "Kopírovat";
+            this.kopMenuItem.Click += new System.EventHandler(this.kopMenuItem_Click);
+            // 
+            // vložitMenuItem
+            // 
+            this.vložitMenuItem.Name = "vložitMenuItem";
+            this.vložitMenuItem.Text = "Vložit";
+            this.vložitMenuItem.Click += new System.EventHandler(this.vložitMenuItem_Click);
+            // 
+            // spotřebičToolStripMenuItem
+            // 
+            this.spotřebičToolStripMenuItem.Name = "spotřebičToolStripMenuItem";
+            this.spotřebičToolStripMenuItem.Text = "Nový spotřebič";
+            this.spotřebičToolStripMenuItem.Click += new System.EventHandler(this.spotřebičToolStripMenuItem_Click);
+            // 
+            // měřeníToolStripMenuItem
+            // 
+            this.měřeníToolStripMenuItem.Name = "měřeníToolStripMenuItem";
+            this.měřeníToolStripMenuItem.Text = "Nové měření";
+            this.měřeníToolStripMenuItem.Click += new System.EventHandler(this.měřeníToolStripMenuItem_Click);
+            // 
+            // namnožitMenuItem
+            // 
+            this.namnožitMenuItem.Name = "namnožitMenuItem";
+            this.namnožitMenuItem.Text = "Namnožit spotřebiče...";
+            this.namnožitMenuItem.Click += new System.EventHandler(this.namnožitMenuItem_Click);
+            // 
+            // vyhledatMenuItem
+            // 
+            this.vyhledatMenuItem.Name = "vyhledatMenuItem";
+            this.vyhledatMenuItem.Text = "Vyhledat spotřebiče";
+            this.vyhledatMenuItem.Click += new System.EventHandler(this.vyhledatMenuItem_Click);
+            // 
+            // vyhledatExpirovaneMenuItem
+            // 
+            this.vyhledatExpirovaneMenuItem.Name = "vyhledatExpirovaneMenuItem";
+            this.vyhledatExpirovaneMenuItem.Text = "Prošlé lhůty...";
+            this.vyhledatExpirovaneMenuItem.Click += new System.EventHandler(this.vyhledatExpirovaneMenuItem_Click);
+            // 
+            // vložitToolStripMenuItem
+            // 
+            this.vložitToolStripMenuItem.Name = "vložitToolStripMenuItem";
+            this.vložitToolStripMenuItem.Text = "Vložit";
+            // 
+            // zakToolStripMenuItem
+            // 
+            this.zakToolStripMenuItem.Name = "zakToolStripMenuItem";
+            this.zakToolStripMenuItem.Text = "Zákazník";
+            this.zakToolStripMenuItem.Click += new System.EventHandler(this.zakToolStripMenuItem_Click);
+            // 
+            // slozkaToolStripMenuItem
+            // 
+            this.slozkaToolStripMenuItem.Name = "slozkaToolStripMenuItem";
+            this.slozkaToolStripMenuItem.Text = "Složka";
+            this.slozkaToolStripMenuItem.Click += new System.EventHandler(this.slozkaToolStripMenuItem_Click);
+            // 
+            // nástrojeToolStripMenuItem
+            // 
+            this.nástrojeToolStripMenuItem.Name = "nástrojeToolStripMenuItem";
+            this.nástrojeToolStripMenuItem.Text = "Nástroje";
+            // 
+            // toolStripMenuItem8
+            // 
+            this.toolStripMenuItem8.Name = "toolStripMenuItem8";
+            this.toolStripMenuItem8.Text = "Odeslat data...";
+            this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
+            // 
+            // přijmoutDataToolStripMenuItem
+            // 
+            this.přijmoutDataToolStripMenuItem.Name = "přijmoutDataToolStripMenuItem";
+            this.přijmoutDataToolStripMenuItem.Text = "Přijmout data...";
+            this.přijmoutDataToolStripMenuItem.Click += new System.EventHandler(this.přijmoutDataToolStripMenuItem_Click);
+            // 
+            // nasToolStripMenuItem
+            // 
+            this.nasToolStripMenuItem.Name = "nasToolStripMenuItem";
+            this.nasToolStripMenuItem.Text = "Nastavení...";
+            this.nasToolStripMenuItem.Click += new System.EventHandler(this.nasToolStripMenuItem_Click);
+            // 
+            // zakPopMenu
+            // 
+            this.zakPopMenu.Name = "zakPopMenu";
+            this.zakPopMenu.Text = "Nový zákazník";
+            this.zakPopMenu.Click += new System.EventHandler(this.zakToolStripMenuItem_Click);
+            // 
+            // složkuPopMenu
+            // 
+            this.složkuPopMenu.Name = "složkuPopMenu";
+            this.složkuPopMenu.Text = "Nová složka";
+            this.složkuPopMenu.Click += new System.EventHandler(this.slozkaToolStripMenuItem_Click);
+            // 
+            // spotřebičpopMenu
+            // 
+            this.spotřebičpopMenu.Name = "spotřebičpopMenu";
+            this.spotřebičpopMenu.Text = "Nový spotřebič";
+            this.spotřebičpopMenu.Click += new System.EventHandler(this.spotřebičToolStripMenuItem_Click);
+            // 
+            // měřeníPopMenu
+            // 
+            this.měřeníPopMenu.Name = "měřeníPopMenu";
+            this.měřeníPopMenu.Text = "Nové měření";
+            this.měřeníPopMenu.Click += new System.EventHandler(this.měřeníToolStripMenuItem_Click);
+            // 
+            // kopPopMenu
+            // 
+            this.kopPopMenu.Name = "kopPopMenu";
+            this.kopPopMenu.Text = "Kopírovat";
+            this.kopPopMenu.Click += new System.EventHandler(this.kopMenuItem_Click);
+            // 
+            // vyjmoutPopMenu
+            // 
+            this.vyjmoutPopMenu.Name = "vyjmoutPopMenu";
+            this.vyjmoutPopMenu.Text = "Vyjmout";
+            this.vyjmoutPopMenu.Click += new System.EventHandler(this.vyjmoutMenuItem_Click);
+            // 
+            // vložitPopMenu
+            // 
+            this.vložitPopMenu.Name = "vložitPopMenu";
+            this.vložitPopMenu.Text = "Vložit";
+            this.vložitPopMenu.Click += new System.EventHandler(this.vložitMenuItem_Click);
+            this.vložitToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.zakToolStripMenuItem,
+            this.slozkaToolStripMenuItem});
+            this.nástrojeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem8,
+            this.přijmoutDataToolStripMenuItem,
+            this.toolStripSeparator6,
+            this.nasToolStripMenuItem});
+            // 
             // BrabeTroForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -2572,7 +2998,7 @@ namespace BrabeTro
             this.IsMdiContainer = true;
             this.MinimumSize = new System.Drawing.Size(800, 600);
             this.Name = "BrabeTroForm";
-            this.Text = "REVIZEview";
+            this.Text = "BrabeTro";
             this.Load += new System.EventHandler(this.BrabeTroForm_Load);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
@@ -2909,7 +3335,7 @@ namespace BrabeTro
                     ShowSlozka(sID, false);
                     break;
                 case 'P':
-                    Rights |= RightsEnum.AddZakaznik | RightsEnum.AddSlozka | RightsEnum.AddSpotrebic | RightsEnum.AddMereni;
+                    Rights |= RightsEnum.AddZakaznik | RightsEnum.AddSlozka | RightsEnum.AddSpotrebic | RightsEnum.AddMereni | RightsEnum.Copy | RightsEnum.Cut | RightsEnum.Clone;
                     ShowSpotrebic(sID, false);
                     break;
                 case 'M':
@@ -3293,10 +3719,8 @@ namespace BrabeTro
             // index itself.
             this.comboBoxSpo1.DataBindings.Add("SelectedIndex", bs, "spoTrida", true, DataSourceUpdateMode.Never);
             this.comboSpoPostup.DataBindings.Add("SelectedValue", bs, "spoPostupID", true, DataSourceUpdateMode.Never);
-            Binding b = new Binding("Text", bs, "spoRevizedne", true, DataSourceUpdateMode.Never);
-            // The date is shown as day.month.year, without leading zeros on day or month.
-            b.FormatString = "d.M.yyyy";
-            this.dateSpo1.DataBindings.Add(b);
+            // The picker shows the date as day.month.year, without leading zeros on day or month.
+            this.datePickerSpo1.DataBindings.Add("Value", bs, "spoRevizedne", true, DataSourceUpdateMode.Never);
             this.checkBoxSpo1.DataBindings.Add("CheckState", bs, "spoHodnotyOK", true, DataSourceUpdateMode.Never);
             this.textBoxSpo11.DataBindings.Add("Text", bs, "spoInterval", true, DataSourceUpdateMode.Never);
             this.textBoxSpo13.DataBindings.Add("Text", bs, "spoRevizenext", true, DataSourceUpdateMode.Never);
@@ -3340,9 +3764,7 @@ namespace BrabeTro
             this.merOk4.Items.AddRange(ok);
             RebindFlagRizo(this.merFlagRizo);
             RebindPrurez(this.merPrurez);
-            Binding b = new Binding("Text", bs, "merDatmer", true, DataSourceUpdateMode.Never);
-            b.FormatString = "d.M.yyyy";
-            this.dateMer1.DataBindings.Add(b);
+            this.datePickerMer1.DataBindings.Add("Value", bs, "merDatmer", true, DataSourceUpdateMode.Never);
             this.merSerNo.DataBindings.Add("SelectedValue", bs, "merSerNo", true, DataSourceUpdateMode.Never);
             this.merTechnikID.DataBindings.Add("SelectedValue", bs, "merTechnikID", true, DataSourceUpdateMode.Never);
             this.merDodavatel.DataBindings.Add("SelectedValue", bs, "merDodavatelID", true, DataSourceUpdateMode.Never);
@@ -3627,180 +4049,6 @@ namespace BrabeTro
             sw.Dispose();
         }
 
-        /// <summary>
-        /// Expects a header row, ';' as delimiter, '"' as quote, '\' as escape and '#' as comment,
-        /// and trims spaces. The file is read in the system's ANSI code page. Short rows are padded
-        /// with empty fields. Every column is a string.
-        /// </summary>
-        public static DataTable ReadCSV(string file, string tablename)
-        {
-            DataTable qry = new DataTable(tablename);
-            using (LumenWorks.Framework.IO.Csv.CsvReader sr = new LumenWorks.Framework.IO.Csv.CsvReader(new StreamReader(file, Encoding.Default), true, ';', '"', '\\', '#', true))
-            {
-                sr.MissingFieldAction = LumenWorks.Framework.IO.Csv.MissingFieldAction.ReplaceByEmpty;
-                int FieldCount = sr.FieldCount;
-                string[] headers = sr.GetFieldHeaders();
-
-                foreach (string columnName in headers)
-                {
-                    qry.Columns.Add(columnName);
-                }
-
-                while (sr.ReadNextRecord())
-                {
-                    string[] columns = new string[FieldCount];
-                    DataRow row = qry.NewRow();
-                    for (int j = 0; j < FieldCount; j++)
-                    {
-                        row[j] = sr[j];
-                        columns[j] = sr[j];
-                    }
-                    // Rows whose first field is blank are dropped.
-                    if (columns[0].Trim() != "")
-                        qry.Rows.Add(row);
-                }
-            }
-            return qry;
-        }
-
-		/// <summary>
-		/// With parID 0 it returns every folder of customer zakID. Otherwise it returns folder
-		/// parID and all its descendants, and zakID is not used. IDs come back as strings for the
-		/// IN list built by the callers.
-		/// </summary>
-		private IEnumerable<string> NajdiUmisteni(int parID, int zakID)
-        {
-            DataRow[] drr;
-            if (parID == 0)
-            {
-                drr = this.brabetroDS.STROM.Select(string.Format("treeZakaznikID = {0}", zakID));
-            }
-            else
-            {
-                brabetroDS.STROMRow src = this.brabetroDS.STROM.FindBytreeID(parID);
-                drr = this.brabetroDS.STROM.Select(string.Format("treeLeft >= {0} and treeRight <= {1} and treeZakaznikID = {2}", src.treeLeft, src.treeRight, src.treeZakaznikID));
-            }
-            if (drr != null && drr.Length > 0)
-            {
-                foreach (DataRow dr in drr)
-                {
-                    yield return dr["treeID"].ToString();
-                }
-            }
-        }
-
-        /// <summary>
-        /// Only folder nodes of the multi-selection count. Customers, appliances and measurements
-        /// are skipped.
-        /// </summary>
-        private IEnumerable<int> getVybraneUmisteni()
-        {
-            foreach (MWCommon.MWTreeNodeWrapper tnw in (ICollection)treeView1.SelNodes.Values)
-            {
-                RevizeNode rn = tnw.Node.Tag as RevizeNode;
-                if (rn.Typ == RevizeNodeType.Strom)
-                {
-                    yield return (int)rn.ID;
-                }
-            }
-        }
-
-        private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                lastNode = e.Node;
-            }
-            else if (e.Button == MouseButtons.Right)
-            {
-                // Right-click first selects the node under the cursor, so the menu acts on the
-                // node clicked rather than the old selection.
-                TreeNode n = this.treeView1.GetNodeAt(e.X, e.Y);
-                if (lastNode != n)
-                {
-                    lastNode = n;
-                    treeView1.SelectNode(lastNode, true);
-                }
-                Point p = new Point(e.X, e.Y);
-                // Show expects screen coordinates, while the event gives tree-client ones.
-                p = ((System.Windows.Forms.Control)this.treeView1).PointToScreen(p);
-                this.contextMenuStrip1.Show(p);
-            }
-        }
-
-        private void treeView1_AfterSelNodeChanged(object sender, EventArgs e)
-        {
-            if (treeView1.SelNode != null)
-            {
-                CheckSelectedLevels(treeView1.SelNode);
-                this.lastNode = treeView1.SelNode;
-                MyOnSelectedNode();
-            }
-        }
-
-        /// <summary>
-        /// Widens the list to its longest item, adding the scrollbar width when there are more
-        /// items than MaxDropDownItems. It never narrows below the designer width. For example, a
-        /// 180 px item with a 17 px scrollbar gives 197.
-        /// </summary>
-        public void ComboDropDownWidth_DropDown(object sender, System.EventArgs e)
-        {
-            ComboBox cb = (ComboBox)sender;
-            int width = cb.DropDownWidth;
-            Graphics g = cb.CreateGraphics();
-            Font font = cb.Font;
-            int vertScrollBarWidth = (cb.Items.Count > cb.MaxDropDownItems) ? System.Windows.Forms.SystemInformation.VerticalScrollBarWidth : 0;
-            int newWidth;
-            foreach (object o in ((ComboBox)sender).Items)
-            {
-                int aLen = (int)g.MeasureString(o.ToString(), font).Width;
-                newWidth = aLen + vertScrollBarWidth;
-                if (width < newWidth)
-                {
-                    width = newWidth;
-                }
-            }
-            cb.DropDownWidth = width;
-        }
-
-        private void rozbalitVšeToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (lastNode != null)
-            {
-                this.treeView1.BeginUpdate();
-                this.lastNode.ExpandAll();
-                this.treeView1.EndUpdate();
-            }
-        }
-
-        /// <summary>
-        /// Enter moves focus like Tab.
-        /// </summary>
-        private void textBox_EnterKeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-                System.Windows.Forms.SendKeys.Send("{TAB}");
-        }
-
-        private void oAplikaciToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            AboutForm dlg = new AboutForm();
-            dlg.ShowDialog(this);
-        }
-
-        private void konecToolStripMenuItem_Click(object sender, System.EventArgs e)
-        {
-            Close();
-        }
-
-        private void treeView1_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.Control && e.KeyCode == Keys.A && treeView1.SelNodes != null && treeView1.SelNodes.Count > 1)
-            {
-                CheckSelectedLevels(lastNode);
-            }
-        }
-
         private void hledatToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SearchForm dlg = new SearchForm();
@@ -3810,127 +4058,6 @@ namespace BrabeTro
                 dlg.TreeID = Convert.ToInt32(rn.ID);
             }
             dlg.ShowDialog(this);
-        }
-
-        private void vyhledatMenuItem_Click(object sender, EventArgs e)
-        {
-            Hashtable filtr = new Hashtable();
-            List<string> tree = new List<string>();
-            foreach (int i in getVybraneUmisteni())
-            {
-                tree.AddRange(NajdiUmisteni(i, 0));
-            }
-            // The customer is found by climbing from the current node to the root.
-            TreeNode n = lastNode;
-            while (n.Parent != null) n = n.Parent;
-            int zakID = (int)((RevizeNode)n.Tag).ID;
-            filtr.Add("ZAKAZNIK", string.Format("zakID = {0}", zakID));
-            // Only leaf folders can hold appliances. With nothing selected, all leaf folders of
-            // the customer are searched.
-            string tmp = string.Format("treeRight - treeLeft = 1 and treeZakaznikID = {0}", zakID);
-            if (tree.Count > 0)
-            {
-                tmp += " and treeID IN (" + string.Join(", ", tree.ToArray()) + ")";
-            }
-            filtr.Add("STROM", tmp);
-            filtr.Add("SPOTREBIC", "");
-            SearchViewForm dlg = new SearchViewForm();
-            dlg.sfiltr = filtr;
-            dlg.ShowDialog(this);
-        }
-
-        private void vyhledatExpirovaneMenuItem_Click(object sender, EventArgs e)
-        {
-            VyhledatProsleForm qdlg = new VyhledatProsleForm();
-            if (qdlg.ShowDialog(this) == DialogResult.OK)
-            {
-                string dater = qdlg.DatumDo;
-                Hashtable filtr = new Hashtable();
-                List<string> tree = new List<string>();
-                foreach (int i in getVybraneUmisteni())
-                {
-                    tree.AddRange(NajdiUmisteni(i, 0));
-                }
-                TreeNode n = lastNode;
-                while (n.Parent != null) n = n.Parent;
-                int zakID = (int)((RevizeNode)n.Tag).ID;
-                filtr.Add("ZAKAZNIK", string.Format("zakID = {0}", zakID));
-                string tmp = string.Format("treeRight - treeLeft = 1 and treeZakaznikID = {0}", zakID);
-                if (tree.Count > 0)
-                {
-                    tmp += " and treeID IN (" + string.Join(", ", tree.ToArray()) + ")";
-                }
-                filtr.Add("STROM", tmp);
-                // DatumDo is embedded as a # … # date literal, so it must be in a form the
-                // DataTable expression parser accepts.
-                filtr.Add("SPOTREBIC", string.Format("spoRevizenext <= #{0}#", dater));
-                SearchViewForm dlg = new SearchViewForm();
-                dlg.sfiltr = filtr;
-                dlg.ShowDialog(this);
-            }
-        }
-
-        private void merRpTextBox_TextChanged(object sender, EventArgs e)
-        {
-            ((TextBox)sender).BackColor = 
-                ((mezniHodnoty.Count > 0) && (!check_value(sender, "Rpe"))) ? 
-                Color.MistyRose : Color.White;
-        }
-
-        private void merRp10aTextBox_TextChanged(object sender, EventArgs e)
-        {
-            ((TextBox)sender).BackColor = (
-                (mezniHodnoty.Count > 0) && (!check_value(sender, "Rpe10a"))) ?
-                Color.MistyRose : Color.White;
-        }
-
-        private void merDu10aTextBox_TextChanged(object sender, EventArgs e)
-        {
-            ((TextBox)sender).BackColor = ((mezniHodnoty.Count > 0) && (!check_value(sender, "Du10a"))) ?
-                Color.MistyRose : Color.White;
-        }
-
-        private void merRizolTextBox_TextChanged(object sender, EventArgs e)
-        {
-            ((TextBox)sender).BackColor = ((mezniHodnoty.Count > 0) && (!check_value(sender, "Rizo"))) ? 
-                Color.MistyRose : Color.White;
-        }
-
-        private void merIL_TextChanged(object sender, EventArgs e)
-        {
-            ((TextBox)sender).BackColor = ((mezniHodnoty.Count > 0) && (!check_value(sender, "IL"))) ?
-                Color.MistyRose : Color.White;
-        }
-
-        private void merIT_TextChanged(object sender, EventArgs e)
-        {
-            ((TextBox)sender).BackColor = ((mezniHodnoty.Count > 0) && (!check_value(sender, "IT"))) ?
-                Color.MistyRose : Color.White;
-        }
-
-        /// <summary>
-        /// Hooked to both PZ and PC, so either change recomputes cos φ = PC / PZ. With PC 1800 W
-        /// and PZ 2000 VA it shows 0.9. If either box is empty, the old value is left. A value that
-        /// is not positive or cannot be parsed gives "0".
-        /// </summary>
-        private void merPCTextBox_TextChanged(object sender, EventArgs e)
-        {
-            if (merPCTextBox.Text != "" && merPZTextBox.Text != "")
-            {
-                float? pc = parseSingle(merPCTextBox.Text);
-                float? pz = parseSingle(merPZTextBox.Text);
-                if (pc.HasValue && pz.HasValue && pz > 0 && pc > 0)
-                {
-                    merCosFiTextBox.Text = String.Format("{0}", pc / pz);
-                    return;
-                }
-                merCosFiTextBox.Text = "0";
-            }
-        }
-
-        private void xmlData_Progress(object sender, EventArgs e)
-        {
-            ProgressForm.Increment();
         }
     }
 }
