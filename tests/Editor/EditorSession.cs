@@ -82,6 +82,7 @@ namespace PelneNo.Tests.Editor
         }
 
         private static readonly HashSet<Form> answered = new HashSet<Form>();
+        private static readonly List<Func<Form, bool>> waiting = new List<Func<Form, bool>>();
 
         /// <summary>
         /// Answers the next modal dialog of type T when it opens; with T Form, the next message box
@@ -91,10 +92,13 @@ namespace PelneNo.Tests.Editor
         {
             var timer = new Timer { Interval = 100 };
             Form seen = null;
+            Func<Form, bool> matches = f => f is T && (typeof(T) != typeof(Form) || f.GetType().Namespace == "System.Windows.Forms");
+            waiting.Add(matches);
             timer.Tick += delegate
             {
+                // A dialog that an earlier answer also fits is left to that answer.
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible && !answered.Contains(f)
-                    && (typeof(T) != typeof(Form) || f.GetType().Namespace == "System.Windows.Forms"));
+                    && matches(f) && waiting.First(w => w(f)) == matches);
                 // A dialog is answered on the tick after it was first seen, once it has settled.
                 bool settled = dialog != null && dialog == seen;
                 seen = dialog;
@@ -102,6 +106,7 @@ namespace PelneNo.Tests.Editor
                     return;
                 timer.Stop();
                 timer.Dispose();
+                waiting.Remove(matches);
                 answered.Add(dialog);
                 answer(dialog);
             };
