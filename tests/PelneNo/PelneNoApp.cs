@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using PelneNo.Components;
+
+namespace PelneNo.Tests.PelneNo
+{
+    /// <summary>
+    /// Runs PelneNo's main window as its Main does, with the storage folder in the home folder,
+    /// and answers the modal dialogs it opens (by default with Cancel), keeping their texts.
+    /// The tests run with HOME in a temporary folder (README), and the programs' folder is the
+    /// test folder, where config.ini is kept.
+    /// </summary>
+    public sealed class PelneNoApp : IDisposable
+    {
+        public static readonly string Storage = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BrabeTro 2");
+        public static readonly string ConfigFile = Path.Combine(Application.StartupPath, "config.ini");
+
+        public readonly List<string> Dialogs = new List<string>();
+        public Func<Form, DialogResult> Answer = f => DialogResult.Cancel;
+        public StartForm Form;
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        /// <summary>The next start is a first run: no config.ini and no storage folder.</summary>
+        public static void ForgetStorage()
+        {
+            if (!Storage.StartsWith(Path.GetTempPath()))
+                throw new InvalidOperationException("The tests run with HOME in a temporary folder (README).");
+            File.Delete(ConfigFile);
+            if (Directory.Exists(Storage))
+                Directory.Delete(Storage, true);
+        }
+
+        public PelneNoApp Start()
+        {
+            if (!File.Exists(ConfigFile))
+                ForgetStorage();
+            closer.Tick += delegate { AnswerDialogs(); };
+            closer.Start();
+            Form = new StartForm();
+            Form.Show();
+            Pump(500);
+            return this;
+        }
+
+        private void AnswerDialogs()
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+            {
+                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                Dialogs.Add(dialog.GetType().Name + ": " + dialog.Text + (text == null ? "" : ": " + text.GetValue(dialog)));
+                dialog.DialogResult = Answer(dialog);
+            }
+        }
+
+        /// <summary>Runs the message loop for a while, as a user waiting would.</summary>
+        public static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Clicks the main window's menu or toolbar item of that name.</summary>
+        public void Click(string item)
+        {
+            ((BarItem)Field(Form, item)).PerformClick();
+            Pump(300);
+        }
+
+        public static object Field(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (field != null)
+                    return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public ChildForm ActiveChild { get { return (ChildForm)Form.ActiveMdiChild; } }
+
+        public void Dispose()
+        {
+            if (!Form.IsDisposed)
+                Form.Close();
+            Pump(300);
+            closer.Stop();
+            closer.Dispose();
+            Form.Dispose();
+        }
+    }
+}
