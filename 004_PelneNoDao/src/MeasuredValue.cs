@@ -338,8 +338,7 @@ Single.Epsilon)
 				return;
 			}
 
-			// Only a lower limit is set. InLimits types need the value at or above it, other types
-			// at or below it.
+			// Only a lower limit is set: the value must be at or above it.
 			if (System.Math.Abs(upperLimit - RP_LIMIT_OFF_VALUE) 
 < Single.Epsilon)
 			{
@@ -347,7 +346,7 @@ Single.Epsilon)
 					status = (value >= lowerLimit) 
 && value.HasValue;
 				else
-					status = (value <= lowerLimit) 
+					status = (value >= lowerLimit) 
 && value.HasValue;
 				return;
 			}

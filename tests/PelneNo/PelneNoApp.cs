@@ -38,7 +38,7 @@ namespace PelneNo.Tests.PelneNo
 
         public PelneNoApp Start()
         {
-            if (!File.Exists(ConfigFile))
+            if (!File.Exists(ConfigFile) || !Directory.Exists(Storage))
                 ForgetStorage();
             closer.Tick += delegate { AnswerDialogs(); };
             closer.Start();

@@ -12,7 +12,7 @@ namespace PelneNo.Components
     {
         public AboutForm()
             : base("O programu", string.Format("BrabeTro 2\r\n\r\nVerze {0}\r\n\r\n{1}", StartForm.GetVersion(),
-                string.IsNullOrEmpty(RevizeSecurity.GetInstance().Data.Firm) ? "DEMOVERZE" : "Licence: " + RevizeSecurity.GetInstance().Data.Firm))
+                StartForm.IsDemoModeEnabled() ? "DEMOVERZE" : "Licence: " + RevizeSecurity.GetInstance().Data.Firm))
         {
         }
     }

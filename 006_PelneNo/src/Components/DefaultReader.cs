@@ -66,6 +66,7 @@ namespace PelneNo.Components
                 MeasuredValueType type = new MeasuredValueType(key, e.GetAttribute("name"), e.GetAttribute("unit"),
                     new MeasuredVariable(key, Convert.ToByte(e.GetAttribute("code"), 16)));
                 type.Precision = XmlConvert.ToByte(e.GetAttribute("precision"));
+                type.InLimits = e.GetAttribute("inLimits") != "false";
                 repository.MeasuredValues.Add(type);
             }
 
