@@ -1,7 +1,8 @@
 /* Stand-in for the measuring device's native library BrabeTro.Communication.dll (USB), written from
    the calls in PelneNo's Comunication.cs. It plays a device that is always on USB: it answers the
-   link, keeps the data image sent to it in a file (its memory, kept between runs) and hands that
-   image back on a transfer from the device, with progress and abort.
+   link, keeps the data image sent to it in a file (its memory, kept between runs; equipment
+   templates sent with it are not data and are left out) and hands that image back on a transfer
+   from the device, with progress and abort. A transfer takes 2 s plus the time at 64 kB/s.
    BRABETRO_DEVICE_MEMORY names the memory file (default ~/.BrabeTro.Communication.mem);
    BRABETRO_DEVICE_VERSION sets the device's firmware version (default 20: second link level). */
 #include <pthread.h>
@@ -12,6 +13,7 @@
 
 #define MAX_DATA 2100000
 #define STEP_MS 20
+#define BYTES_PER_S 64000
 
 static const char *usbName = "USB measuring device (stand-in)";
 static const char *linkName = "Measuring device (stand-in)";
@@ -75,10 +77,11 @@ static int copyString(const char *s, unsigned char *buf, int size)
     return n + 1;
 }
 
-/* One step of a transfer; returns 0 when an abort was asked for. */
-static int step(int val)
+/* One of the hundred steps of a transfer of len bytes (at least 2 s, more at the link's speed);
+   returns 0 when an abort was asked for. */
+static int step(int val, long len)
 {
-    struct timespec ts = { 0, STEP_MS * 1000000L };
+    struct timespec ts = { 0, (STEP_MS + len * 10 / BYTES_PER_S) * 1000000L };
     nanosleep(&ts, NULL);
     pthread_mutex_lock(&mtx);
     int go = !abortReq;
@@ -126,7 +129,7 @@ static void *receiveJob(void *arg)
         return NULL;
     }
     int i;
-    for (i = 1; i <= 100 && step(i); i++)
+    for (i = 1; i <= 100 && step(i, len); i++)
         ;
     pthread_mutex_lock(&mtx);
     if (!abortReq) {
@@ -141,29 +144,69 @@ static void *receiveJob(void *arg)
     return NULL;
 }
 
-/* The device cleans its memory first (progress above 1000), then takes the image. */
+/* End of the field at p in a template block: text fields end with 0x00; 0x5A and 0x5D carry one
+   byte; 0x5F is a measured value (a code byte of 0x81 or more, or a key ending with 0x00), then
+   unless it is 0xB0/0xB1 (one 0x00) a float, a flag byte, a unit ending with 0x00 and two floats. */
+static long fieldEnd(const unsigned char *d, long n, long p)
+{
+    unsigned char code = d[p++];
+    if (code == 0x5A || code == 0x5D)
+        return p + 1;
+    if (code == 0x5F && p < n && d[p] >= 0x81) {
+        if (d[p] == 0xB0 || d[p] == 0xB1)
+            return p + 2;
+        p++;
+    } else {
+        while (p < n && d[p])
+            p++;
+        p++;
+        if (code != 0x5F)
+            return p;
+    }
+    p += 5;
+    while (p < n && d[p])
+        p++;
+    return p + 9;
+}
+
+/* End of the customer (0x02), place (0x03) or equipment (0x04) block that opens at p, or -1. */
+static long blockEnd(const unsigned char *d, long n, long p)
+{
+    unsigned char close = d[p++] | 0xF0;
+    while (p >= 0 && p < n && d[p] != close)
+        p = d[p] >= 0x02 && d[p] <= 0x04 ? blockEnd(d, n, p) : fieldEnd(d, n, p);
+    return p >= 0 && p < n ? p + 1 : -1;
+}
+
+/* The device cleans its memory first (progress above 1000), then takes the image. The customer
+   area may open with a block of equipment templates (its fields carry the template marker 0x18):
+   the device keeps those as its templates, apart from the data it hands back. */
 static void *sendJob(void *arg)
 {
     char path[4096], tmp[4200];
     const char *result = "OK";
     int i;
     memoryPath(path, sizeof path);
-    for (i = 1; i <= 10 && step(1000 + i); i++)
+    for (i = 1; i <= 10 && step(1000 + i, 0); i++)
         ;
     if (i <= 10) {
         finish(&toTransfer, "OK");
         return NULL;
     }
     remove(path);
-    for (i = 1; i <= 100 && step(i); i++)
+    for (i = 1; i <= 100 && step(i, outLen); i++)
         ;
     pthread_mutex_lock(&mtx);
     int stop = abortReq;
     pthread_mutex_unlock(&mtx);
     if (!stop) {
         FILE *f;
+        long skip = outLen > 4 && !memcmp(outData + 1, "\x02\x30\x18", 3) ? blockEnd(outData, outLen, 1) - 1 : 0;
+        if (skip < 0)
+            skip = 0;
         snprintf(tmp, sizeof tmp, "%s.tmp", path);
-        if (!(f = fopen(tmp, "wb")) || fwrite(outData, 1, outLen, f) != (size_t)outLen
+        if (!(f = fopen(tmp, "wb")) || fwrite(outData, 1, 1, f) != 1
+            || fwrite(outData + 1 + skip, 1, outLen - 1 - skip, f) != (size_t)(outLen - 1 - skip)
             || fclose(f) != 0 || rename(tmp, path) != 0)
             result = "ERROR - Device memory write failed";
     }

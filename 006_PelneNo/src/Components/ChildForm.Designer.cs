@@ -99,7 +99,9 @@ namespace PelneNo.Components
         
         protected override void Dispose(Boolean disposing)
         {
-            base.Hide();
+            // Under Mono, hiding a child while the main window disposes it fails in the MDI client.
+            if (MdiParent == null || !MdiParent.Disposing)
+                base.Hide();
             AllowFormSkin = false;
             if (disposing && (components != null))
             {
@@ -2075,7 +2077,9 @@ namespace PelneNo.Components
             // process transfer
             if (Comunication.Instance.DoTransferFromRevex())
             {
-                while (Comunication.Instance.IsTransfer())
+                // The received data is taken over by CheckLastOperation on the connection thread,
+                // which leaves TransferFrom once it has done so.
+                while (Comunication.Instance.IsTransfer() || (Comunication.Instance.GetRevexInitStatus() == Comunication.ComStatus.TransferFrom && MainForm.IsConectionRunning()))
                 {
                     Thread.Sleep(50);
                     StartProgress(string.Format("{0} - {1}%", RevizeResources.GetString("RevexTransferingData"), Comunication.Instance.GetTransferValue()));
