@@ -40,6 +40,8 @@ namespace PelneNo.Tests.PelneNo
         {
             if (!File.Exists(ConfigFile) || !Directory.Exists(Storage))
                 ForgetStorage();
+            // The device library is loaded once per process: each start finds it as a new process would.
+            Comunication.Instance.ResetComLib();
             closer.Tick += delegate { AnswerDialogs(); };
             closer.Start();
             Form = new StartForm();

@@ -155,12 +155,13 @@ namespace PelneNo.BussinessObjects
         }
 
         /// <summary>
-        /// A null value passes; only an empty string is flagged as critical. A non-string value
-        /// throws on the cast.
+        /// A null value passes; only an empty string is flagged as critical. (A non-string value,
+        /// such as a revision interval bound as a number, passes too: the cast it had threw out of
+        /// the binding under Mono.)
         /// </summary>
         public static void StringNotEmpty(string propertyName, object value, ErrorInfo info)
         {
-            if (value != null && (string)value == "")
+            if ("".Equals(value))
             {
                 info.ErrorText = string.Format("The '{0}' field cannot be empty", propertyName);
                 info.ErrorType = ErrorType.Critical;

@@ -16,7 +16,7 @@ namespace PelneNo.BussinessObjects
         #endregion
 
         /// <summary>
-        /// Takes property names by position. Empty or "None" entries leave that slot unchanged.
+        /// Takes property names by position. Empty or "None" entries clear that slot.
         /// More than two names overflow the two-slot array. A name with no matching property stores
         /// null.
         /// </summary>
@@ -24,6 +24,8 @@ namespace PelneNo.BussinessObjects
             for (int i = 0; i < customerCols.Length; i++) {
                 if (customerCols[i] != "" && customerCols[i].Trim() != "None") {
                     customerProperties[i] = typeof(Customer).GetProperty(customerCols[i].Trim());
+                } else {
+                    customerProperties[i] = null;
                 }
             }
             // The first column always has a property to show and falls back to Id.
@@ -36,6 +38,8 @@ namespace PelneNo.BussinessObjects
             for (int i = 0; i < equipmentCols.Length; i++) {
                 if (equipmentCols[i] != "" && equipmentCols[i].Trim() != "None") {
                     equipmentProperties[i] = typeof(Equipment).GetProperty(equipmentCols[i].Trim());
+                } else {
+                    equipmentProperties[i] = null;
                 }
             }
             if (equipmentProperties[0] == null) {

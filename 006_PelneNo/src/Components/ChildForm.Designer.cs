@@ -1162,7 +1162,8 @@ namespace PelneNo.Components
             int x;
             foreach (Attachment attachemnt in attachemnts)
             {
-                x = filesUsed.IndexOf(dir + "\\" + attachemnt.FilePath);
+                // Path.Combine joins as GetFiles names them (with "/" under Mono), so the file is found.
+                x = filesUsed.IndexOf(Path.Combine(dir, attachemnt.FilePath));
                 if (x >= 0)
                 {
                     filesUsed.RemoveAt(x);

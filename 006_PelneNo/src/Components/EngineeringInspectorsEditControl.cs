@@ -80,6 +80,8 @@ namespace PelneNo.Components
                         inspector.IsPrivate = false;
                         currentPosition = this.bindingInspectors.Add(inspector);
                         this.bindingInspectors.Position = currentPosition;
+                        // Mono raises no CurrentChanged when the first row is added to an empty list.
+                        this.inspector.LoadObject(inspector);
                         e.Handled = true;
                         break;
                     }

@@ -180,6 +180,8 @@ namespace PelneNo.Components
             edit.Leave += new EventHandler(this.edit_Leave);
             Binding binding = edit.DataBindings.Add("EditValue", this.bindingSource1, member, true, DataSourceUpdateMode.OnPropertyChanged);
             binding.NullValue = null;
+            // Under Mono a null value reaches the editor as DBNull and would come back as DBNull.
+            binding.Parse += delegate(object s, ConvertEventArgs e) { if (e.Value is DBNull) e.Value = null; };
             binding.BindingComplete += new BindingCompleteEventHandler(this.binding_BindingComplete);
             Label label = new Label();
             label.Text = caption;

@@ -67,6 +67,8 @@ namespace PelneNo.Components
                     instrumentInsert.Type = RevizeResources.GetString("TextMeasurementDevice");
                     instrumentInsert.IsPrivate = false;
                     bindingInstruments.Position = bindingInstruments.Add(instrumentInsert);
+                    // Mono raises no CurrentChanged when the first row is added to an empty list.
+                    instrument.LoadObject(instrumentInsert);
                     e.Handled = true;
                     break;
 

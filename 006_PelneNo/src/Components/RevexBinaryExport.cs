@@ -1135,10 +1135,9 @@ namespace PelneNo.Components
             file.Write(b, 0, b.Length);
             RevexBinaryImport.Union timeStamp = new RevexBinaryImport.Union();
             DateTime nw = DateTime.Now;
-            DateTime ldt = DateTime.Parse("2.12.1969 01:00:00.0");
+            DateTime ldt = new DateTime(1970, 1, 1);
 
-            // Whole seconds since the fixed reference date parsed above, cut to an unsigned 32-bit
-            // value. DateTime.Parse uses the current culture to read that date.
+            // Whole seconds since 1970-01-01, cut to an unsigned 32-bit value, as LoadFile reads them.
             timeStamp.i = (uint)((nw.Ticks - ldt.Ticks) / 10000000);
             file.WriteByte(timeStamp.b0);
             file.WriteByte(timeStamp.b1);

@@ -11,20 +11,21 @@ using PelneNo.Interfaces;
 namespace PelneNo.Components
 {
     /// <summary>
-    /// Edits the numbering sequences of the open file (format, start, current number, step), as
-    /// the sequences tab of the settings does; OK writes the edited rows.
+    /// Edits the equipment numbering of the customer selected in the tree (format, start, current
+    /// number, step). A customer without a sequence of its own numbers its equipment by the common
+    /// one; an edit gives it its own, started from the common one's settings.
     /// </summary>
     public class SequencesEditControl : XtraUserControl, IPopupEditControl
     {
         private GridControl gridSequences;
         private GridView viewSequences;
-        private IList sequences;
+        private IList sequences = new ArrayList();
         private bool changed;
+        private bool isNew;
 
         public SequencesEditControl()
         {
             InitializeComponent();
-            sequences = RepositoryHelper.Repository.Sequences.Values;
             gridSequences.DataSource = sequences;
         }
 
@@ -67,11 +68,20 @@ namespace PelneNo.Components
             return sequences;
         }
 
-        /// <summary>
-        /// The selected object of the tree; the sequences shown are those of the whole file.
-        /// </summary>
         public void SetDataObject(object dataObject)
         {
+            Customer customer = dataObject as Customer;
+            RevizeSequenceRepository repository = RepositoryHelper.Repository.Sequences;
+            RevizeSequence seq = repository.Get(RevizeSequenceType.Equipment, customer);
+            isNew = seq == null;
+            if (isNew)
+            {
+                RevizeSequence common = repository.Get(RevizeSequenceType.Equipment, null);
+                seq = new RevizeSequence(RevizeSequenceType.Equipment, customer, common.FormatString, common.StartNumber, common.Increment);
+            }
+            sequences.Clear();
+            sequences.Add(seq);
+            gridSequences.RefreshDataSource();
         }
 
         public bool ObjectChanged
@@ -83,21 +93,22 @@ namespace PelneNo.Components
         {
             viewSequences.CloseEditor();
             viewSequences.UpdateCurrentRow();
-            foreach (RevizeSequence seq in sequences)
-            {
+            RevizeSequence seq = (RevizeSequence)sequences[0];
+            if (!isNew)
                 BrabeTroDao<RevizeSequence>.UpdateAndFlush(seq);
+            else if (changed)
+            {
+                RepositoryHelper.Repository.Sequences.Add(seq);
+                NHibernateHelper.Session.Flush();
             }
             return true;
         }
 
         public bool OnStornoClick()
         {
-            // The rows are the cached sequences themselves, so their stored state is read back.
-            if (changed)
-            {
-                foreach (RevizeSequence seq in sequences)
-                    NHibernateHelper.Session.Refresh(seq);
-            }
+            // An existing row is the cached sequence itself, so its stored state is read back.
+            if (changed && !isNew)
+                NHibernateHelper.Session.Refresh(sequences[0]);
             return true;
         }
 

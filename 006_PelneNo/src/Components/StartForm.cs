@@ -991,11 +991,9 @@ namespace PelneNo.Components
       IDataChildWindow child = getActiveChild();
       if (child != null)
       {
-        if (child.CheckSaved())
-        {
-          child.FileClose();
-          OnChildClosed();
-        }
+        // The child asks to save as it closes (FormClosing); asking here too asked a new file twice.
+        child.FileClose();
+        OnChildClosed();
       }
     }
 
@@ -1992,6 +1990,7 @@ namespace PelneNo.Components
       this.btnDelete.Id = 48;
       this.btnDelete.ImageIndex = 6;
       this.btnDelete.Name = "btnDelete";
+      this.btnDelete.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barEditDelete_ItemClick);
       // 
       // bar2
       // 

@@ -68,6 +68,8 @@ namespace PelneNo.Components
                     supplierInsert.IsPrivate = false;
                     position = bindingSuppliers.Add(supplierInsert);
                     bindingSuppliers.Position = position;
+                    // Mono raises no CurrentChanged when the first row is added to an empty list.
+                    supplier.LoadObject(supplierInsert);
                     e.Handled = true;
                     break;
 

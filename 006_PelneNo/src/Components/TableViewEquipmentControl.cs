@@ -195,11 +195,14 @@ namespace PelneNo.Components
         }
 
         /// <summary>
-        /// Shows the equipment whose next revision falls within the given number of days.
+        /// Shows only the equipment whose next revision falls within the given number of days
+        /// (showing the page may have loaded the selected places' equipment first).
         /// </summary>
         public void SetExpiredFilter(int days)
         {
             viewEquipment.BeginDataUpdate();
+            equipments.Clear();
+            eSelect.Clear();
             NHibernateHelper.OpenSession();
             equipments.AddRange(EquipmentDao.GetExpired(days));
             NHibernateHelper.CloseSession();

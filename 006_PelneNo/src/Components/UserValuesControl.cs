@@ -24,13 +24,15 @@ namespace PelneNo.Components {
 		}
 
         /// <summary>
-        /// The getter returns the control's own BindingSource, but the setter sets what that
-        /// BindingSource wraps, so the grid stays bound to bindingSource1.
+        /// The getter returns the control's own BindingSource; the setter makes that BindingSource
+        /// wrap the object the given one holds, so the grid stays bound to bindingSource1. (A
+        /// BindingSource over another BindingSource fails under Mono, "list position", when the
+        /// other one switches from a type to an object.)
         /// </summary>
         [Category("Appearance")]
         public BindingSource DataSource {
             get { return bindingSource1; }
-            set { bindingSource1.DataSource = value; }
+            set { value.DataSourceChanged += delegate { bindingSource1.DataSource = value.DataSource; }; }
         }
 
         [Category("Appearance")]
