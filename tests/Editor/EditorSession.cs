@@ -127,8 +127,18 @@ namespace PelneNo.Tests.Editor
                 Action<Control> walk = null;
                 walk = c => { foreach (Control x in c.Controls) { all.Add(x); walk(x); } };
                 walk(f);
-                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && !(c.GetType().Name.Contains("Dir"))).Text = file;
-                all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+                // The dialog fills its file list in the background and may clear the typed name
+                // meanwhile: the name is typed again until the dialog has closed.
+                var retry = new Timer { Interval = 300 };
+                Action confirm = () =>
+                {
+                    if (!f.Visible || f.IsDisposed) { retry.Dispose(); return; }
+                    all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && !(c.GetType().Name.Contains("Dir"))).Text = file;
+                    all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+                };
+                retry.Tick += delegate { confirm(); };
+                retry.Start();
+                confirm();
             });
         }
 
