@@ -21,24 +21,9 @@ namespace PelneNo.Tests.PelneNo
     {
         static T F<T>(object o, string name) { return (T)PelneNoApp.Field(o, name); }
 
-        /// <summary>Starts the program and waits until the start's automatic receive has told that the device is empty.</summary>
-        static PelneNoApp Start()
-        {
-            PelneNoApp.ForgetStorage();
-            string device = Path.Combine(Path.GetDirectoryName(PelneNoApp.Storage), "empty.mem");
-            File.WriteAllBytes(device, new byte[0]);
-            Environment.SetEnvironmentVariable("BRABETRO_DEVICE_MEMORY", device);
-            var app = new PelneNoApp().Start();
-            for (int i = 0; i < 100 && !app.Dialogs.Contains("MessageBoxForm: BrabeTro: Přístroj neobsahuje žádná data."); i++)
-                PelneNoApp.Pump(100);
-            return app;
-        }
+        static PelneNoApp Start() { return PelneNoApp.StartEmpty(); }
 
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("BRABETRO_DEVICE_MEMORY", null);
-            PelneNoApp.ForgetStorage();
-        }
+        public void Dispose() { PelneNoApp.Forget(); }
 
         static TreeList Tree(ChildForm child) { return F<TreeList>(F<TreeViewControl>(child, "treeViewControl1"), "treeList1"); }
         static T Pane<T>(ChildForm child, string name) { return F<T>(F<TreeViewControl>(child, "treeViewControl1"), name); }

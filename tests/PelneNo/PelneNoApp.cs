@@ -50,6 +50,29 @@ namespace PelneNo.Tests.PelneNo
             return this;
         }
 
+        /// <summary>
+        /// Starts from a first run with an empty device, and waits until the start's automatic
+        /// receive has told that the device holds no data.
+        /// </summary>
+        public static PelneNoApp StartEmpty()
+        {
+            ForgetStorage();
+            string device = Path.Combine(Path.GetDirectoryName(Storage), "empty.mem");
+            File.WriteAllBytes(device, new byte[0]);
+            Environment.SetEnvironmentVariable("BRABETRO_DEVICE_MEMORY", device);
+            var app = new PelneNoApp().Start();
+            for (int i = 0; i < 100 && !app.Dialogs.Contains("MessageBoxForm: BrabeTro: Přístroj neobsahuje žádná data."); i++)
+                Pump(100);
+            return app;
+        }
+
+        /// <summary>Leaves no files of a session to be reopened by the next start.</summary>
+        public static void Forget()
+        {
+            Environment.SetEnvironmentVariable("BRABETRO_DEVICE_MEMORY", null);
+            ForgetStorage();
+        }
+
         private void AnswerDialogs()
         {
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())

@@ -1,0 +1,460 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using BrabeTro;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using PelneNo.Components;
+using PelneNo.Dao;
+using Xunit;
+
+namespace PelneNo.Tests.PelneNo
+{
+    /// <summary>Import, export and printing of PelneNo, from the main window's menu.</summary>
+    public class ExchangeTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "exchange-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            PelneNoApp.Forget();
+        }
+
+        /// <summary>A BrabeTro 1.6 backup: customer "Z1" with place "Hala" and count appliances "S1".., one measurement each.</summary>
+        private string Backup(int count)
+        {
+            string data = Path.Combine(dir, "rbk");
+            Directory.CreateDirectory(data);
+            string file = Path.Combine(data, "BrabeTro.sdf");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BrabeTro.sdf"), file);
+            brabetroDS ds = new brabetroDS();
+            Row(ds.DODAVATEL, "dodID", 1, "dodFirma", "Revize s.r.o.");
+            Row(ds.TECHNIK, "techID", 1, "techJmeno", "Jan", "techPrijmeni", "Novák", "techEvCislo", "E1");
+            Row(ds.PRISTROJ, "prisID", 1, "prisTyp", "REVEXprofi", "prisSerNo", "1234");
+            Row(ds.POSTUPY, "posID", 1, "posText", "Vrtačky", "posSeqMask", 0x0004 | 0x0020);
+            Row(ds.HODNOTY, "hodID", 1, "hodRp", 0.3f, "hodRizol", 2f, "hodIL", 3.5f);
+            Row(ds.ZAKAZNIK, "zakID", 1, "zakIDText", "Z1", "zakFirma", "Firma A");
+            Row(ds.STROM, "treeID", 1, "treeZakaznikID", 1, "treeText", "Hala");
+            for (int i = 1; i <= count; i++)
+            {
+                Row(ds.SPOTREBIC, "spoID", i, "spoIDText", "S" + i, "spoStromID", 1, "spoNazev", "Vrtačka " + i,
+                    "spoPostupID", (byte)1, "spoHodnotyID", 1, "spoInterval", 12, "spoRevizedne", new DateTime(2025, 4, 10), "spoRevizeOK", true);
+                Row(ds.MERENI, "merID", i, "merSpotrebicID", i, "merDatmer", new DateTime(2025, 4, 10), "merDodavatelID", (byte)1, "merTechnikID", (byte)1,
+                    "merSerNo", (byte)1, "merRp", "0,1" + i, "merRizol", "25", "merFlagUriso", "500", "merPC", "460", "merPZ", "500",
+                    "merHodnotyID", 1, "merDone1", true, "merOk1", true, "merOk4", true);
+            }
+            SqlCeRevizeDataSource source = new SqlCeRevizeDataSource(file, "1.6.0.0", true);
+            source.Update(ds.Tables);
+            source.Backup(data);
+            return Directory.GetFiles(data, "*.rbk").Single();
+        }
+
+        private static void Row(DataTable table, params object[] values)
+        {
+            DataRow row = table.NewRow();
+            foreach (DataColumn column in table.Columns)
+            {
+                if (column.DataType == typeof(string)) row[column] = "";
+                else if (column.DataType != typeof(DateTime)) row[column] = Convert.ChangeType(0, column.DataType);
+            }
+            for (int i = 0; i < values.Length; i += 2)
+                row[(string)values[i]] = values[i + 1];
+            table.Rows.Add(row);
+        }
+
+        private static PelneNoApp Start() { return PelneNoApp.StartEmpty(); }
+
+        /// <summary>Clicks the item; a file dialog is answered with the path, any other dialog with the answer.</summary>
+        private static void Click(PelneNoApp app, string item, string path, DialogResult other = DialogResult.OK)
+        {
+            app.Dialogs.Clear();
+            app.Answer = f => FileOr(f, path, other);
+            app.Click(item);
+        }
+
+        private static DialogResult FileOr(Form f, string path, DialogResult other)
+        {
+            var all = new List<Control>();
+            Action<Control> walk = null;
+            walk = c => { foreach (Control x in c.Controls) { all.Add(x); walk(x); } };
+            walk(f);
+            ComboBox name = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && !c.GetType().Name.Contains("Dir"));
+            if (name == null || f.GetType().Name != "DialogForm")
+                return other;
+            name.Text = path;
+            all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+            return DialogResult.OK;
+        }
+
+        /// <summary>File › Import › DB of a backup, then the tree with the customers selected.</summary>
+        private void ImportBackup(PelneNoApp app, int count)
+        {
+            Click(app, "barFileImportDb", Backup(count));
+            app.Click("barShowTree");
+            app.Click("barEditSelectAll");
+        }
+
+        private static void Focus(PelneNoApp app, RevizeNodeType type)
+        {
+            TreeList tree = (TreeList)PelneNoApp.Field(PelneNoApp.Field(app.ActiveChild, "treeViewControl1"), "treeList1");
+            tree.ExpandAll();
+            TreeListNode node = All(tree.Nodes).First(n => ((RevizeNode)n.Tag).Entity == type);
+            tree.SetFocusedNode(node);
+            tree.Selection.Set(node);
+        }
+
+        private static IEnumerable<TreeListNode> All(TreeListNodes nodes)
+        {
+            foreach (TreeListNode n in nodes)
+            {
+                yield return n;
+                foreach (TreeListNode c in All(n.Nodes)) yield return c;
+            }
+        }
+
+        /// <summary>The open file's customers, places, equipment, measurements and values, as text.</summary>
+        private static string Data(bool measurements = true, bool limits = true)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (Customer c in CustomerDao.FindAll())
+            {
+                text.AppendFormat("{0} {1}\n", c.Id, c.Firm);
+                foreach (Place p in c.RootPlaces)
+                    DumpPlace(text, p, measurements, limits);
+            }
+            return text.ToString();
+        }
+
+        private static void DumpPlace(StringBuilder text, Place place, bool measurements, bool limits)
+        {
+            text.AppendFormat(" {0}\n", place.PathText);
+            foreach (Place p in place.Childs)
+                DumpPlace(text, p, measurements, limits);
+            foreach (Equipment e in place.Equipments.Cast<Equipment>().OrderBy(e => e.Id))
+            {
+                text.AppendFormat("  {0} {1} {2}", e.Id, e.Name, e.RevisionInterval);
+                foreach (MeasuredValue v in e.MeasuredValues.Values.Cast<MeasuredValue>().Where(v => limits).OrderBy(v => v.Key))
+                    text.AppendFormat(" {0}[{1};{2}]", v.Key, v.LowerLimitText, v.UpperLimitText);
+                text.Append("\n");
+                foreach (Measurement m in e.Measurements.Cast<Measurement>().Where(m => measurements))
+                {
+                    text.AppendFormat("   {0:d} {1}", m.Date, m.Status);
+                    foreach (MeasuredValue v in m.Values.Values.Cast<MeasuredValue>().Where(v => v.Measured).OrderBy(v => v.Key))
+                        text.AppendFormat(" {0}={1}", v.Key, v.ValueText.Trim());
+                    text.Append("\n");
+                }
+            }
+        }
+
+        [Fact]
+        public void CsvExportedFromAFileIsImportedIntoAnother()
+        {
+            string csv = Path.Combine(dir, "export.csv");
+            using (PelneNoApp app = Start())
+            {
+                ImportBackup(app, 3);
+                // The file carries the customer's name only, and measured values without limits.
+                string exported = Data(limits: false);
+                Click(app, "barFileExportCsv", csv);
+                Assert.Contains(app.Dialogs, d => d.Contains("Export do CSV byl dokončen"));
+                Assert.Contains("Z1;\"Hala\";;;;\"S2\";\"Vrtačka 2, \"", File.ReadAllText(csv, Encoding.GetEncoding(1250)));
+
+                app.Click("barFileNew");
+                Click(app, "barFileImportCsv", csv);
+                Assert.Equal(exported.Replace("Z1 Firma A", "Z1 "), Data(limits: false));
+            }
+        }
+
+        [Fact]
+        public void BinaryImageSavedAndOpenedAgainGivesBackTheSameData()
+        {
+            string rev = Path.Combine(dir, "data.rev");
+            using (PelneNoApp app = Start())
+            {
+                ImportBackup(app, 3);
+                string saved = Data(false);
+                DateTime written = DateTime.Now.AddSeconds(-1);
+                Click(app, "barFileSaveBinary", rev);
+                Assert.Contains(app.Dialogs, d => d.Contains("Data pro přístroj byla uložena"));
+                RevexBinaryImport image = new RevexBinaryImport(app.ActiveChild);
+                Assert.True(image.LoadFile(rev));
+                Assert.InRange((DateTime)PelneNoApp.Field(image, "fileCreation"), written, DateTime.Now);
+
+                Click(app, "barFileOpen", rev);
+                Assert.Contains(app.Dialogs, d => d.StartsWith("InputDataForm"));
+                // The image carries equipment and its limits, not measurements; the templates come first, as a customer of their own.
+                Assert.EndsWith(saved, Data(false));
+            }
+        }
+
+        /// <summary>The texts of the rendered pages, and the watermark of each.</summary>
+        private static List<string> Pages(DevExpress.XtraReports.UI.XtraReport report)
+        {
+            return report.Pages.Select(p => string.Join("|", ((IEnumerable)p.GetType().GetField("Items", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(p))
+                .Cast<object>().Select(i => (string)i.GetType().GetField("Text").GetValue(i))) + "|watermark:" + p.Owner.Watermark.Text).ToList();
+        }
+
+        /// <summary>Does the action and returns the pages of the print preview it shows; a list of forms is answered with its first.</summary>
+        private static List<string> Preview(PelneNoApp app, Action action)
+        {
+            List<string> pages = null;
+            app.Answer = f =>
+            {
+                if (f.GetType().Name != "PreviewForm")
+                    return DialogResult.OK;
+                pages = Pages((DevExpress.XtraReports.UI.XtraReport)PelneNoApp.Field(f, "report"));
+                return DialogResult.Cancel;
+            };
+            action();
+            PelneNoApp.Pump(300);
+            return pages;
+        }
+
+        [Fact]
+        public void PrintPreviewAndPdfExportRenderTheFilesData()
+        {
+            string pdf = Path.Combine(dir, "list.pdf");
+            using (PelneNoApp app = Start())
+            {
+                ImportBackup(app, 3);
+                Focus(app, RevizeNodeType.Equipment);
+                List<string> pages = Preview(app, () => app.Click("barFilePrintPreview"));
+                Assert.Contains(pages, p => p.Contains("Vrtačka 1") && p.Contains("|Evidenční číslo: S1|") && p.EndsWith("watermark:DEMOVERZE programu BrabeTro"));
+                // Select report: the first of the list, with the demo watermark too.
+                pages = Preview(app, () => app.Click("barFilePrintSelect"));
+                Assert.Contains(pages, p => p.Contains("Vrtačka 1") && p.EndsWith("watermark:DEMOVERZE programu BrabeTro"));
+
+                Click(app, "barFilePrintToPrinter", null, DialogResult.Cancel);
+                Assert.Contains("DialogForm: Print", app.Dialogs);
+
+                Focus(app, RevizeNodeType.Customer);
+                Click(app, "barFileExportPdf", pdf);
+                string text = Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
+                Assert.StartsWith("%PDF", text);
+                Assert.Matches(@"/Type\s*/Page\b", text);
+            }
+        }
+
+        [Fact]
+        public void ReportFormsAreCreatedCopiedRenamedDeletedReplacedAndExchanged()
+        {
+            string repx = Path.Combine(dir, "saved.repx");
+            Directory.CreateDirectory(dir);
+            using (PelneNoApp app = Start())
+            {
+                app.Click("barFileNew");
+                string temp = (string)PelneNoApp.Field(app.ActiveChild, "tempDirectory");
+                ReportsEditForm form = null;
+                string name = null, file = repx, list = RepositoryHelper.Repository.Reports.GetDefault("DefaultList").Name;
+                Action<string> select = n =>
+                {
+                    object control = PelneNoApp.Field(form, "reportListControl1");
+                    ((DevExpress.XtraEditors.ListBoxControl)PelneNoApp.Field(control, "listBoxReports")).SelectedIndex =
+                        ((IList)PelneNoApp.Field(control, "reports")).Cast<Report>().ToList().FindIndex(r => r.Name == n);
+                };
+                Action<string, string> press = (button, text) => { name = text; ((DevExpress.XtraEditors.SimpleButton)PelneNoApp.Field(form, button)).PerformClick(); };
+                Action<string> item = i => ((DevExpress.XtraBars.BarItem)PelneNoApp.Field(form, i)).PerformClick();
+                bool editable = true;
+                Exception error = null;
+                app.Answer = f =>
+                {
+                    if (f is ReportsEditForm)
+                    {
+                        if (form == null)
+                        {
+                            form = (ReportsEditForm)f;
+                            form.BeginInvoke((Action)delegate
+                            {
+                                try
+                                {
+                                    editable = ((Control)PelneNoApp.Field(form, "btnEdit")).Enabled;
+                                    press("btnNew", "Protokol A");
+                                    select("Protokol A");
+                                    press("btnCopy", "Protokol B");
+                                    select("Protokol B");
+                                    press("btnRename", "Protokol C");
+                                    item("saveAsFileButtonItem");
+                                    press("btnDelete", null);
+                                    name = "Načtený";
+                                    item("openFileButtonItem");
+                                    select(list);
+                                    press("btnReplace", null);
+                                    select("Protokol A");
+                                    item("exportBarButtonItem");
+                                    item("importBarButtonItem");
+                                    press("btnClose", null);
+                                }
+                                catch (Exception e)
+                                {
+                                    error = e;
+                                    form.Close();
+                                }
+                            });
+                        }
+                        return DialogResult.None;
+                    }
+                    PopupEditForm popup = f as PopupEditForm;
+                    if (popup != null)
+                    {
+                        // A name is typed; from a list of forms the one named "Protokol A" is chosen.
+                        if (popup.Controls.OfType<TextInputControl>().Any())
+                            popup.Data = name;
+                        else
+                            popup.Data = ((IList)PelneNoApp.Field(popup.Controls.OfType<ReportListControl>().Single(), "reports")).Cast<Report>().First(r => r.Name == "Protokol A");
+                        return DialogResult.OK;
+                    }
+                    return FileOr(f, file, DialogResult.OK);
+                };
+                app.Click("barEditForms");
+                for (int i = 0; i < 100 && form != null && form.Visible; i++)
+                    PelneNoApp.Pump(100);
+
+                Assert.Null(error);
+                Assert.False(editable);
+                Assert.Equal(File.ReadAllText(Path.Combine(Application.StartupPath, "Resources", "Reports", "new.repx")), File.ReadAllText(repx));
+                List<string> names = ReportDao.FindAllPublic().Cast<Report>().Select(r => r.Name).ToList();
+                Assert.Equal(2, names.Count(n => n == "Protokol A"));
+                Assert.Contains("Načtený", names);
+                Assert.DoesNotContain("Protokol B", names);
+                Assert.DoesNotContain("Protokol C", names);
+                Assert.True(File.Exists((temp + ReportDao.FindByName("Načtený", false).FullPath).Replace('\\', '/')));
+                Assert.Equal("Protokol A", RepositoryHelper.Repository.Reports.GetDefault("DefaultList").Name);
+                NHibernate.ISession global = NHibernateHelper.OpenConfigSession();
+                Assert.Equal(1, global.CreateCriteria(typeof(Report)).List<Report>().Count(r => r.Name == "Protokol A"));
+                global.Close();
+            }
+        }
+
+        [Fact]
+        public void RevisionPlannerWindowIsMovedByDraggingSavedWithOkAndReset()
+        {
+            using (PelneNoApp app = Start())
+            {
+                ImportBackup(app, 2);
+                app.Click("barShowRevisionsTerms");
+                Focus(app, RevizeNodeType.Customer);
+                PelneNoApp.Pump(300);
+                object planner = PelneNoApp.Field(PelneNoApp.Field(app.ActiveChild, "treeViewControl1"), "revisionPlanner1");
+                DevExpress.XtraCharts.ChartControl chart = (DevExpress.XtraCharts.ChartControl)PelneNoApp.Field(planner, "chart");
+                Func<string, DateTime> line = n => (DateTime)((DevExpress.XtraCharts.ConstantLine)PelneNoApp.Field(planner, n)).AxisValue;
+                DateTime begin = line("RevisionBegin"), end = line("RevisionEnd");
+                Assert.Equal(DateTime.Today, begin);
+
+                DateTime from = begin.AddDays((end - begin).Days / 2);
+                Mouse(chart, "OnMouseDown", from);
+                Mouse(chart, "OnMouseMove", from.AddDays(7));
+                Mouse(chart, "OnMouseUp", from.AddDays(7));
+                Assert.Equal(begin.AddDays(7), line("RevisionBegin"));
+                ((DevExpress.XtraBars.BarItem)PelneNoApp.Field(planner, "barOk")).PerformClick();
+
+                NHibernateHelper.Session.Clear();
+                foreach (Equipment e in EquipmentDao.GetAllEquipments())
+                {
+                    Assert.Equal(begin.AddDays(7), e.PlannedRevisionBegin);
+                    Assert.Equal(end.AddDays(7), e.PlannedRevisionEnd);
+                }
+                List<string> pages = Preview(app, () => ((DevExpress.XtraBars.BarItem)PelneNoApp.Field(planner, "barPrint")).PerformClick());
+                Assert.Contains(pages, p => p.StartsWith("Plán revizí|Firma A") && p.Contains("|S1|") && p.Contains("|S2|"));
+                ((DevExpress.XtraBars.BarItem)PelneNoApp.Field(planner, "barReset")).PerformClick();
+                Assert.Equal(DateTime.Today, line("RevisionBegin"));
+            }
+        }
+
+        /// <summary>Sends a mouse event with the left button at the chart's point of that date.</summary>
+        private static void Mouse(DevExpress.XtraCharts.ChartControl chart, string handler, DateTime date)
+        {
+            DevExpress.XtraCharts.GanttDiagram diagram = (DevExpress.XtraCharts.GanttDiagram)chart.Diagram;
+            System.Drawing.Rectangle pane = (System.Drawing.Rectangle)PelneNoApp.Field(diagram.DefaultPane, "lastMappingBounds");
+            double min = diagram.AxisY.Range.MinValueInternal, max = diagram.AxisY.Range.MaxValueInternal;
+            int x = pane.Left + (int)Math.Round((date.ToOADate() - min) * pane.Width / (max - min));
+            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, pane.Top + pane.Height / 2, 0) });
+        }
+
+        [Fact]
+        public void CsvImportStopsAtAMalformedLineWithAMessageNamingIt()
+        {
+            string csv = Path.Combine(dir, "bad.csv");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(csv, "Id;Name;Foo\nA1;Jedna;\nA2;Dva;x\nA3;Tři;\n", Encoding.GetEncoding(1250));
+            using (PelneNoApp app = Start())
+            {
+                Click(app, "barFileImportCsv", csv);
+                Assert.Contains(app.Dialogs, d => d.Contains("Import byl zastaven na řádku: 2 sloupec 2."));
+                Assert.NotNull(EquipmentDao.GetByIdText("A1"));
+                Assert.Null(EquipmentDao.GetByIdText("A2"));
+                Assert.Null(EquipmentDao.GetByIdText("A3"));
+            }
+        }
+
+        private static void Field(List<byte> image, byte code, string text)
+        {
+            image.Add(code);
+            image.AddRange(Encoding.GetEncoding(1250).GetBytes(text));
+            image.Add(0);
+        }
+
+        [Fact]
+        public void BinaryBlocksNestCustomersPlacesEquipmentMeasurementsInspectorsAndTheInstrument()
+        {
+            List<byte> image = new List<byte> { 0x01, 0x02 };
+            Field(image, 0x30, "C1");
+            Field(image, 0x31, "Firma");
+            image.Add(0x03);
+            Field(image, 0x20, "Hala");
+            image.Add(0x04);
+            Field(image, 0x50, "E1");
+            Field(image, 0x51, "Vrtačka");
+            // interval 12 months, 10.04.2025 08:30:00 packed in four bytes, inspector 0
+            image.AddRange(new byte[] { 0x5A, 12, 0x5B, 0x80, 0x87, 0x14, 0x65, 0x5C, 0, 0xF4, 0xF3, 0x04 });
+            Field(image, 0x50, "e1");
+            image.AddRange(new byte[] { 0xF4, 0xF2, 0xF1, 0x07, 0x08 });
+            Field(image, 0x70, "Jan");
+            Field(image, 0x71, "Novák");
+            Field(image, 0x72, "L1");
+            image.AddRange(new byte[] { 0xF8, 0xF7, 0x09 });
+            Field(image, 0x74, "REVEXprofi");
+            Field(image, 0x75, "1234");
+            image.AddRange(new byte[] { 0xF9, 0 });
+            using (PelneNoApp app = Start())
+            {
+                RevexBinaryImport import = new RevexBinaryImport(null);
+                import.LoadData(image.ToArray(), image.Count);
+                import.DecodeData();
+
+                Customer customer = (Customer)import.GetCustomers().Cast<object>().Single();
+                Assert.Equal("C1 Firma", customer.Id + " " + customer.Firm);
+                Place hall = customer.RootPlaces.Cast<Place>().First(), rest = customer.RootPlaces.Cast<Place>().Last();
+                Equipment drill = (Equipment)hall.Equipments[0];
+                Assert.Equal("Hala E1 Vrtačka 12", hall.Name + " " + drill.Id + " " + drill.Name + " " + drill.RevisionInterval);
+                Measurement measurement = (Measurement)drill.Measurements[0];
+                Assert.Equal(new DateTime(2025, 4, 10, 8, 30, 0), measurement.Date);
+                Assert.Equal("L1", measurement.Inspector.LicenseNumber);
+                Assert.Equal("UNKNOWN-EQUIPMENTS e1--001", rest.Name + " " + ((Equipment)rest.Equipments[0]).Id);
+                Assert.Equal("1234", import.GetMeasuringInstruments().Single().SerialNumber);
+            }
+        }
+
+        [Fact]
+        public void DemoModeStopsTheBackupImportAtTenAppliancesAndTheBinaryImageAtTenEquipment()
+        {
+            string rev = Path.Combine(dir, "demo.rev");
+            using (PelneNoApp app = Start())
+            {
+                ImportBackup(app, 12);
+                Assert.Equal(10, EquipmentDao.GetAllEquipments().Count);
+                Click(app, "barFileSaveBinary", rev);
+                Click(app, "barFileOpen", rev);
+                // the two templates count among the ten
+                Assert.Equal(8, CustomerDao.GetByIdText("Z1").RootPlaces.Cast<Place>().Single().Equipments.Count);
+            }
+        }
+    }
+}
