@@ -243,6 +243,29 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void OpeningAFileWithDueRevisionsWritesTheirListAsPdfWhenTheSettingsAskForIt()
+        {
+            string file = Path.Combine(dir, "due.rvz");
+            using (PelneNoApp app = Start())
+            {
+                // revised on 10.04.2025 every 12 months: both are due
+                ImportBackup(app, 2);
+                Click(app, "barFileSaveAs", file);
+                app.Click("barFileClose");
+                StartForm.Settings.CheckOnStartupSettings.BadRevisions.Check = true;
+                StartForm.Settings.CheckOnStartupSettings.BadRevisions.GenerateList = true;
+                DateTime opened = DateTime.Now.AddSeconds(-1);
+                Click(app, "barFileOpen", file);
+                // The list is then shown through the OS shell, which Mono 6.8 cannot do for a document (README).
+                string pdf = Directory.GetFiles(Path.GetTempPath(), "*.pdf").Single(f => File.GetLastWriteTime(f) >= opened);
+                string text = Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
+                File.Delete(pdf);
+                Assert.StartsWith("%PDF", text);
+                Assert.Matches(@"/Type\s*/Page\b", text);
+            }
+        }
+
+        [Fact]
         public void ReportFormsAreCreatedCopiedRenamedDeletedReplacedAndExchanged()
         {
             string repx = Path.Combine(dir, "saved.repx");
