@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Data;
 using System.IO;
 using System.Linq;
 using BrabeTro;
@@ -17,55 +16,23 @@ namespace PelneNo.Tests.Import
     {
         private static readonly string[] keys = { "PR", "ZK", "Rpe200mA", "Rpe10A", "U10A", "Riso500V", "Riso250V", "Riso100V", "Isub", "Ipe",
             "IpeInv", "IpeExt", "Idif", "IdifInv", "IdifExt", "Id", "IdDif", "IExt", "P", "S", "SExt", "cosPhi" };
-        private static readonly DateTime date = new DateTime(2025, 4, 10);
 
         /// <summary>
-        /// A BrabeTro 1.6 backup made by the BrabeTro data layer: customers "Z1" (Hala / Linka) and
-        /// "z1" (Dílna), appliance "S1" in each, and count more appliances in Dílna, one
-        /// measurement each. The appliances of Dílna name a procedure that does not exist.
+        /// A BrabeTro 1.6 backup: customers "Z1" (Hala / Linka) and "z1" (Dílna), appliance "S1" in
+        /// each, and count more appliances in Dílna. The appliances of Dílna name a procedure that
+        /// does not exist.
         /// </summary>
         private static string Backup(string dir, string version, int count)
         {
-            string file = Path.Combine(dir, "BrabeTro.sdf");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BrabeTro.sdf"), file);
-            brabetroDS ds = new brabetroDS();
-            Row(ds.DODAVATEL, "dodID", 1, "dodFirma", "Revize s.r.o.");
-            Row(ds.TECHNIK, "techID", 1, "techJmeno", "Jan", "techPrijmeni", "Novák", "techEvCislo", "E1");
-            Row(ds.PRISTROJ, "prisID", 1, "prisTyp", "REVEXprofi", "prisSerNo", "1234");
-            Row(ds.POSTUPY, "posID", 1, "posText", "Vrtačky", "posSeqMask", 0x0004 | 0x0020);
-            Row(ds.HODNOTY, "hodID", 1, "hodRp", 0.3f, "hodRizol", 2f, "hodIL", 3.5f);
-            Row(ds.ZAKAZNIK, "zakID", 1, "zakIDText", "Z1", "zakFirma", "Firma A");
-            Row(ds.ZAKAZNIK, "zakID", 2, "zakIDText", "z1", "zakFirma", "Firma B");
-            Row(ds.STROM, "treeID", 1, "treeZakaznikID", 1, "treeText", "Hala");
-            Row(ds.STROM, "treeID", 2, "treeParID", 1, "treeZakaznikID", 1, "treeText", "Linka");
-            Row(ds.STROM, "treeID", 3, "treeZakaznikID", 2, "treeText", "Dílna");
+            brabetroDS ds = Backup16.Globals();
+            Backup16.Row(ds.ZAKAZNIK, "zakID", 1, "zakIDText", "Z1", "zakFirma", "Firma A");
+            Backup16.Row(ds.ZAKAZNIK, "zakID", 2, "zakIDText", "z1", "zakFirma", "Firma B");
+            Backup16.Row(ds.STROM, "treeID", 1, "treeZakaznikID", 1, "treeText", "Hala");
+            Backup16.Row(ds.STROM, "treeID", 2, "treeParID", 1, "treeZakaznikID", 1, "treeText", "Linka");
+            Backup16.Row(ds.STROM, "treeID", 3, "treeZakaznikID", 2, "treeText", "Dílna");
             for (int i = 1; i <= 2 + count; i++)
-            {
-                Row(ds.SPOTREBIC, "spoID", i, "spoIDText", i <= 2 ? "S1" : "S" + i, "spoStromID", i == 1 ? 2 : 3, "spoNazev", "Vrtačka",
-                    "spoPostupID", (byte)(i == 1 ? 1 : 9), "spoHodnotyID", 1, "spoInterval", 12, "spoRevizedne", date, "spoRevizeOK", true);
-                Row(ds.MERENI, "merID", i, "merSpotrebicID", i, "merDatmer", date, "merDodavatelID", (byte)1, "merTechnikID", (byte)1,
-                    "merSerNo", (byte)1, "merRp", "0,12", "merRizol", "25", "merFlagUriso", "500", "merPC", "460", "merPZ", "500",
-                    "merHodnotyID", 1, "merDone1", true, "merOk1", true, "merOk4", true);
-            }
-            SqlCeRevizeDataSource source = new SqlCeRevizeDataSource(file, version, true);
-            source.Update(ds.Tables);
-            source.Backup(dir);
-            return Directory.GetFiles(dir, "*.rbk").Single();
-        }
-
-        private static void Row(DataTable table, params object[] values)
-        {
-            DataRow row = table.NewRow();
-            foreach (DataColumn column in table.Columns)
-            {
-                if (column.DataType == typeof(string)) row[column] = "";
-                else if (column.DataType != typeof(DateTime)) row[column] = Convert.ChangeType(0, column.DataType);
-            }
-            for (int i = 0; i < values.Length; i += 2)
-            {
-                row[(string)values[i]] = values[i + 1];
-            }
-            table.Rows.Add(row);
+                Backup16.Appliance(ds, i, i <= 2 ? "S1" : "S" + i, i == 1 ? 2 : 3, "Vrtačka", (byte)(i == 1 ? 1 : 9));
+            return Backup16.Write(ds, dir, version);
         }
 
         /// <summary>The calls of ChildForm.ImportFromBrabeTro, in its order, into the current database.</summary>
@@ -125,7 +92,7 @@ namespace PelneNo.Tests.Import
                 Assert.Equal("Vrtačky", drill.Template.TemplateName);
                 Assert.Equal(0.3f, drill.MeasuredValues.Values.Cast<MeasuredValue>().Single(v => v.Key == "Rpe200mA").UpperLimit);
                 Measurement meas = (Measurement)drill.Measurements[0];
-                Assert.Equal(date, meas.Date);
+                Assert.Equal(Backup16.Date, meas.Date);
                 Assert.Equal(0.12f, meas.GetValue("Rpe200mA").Value);
                 Assert.Equal(0.3f, meas.GetValue("Rpe200mA").UpperLimit);
                 Assert.Equal(25f, meas.GetValue("Riso500V").Value);

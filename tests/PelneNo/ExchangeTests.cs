@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -11,6 +10,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using PelneNo.Components;
 using PelneNo.Dao;
+using PelneNo.Tests.Import;
 using Xunit;
 
 namespace PelneNo.Tests.PelneNo
@@ -30,43 +30,12 @@ namespace PelneNo.Tests.PelneNo
         /// <summary>A BrabeTro 1.6 backup: customer "Z1" with place "Hala" and count appliances "S1".., one measurement each.</summary>
         private string Backup(int count)
         {
-            string data = Path.Combine(dir, "rbk");
-            Directory.CreateDirectory(data);
-            string file = Path.Combine(data, "BrabeTro.sdf");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BrabeTro.sdf"), file);
-            brabetroDS ds = new brabetroDS();
-            Row(ds.DODAVATEL, "dodID", 1, "dodFirma", "Revize s.r.o.");
-            Row(ds.TECHNIK, "techID", 1, "techJmeno", "Jan", "techPrijmeni", "Novák", "techEvCislo", "E1");
-            Row(ds.PRISTROJ, "prisID", 1, "prisTyp", "REVEXprofi", "prisSerNo", "1234");
-            Row(ds.POSTUPY, "posID", 1, "posText", "Vrtačky", "posSeqMask", 0x0004 | 0x0020);
-            Row(ds.HODNOTY, "hodID", 1, "hodRp", 0.3f, "hodRizol", 2f, "hodIL", 3.5f);
-            Row(ds.ZAKAZNIK, "zakID", 1, "zakIDText", "Z1", "zakFirma", "Firma A");
-            Row(ds.STROM, "treeID", 1, "treeZakaznikID", 1, "treeText", "Hala");
+            brabetroDS ds = Backup16.Globals();
+            Backup16.Row(ds.ZAKAZNIK, "zakID", 1, "zakIDText", "Z1", "zakFirma", "Firma A");
+            Backup16.Row(ds.STROM, "treeID", 1, "treeZakaznikID", 1, "treeText", "Hala");
             for (int i = 1; i <= count; i++)
-            {
-                Row(ds.SPOTREBIC, "spoID", i, "spoIDText", "S" + i, "spoStromID", 1, "spoNazev", "Vrtačka " + i,
-                    "spoPostupID", (byte)1, "spoHodnotyID", 1, "spoInterval", 12, "spoRevizedne", new DateTime(2025, 4, 10), "spoRevizeOK", true);
-                Row(ds.MERENI, "merID", i, "merSpotrebicID", i, "merDatmer", new DateTime(2025, 4, 10), "merDodavatelID", (byte)1, "merTechnikID", (byte)1,
-                    "merSerNo", (byte)1, "merRp", "0,1" + i, "merRizol", "25", "merFlagUriso", "500", "merPC", "460", "merPZ", "500",
-                    "merHodnotyID", 1, "merDone1", true, "merOk1", true, "merOk4", true);
-            }
-            SqlCeRevizeDataSource source = new SqlCeRevizeDataSource(file, "1.6.0.0", true);
-            source.Update(ds.Tables);
-            source.Backup(data);
-            return Directory.GetFiles(data, "*.rbk").Single();
-        }
-
-        private static void Row(DataTable table, params object[] values)
-        {
-            DataRow row = table.NewRow();
-            foreach (DataColumn column in table.Columns)
-            {
-                if (column.DataType == typeof(string)) row[column] = "";
-                else if (column.DataType != typeof(DateTime)) row[column] = Convert.ChangeType(0, column.DataType);
-            }
-            for (int i = 0; i < values.Length; i += 2)
-                row[(string)values[i]] = values[i + 1];
-            table.Rows.Add(row);
+                Backup16.Appliance(ds, i, "S" + i, 1, "Vrtačka " + i, 1);
+            return Backup16.Write(ds, Path.Combine(dir, "rbk"), "1.6.0.0");
         }
 
         private static PelneNoApp Start() { return PelneNoApp.StartEmpty(); }
