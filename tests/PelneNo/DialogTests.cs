@@ -86,12 +86,7 @@ namespace PelneNo.Tests.PelneNo
         {
             Then<Form>(f =>
             {
-                var all = new List<Control>();
-                Action<Control> walk = null;
-                walk = c => { foreach (Control x in c.Controls) { all.Add(x); walk(x); } };
-                walk(f);
-                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && !c.GetType().Name.Contains("Dir")).Text = file;
-                all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+                Assert.True(PelneNoApp.TypeFileName(f, file));
                 return null;
             });
         }

@@ -55,21 +55,10 @@ namespace PelneNo.Tests.PelneNo
             PelneNoApp.Pump(200);
         }
 
-        static List<Control> All(Control parent)
-        {
-            var all = new List<Control>();
-            foreach (Control c in parent.Controls)
-            {
-                all.Add(c);
-                all.AddRange(All(c));
-            }
-            return all;
-        }
-
         /// <summary>The editor of a detail pane bound to the given member.</summary>
         static BaseEdit Editor(Control pane, string member)
         {
-            return All(pane).OfType<BaseEdit>().First(e => e.DataBindings.Count > 0 && e.DataBindings[0].BindingMemberInfo.BindingField == member);
+            return PelneNoApp.All(pane).OfType<BaseEdit>().First(e => e.DataBindings.Count > 0 && e.DataBindings[0].BindingMemberInfo.BindingField == member);
         }
 
         /// <summary>Drops the tree's selection onto a node, as a mouse drag does (key state 8 = Ctrl held).</summary>
@@ -93,12 +82,7 @@ namespace PelneNo.Tests.PelneNo
         /// <summary>Types the path into an open or save dialog and confirms it.</summary>
         static DialogResult AnswerFile(Form f, string file)
         {
-            var all = All(f);
-            var name = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && !c.GetType().Name.Contains("Dir"));
-            if (name == null) return DialogResult.Cancel;
-            name.Text = file;
-            all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
-            return f.DialogResult;
+            return PelneNoApp.TypeFileName(f, file) ? f.DialogResult : DialogResult.Cancel;
         }
 
         /// <summary>An answer that fails cancels its dialog, so the test goes on to fail instead of waiting.</summary>

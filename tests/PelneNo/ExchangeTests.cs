@@ -50,16 +50,7 @@ namespace PelneNo.Tests.PelneNo
 
         private static DialogResult FileOr(Form f, string path, DialogResult other)
         {
-            var all = new List<Control>();
-            Action<Control> walk = null;
-            walk = c => { foreach (Control x in c.Controls) { all.Add(x); walk(x); } };
-            walk(f);
-            ComboBox name = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && !c.GetType().Name.Contains("Dir"));
-            if (name == null || f.GetType().Name != "DialogForm")
-                return other;
-            name.Text = path;
-            all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
-            return DialogResult.OK;
+            return f.GetType().Name == "DialogForm" && PelneNoApp.TypeFileName(f, path) ? DialogResult.OK : other;
         }
 
         /// <summary>File › Import › DB of a backup, then the tree with the customers selected.</summary>

@@ -112,6 +112,29 @@ namespace PelneNo.Tests.PelneNo
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        public static List<Control> All(Control parent)
+        {
+            var all = new List<Control>();
+            foreach (Control c in parent.Controls)
+            {
+                all.Add(c);
+                all.AddRange(All(c));
+            }
+            return all;
+        }
+
+        /// <summary>Types the path into an open or save dialog and confirms it; false for another form.</summary>
+        public static bool TypeFileName(Form dialog, string path)
+        {
+            var all = All(dialog);
+            var name = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && !c.GetType().Name.Contains("Dir"));
+            if (name == null)
+                return false;
+            name.Text = path;
+            all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+            return true;
+        }
+
         public ChildForm ActiveChild { get { return (ChildForm)Form.ActiveMdiChild; } }
 
         public void Dispose()
