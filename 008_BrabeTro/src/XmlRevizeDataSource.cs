@@ -459,15 +459,15 @@ namespace BrabeTro
 				s1 = row["merSerno"].ToString();
 				t1 = row["merTechnikID"].ToString();
 				d = row["merDodavatelID"].ToString();
-				if (!p1Arr.Contains(s1))
+				if (s1 != "" && !p1Arr.Contains(s1))
 				{
 				    p1Arr.Add(s1);
 				}
-				if (!t1Arr.Contains(t1))
+				if (t1 != "" && !t1Arr.Contains(t1))
 				{
 				    t1Arr.Add(t1);
 				}
-				if (!d1Arr.Contains(d))
+				if (d != "" && !d1Arr.Contains(d))
 				{
 				    d1Arr.Add(d);
 				}
