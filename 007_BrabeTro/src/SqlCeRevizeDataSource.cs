@@ -190,6 +190,9 @@ namespace BrabeTro
         /// </summary>
         public void Truncate()
         {
+            // A read-only source deletes nothing either.
+            if (!canWrite)
+                return;
             SqlCeCommand cmd = new SqlCeCommand();
             cmd.Connection = conn;
             Open();

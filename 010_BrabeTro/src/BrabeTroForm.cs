@@ -25,6 +25,8 @@ namespace BrabeTro
         /// </summary>
         TreeNode lastNode = null;
         RightsEnum Rights;
+        /// <summary>True once a .revize file is shown: until the next start it is only viewed.</summary>
+        bool revize;
         /// <summary>
         /// Limit values keyed "Rpe", "Rpe10a", "Du10a", "Rizo", "IL" and "IT". Empty when the
         /// appliance does not check limits.
@@ -255,6 +257,11 @@ namespace BrabeTro
                 try
                 {
                     xmlData.OpenFromFile(ofd.FileName);
+                    // The file's rows replace the database's in the data set, so the panels stay in
+                    // view mode (ChangeReadOnly) and the database is opened read-only: nothing shown
+                    // is saved into it.
+                    revize = true;
+                    BrabeTroData = new SqlCeRevizeDataSource(Application.StartupPath + "\\BrabeTro.sdf", "1.6.0.0", false);
                     xmlData.Fill(brabetroDS.Tables);
                     ProgressForm.CloseProgressForm();
                     // The combo lists are rebuilt only after Fill, because they are made from the
@@ -3225,10 +3232,12 @@ namespace BrabeTro
         /// <summary>
         /// Controls are detected by reflection. Anything with ReadOnly toggles that property.
         /// Anything with Items or MinDate is enabled only while editing. The control with TabIndex
-        /// 1 receives focus in edit mode; in view mode focus returns to the tree.
+        /// 1 receives focus in edit mode; in view mode focus returns to the tree. While a .revize
+        /// file is shown, every panel stays in view mode.
         /// </summary>
         private void ChangeReadOnly(Panel panel, string button1, string button2, bool edit)
         {
+            edit = edit && !revize;
             Control focus = null;
             Control[] bt1 = panel.Controls.Find(button1, false);
             Control[] bt2 = panel.Controls.Find(button2, false);

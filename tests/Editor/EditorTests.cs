@@ -127,16 +127,7 @@ namespace PelneNo.Tests.Editor
         {
             using (var s = new EditorSession(EditorSession.Seed))
             {
-                string file = Path.Combine(Path.GetTempPath(), "editor-test.revize");
-                EditorSession.Answer<ed.ExportProhlizecForm>(f =>
-                {
-                    f.listZakaznici.SetItemChecked(0, true);
-                    f.textFile.Text = file;
-                    f.DialogResult = DialogResult.OK;
-                });
-                EditorSession.Answer<Form>(DialogResult.OK);
-                s.Click("exportRevizeViewMenuItem_Click");
-
+                string file = ExportForRevizeView(s);
                 s.Data.SPOTREBIC.FindByspoID(2)["spoNazev"] = "změněno";
                 EditorSession.AnswerFile(file);
                 s.Click("otevritMenuItem_Click");
@@ -145,6 +136,76 @@ namespace PelneNo.Tests.Editor
                 Assert.Equal("[A2] Pila", s.Node("P2").Text);
                 File.Delete(file);
                 Assert.Empty(s.Unanswered);
+            }
+        }
+
+        /// <summary>Export pro REVIZEview of the first customer; returns the file.</summary>
+        private static string ExportForRevizeView(EditorSession s)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "editor-test.revize");
+            EditorSession.Answer<ed.ExportProhlizecForm>(f =>
+            {
+                f.listZakaznici.SetItemChecked(0, true);
+                f.textFile.Text = file;
+                f.DialogResult = DialogResult.OK;
+            });
+            EditorSession.Answer<Form>(DialogResult.OK);
+            s.Click("exportRevizeViewMenuItem_Click");
+            return file;
+        }
+
+        [Fact]
+        public void OpenedRevizeFileIsOnlyViewed() { EditorProcess.Run(nameof(OpenedRevizeFileIsOnlyViewedScenario)); }
+
+        public static void OpenedRevizeFileIsOnlyViewedScenario()
+        {
+            using (var s = new EditorSession(EditorSession.Seed))
+            {
+                string file = ExportForRevizeView(s);
+                // The customer is changed in the database after the export.
+                Button edit = s.Get<Button>("buttonZak1");
+                TextBox firma = s.Get<TextBox>("textBoxZak2");
+                edit.PerformClick();
+                firma.Text = "Nová firma";
+                edit.PerformClick();
+
+                EditorSession.AnswerFile(file);
+                s.Click("otevritMenuItem_Click");
+                Assert.Equal("Firma", firma.Text);
+                edit.PerformClick();
+                Assert.True(firma.ReadOnly);
+                firma.Text = "Jiná firma";
+                edit.PerformClick();
+                EditorSession.Answer<Form>(DialogResult.Yes);
+                s.Click("zrušPoložkuToolStripMenuItem_Click");
+                brabetroDS stored = EditorSession.Stored();
+                Assert.Equal(1, stored.ZAKAZNIK.Count);
+                Assert.Equal("Nová firma", stored.ZAKAZNIK[0]["zakFirma"]);
+                File.Delete(file);
+                Assert.Empty(s.Unanswered);
+            }
+        }
+
+        [Fact]
+        public void ExportForRevizeViewOfAMeasurementWithoutInstrument() { EditorProcess.Run(nameof(ExportForRevizeViewOfAMeasurementWithoutInstrumentScenario)); }
+
+        public static void ExportForRevizeViewOfAMeasurementWithoutInstrumentScenario()
+        {
+            // A new database has no instrument, technician or supplier to pick for the measurement.
+            using (var s = new EditorSession())
+            {
+                s.Call("InsertZakaznik");
+                s.Click("buttonZak1_Click");
+                s.Call("InsertSlozka");
+                s.Call("InsertSpotrebic");
+                s.Click("buttonSpo1_Click");
+                s.Call("InsertMereni");
+                s.Click("buttonMer1_Click");
+                Assert.Equal(DBNull.Value, EditorSession.Stored().MERENI[0]["merSerNo"]);
+
+                string file = ExportForRevizeView(s);
+                Assert.True(File.Exists(file));
+                File.Delete(file);
             }
         }
 
