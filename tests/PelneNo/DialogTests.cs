@@ -355,6 +355,40 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void TheObjectsManagerAndTheSettingsOpenWithEveryPageLaidOutInTheDialog()
+        {
+            var misplaced = new List<string>();
+            Func<Form, DialogResult?> look = f =>
+            {
+                var tabs = Get<XtraTabControl>(f, "categories");
+                var header = tabs.Controls.OfType<TabControl>().Single();
+                Assert.True(f.ClientRectangle.Contains(f.RectangleToClient(tabs.RectangleToScreen(tabs.ClientRectangle))));
+                for (int i = 0; i < header.TabCount; i++)
+                {
+                    header.SelectedIndex = i;
+                    PelneNoApp.Pump(100);
+                    XtraTabPage page = tabs.SelectedTabPage;
+                    var area = new System.Drawing.Rectangle(0, header.Bottom, tabs.Width, tabs.Height - header.Bottom);
+                    // The page fills the control below the header, its controls lie in it and an editor's text box fills the editor.
+                    if (page.Bounds != area || page.Controls.Cast<Control>().Any(c => !page.ClientRectangle.Contains(c.Bounds))
+                        || page.Controls.OfType<TextEdit>().Any(e => e.Controls.OfType<TextBox>().Single().Size != e.ClientSize))
+                        misplaced.Add(f.Name + ": " + page.Text);
+                }
+                return DialogResult.Cancel;
+            };
+            using (var app = Start())
+            {
+                NewFile(app);
+                Then<ObjectsManagerForm>(look);
+                Open(app, "barEditObjects");
+                Then<SettingsForm>(look);
+                Open(app, "barEditSettings");
+                Assert.Empty(misplaced);
+                Finish(app);
+            }
+        }
+
+        [Fact]
         public void ACustomersOwnSequenceNumbersItsEquipment()
         {
             using (var app = Start())

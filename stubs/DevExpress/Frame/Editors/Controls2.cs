@@ -97,6 +97,8 @@ namespace DevExpress.XtraEditors
 
     public class SimpleButton : BaseButton, IButtonControl
     {
+        static readonly System.Reflection.FieldInfo formResult = typeof(Form).GetField("dialog_result", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
         public DialogResult DialogResult { get; set; }
 
         public void NotifyDefault(bool value) => ((IButtonControl)InnerButton).NotifyDefault(value);
@@ -109,8 +111,11 @@ namespace DevExpress.XtraEditors
         protected override void OnClick(EventArgs e)
         {
             Form form = FindForm();
-            if (form != null && DialogResult != DialogResult.None) form.DialogResult = DialogResult;
+            // As on .NET, the form holds the button's result while Click runs (a handler sets None to keep it open) and closes
+            // with what it holds after; Mono closes a modal form as soon as DialogResult is set, so Mono's field is set first.
+            if (form != null && DialogResult != DialogResult.None) formResult.SetValue(form, DialogResult);
             base.OnClick(e);
+            if (form != null && form.DialogResult != DialogResult.None) form.DialogResult = form.DialogResult;
         }
     }
 

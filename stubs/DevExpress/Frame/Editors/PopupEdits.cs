@@ -13,7 +13,11 @@ namespace DevExpress.XtraEditors
 {
     public class PopupBaseEdit : ButtonEdit
     {
-        ToolStripDropDown dropDown;
+        // Mono's Close leaves the keyboard with the closed drop-down (its message loop then uses it, disposed or not);
+        // Escape on a closed drop-down only gives the keyboard back.
+        class PopupDropDown : ToolStripDropDown { public void Release() => ProcessDialogKey(Keys.Escape); }
+
+        PopupDropDown dropDown;
         Control popupContent;
         bool accepted;
 
@@ -39,10 +43,10 @@ namespace DevExpress.XtraEditors
             if (popupContent == null) return;
             accepted = false;
             var host = new ToolStripControlHost(popupContent) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = popupContent.Size };
-            dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
+            dropDown = new PopupDropDown { Padding = Padding.Empty, AutoSize = true };
             dropDown.Items.Add(host);
-            ToolStripDropDown shown = dropDown;
-            dropDown.Closed += (s, e) => { if (e.CloseReason != ToolStripDropDownCloseReason.CloseCalled && AcceptOnAutoClose) accepted = true; OnDropDownClosed(shown); };
+            PopupDropDown shown = dropDown;
+            dropDown.Closed += (s, e) => { if (e.CloseReason != ToolStripDropDownCloseReason.CloseCalled && AcceptOnAutoClose) accepted = true; shown.Release(); OnDropDownClosed(shown); };
             dropDown.Show(this, new Point(0, Height));
             popupContent.Focus();
         }

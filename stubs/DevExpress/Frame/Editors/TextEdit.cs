@@ -59,6 +59,8 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); textBox.BackColor = BackColor; }
+        // Under Mono the text box's window, made when a hidden page shows the editor, comes up one line high: it is laid out again.
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PerformLayout(); }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); textBox.ForeColor = ForeColor; }
 
         protected override void OnPropertiesChanged()

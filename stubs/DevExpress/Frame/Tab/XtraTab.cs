@@ -174,7 +174,14 @@ namespace DevExpress.XtraTab
         }
 
         public void BeginInit() { }
-        public void EndInit() => SyncHeaders();
+        // The designer sizes the control with its layout suspended and resumes it without a layout (ResumeLayout(false)), and
+        // a layout passes over hidden pages: the header and every page are placed here, so what is anchored in a page keeps its place.
+        public void EndInit()
+        {
+            SyncHeaders();
+            header.Width = Width;
+            foreach (XtraTabPage p in TabPages) p.SetBounds(0, header.Height, Width, Height - header.Height);
+        }
     }
 }
 
