@@ -138,6 +138,14 @@ namespace PelneNo.Tests.PelneNo
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(e, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Clicks a control at a point with the display's mouse (xdotool), as a user does; the click is handled by the running message loop.</summary>
+        private static void Mouse(Control control, System.Drawing.Point at)
+        {
+            System.Drawing.Point p = control.PointToScreen(at);
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", "mousemove --sync " + p.X + " " + p.Y + " click 1"))
+                xdotool.WaitForExit();
+        }
+
         private static void Navigate(object navigator, string button)
         {
             var n = (NavigatorBase)navigator;
@@ -280,6 +288,77 @@ namespace PelneNo.Tests.PelneNo
                 // A new file takes the template exported to the global database.
                 NewFile(app);
                 Assert.NotNull(Template("Kopie"));
+                Finish(app);
+            }
+        }
+
+        /// <summary>Edit › Šablony… › Nová…: the new template's dialog gets this step.</summary>
+        private void NewTemplate(PelneNoApp app, Func<PopupEditForm, DialogResult?> step)
+        {
+            Then<TemplatesEditForm>(f =>
+            {
+                Then(step);
+                Press(f, "btnNew");
+                Press(f, "btnClose");
+                return null;
+            });
+            Open(app, "barEditTemplates");
+        }
+
+        [Fact]
+        public void ACategoryPickedFromTheDropDownWithTheMouseIsSavedWithTheNewTemplate()
+        {
+            using (var app = Start())
+            {
+                NewFile(app);
+                NewTemplate(app, p =>
+                {
+                    var template = p.Controls.OfType<EquipmentTemplateControl>().Single();
+                    Type(template, "textEditTemplateName", "Vrtačka");
+                    var category = Get<ComboBoxEdit>(template, "comboBoxCategory");
+                    Mouse(category, new System.Drawing.Point(category.Width - 8, category.Height / 2));
+                    PelneNoApp.Pump(300);
+                    var list = Get<ListBox>(category, "list");
+                    Mouse(list, list.GetItemRectangle(list.Items.IndexOf("ruční elektrické nářadí")).Location + new System.Drawing.Size(5, 5));
+                    PelneNoApp.Pump(300);
+                    // The dialog's own message loop takes the click on OK: it is left open for it meanwhile.
+                    Func<Form, DialogResult> answer = app.Answer;
+                    app.Answer = d => d == p ? DialogResult.None : answer(d);
+                    p.FormClosed += delegate { app.Answer = answer; };
+                    var ok = Get<SimpleButton>(p, "btnOk");
+                    Mouse(ok, new System.Drawing.Point(ok.Width / 2, ok.Height / 2));
+                    return null;
+                });
+
+                Assert.Equal("ruční elektrické nářadí", Template("Vrtačka").Category);
+                Finish(app);
+            }
+        }
+
+        [Fact]
+        public void OkWithAnEmptyTemplateNameShowsTheErrorAndKeepsTheDialogOpenForTheCorrection()
+        {
+            bool closedOnError = true;
+            using (var app = Start())
+            {
+                NewFile(app);
+                NewTemplate(app, p =>
+                {
+                    bool closed = false;
+                    p.FormClosed += delegate { closed = true; };
+                    var template = p.Controls.OfType<EquipmentTemplateControl>().Single();
+                    Type(template, "textEditTemplateName", "");
+                    Press(p, "btnOk");
+                    PelneNoApp.Pump(300);
+                    closedOnError = closed;
+                    Type(template, "textEditTemplateName", "Vrtačka");
+                    Press(p, "btnOk");
+                    return null;
+                });
+
+                Assert.Contains(app.Dialogs, d => d.Contains("Změny nelze uložit"));
+                Assert.False(closedOnError);
+                Assert.NotNull(Template("Vrtačka"));
                 Finish(app);
             }
         }
