@@ -138,6 +138,14 @@ namespace PelneNo.Tests.PelneNo
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(e, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Clicks a control at a point with the display's mouse (xdotool), as a user does; the click is handled by the running message loop.</summary>
+        private static void Mouse(Control control, System.Drawing.Point at)
+        {
+            System.Drawing.Point p = control.PointToScreen(at);
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", "mousemove --sync " + p.X + " " + p.Y + " click 1"))
+                xdotool.WaitForExit();
+        }
+
         private static void Navigate(object navigator, string button)
         {
             var n = (NavigatorBase)navigator;
@@ -284,6 +292,77 @@ namespace PelneNo.Tests.PelneNo
             }
         }
 
+        /// <summary>Edit › Šablony… › Nová…: the new template's dialog gets this step.</summary>
+        private void NewTemplate(PelneNoApp app, Func<PopupEditForm, DialogResult?> step)
+        {
+            Then<TemplatesEditForm>(f =>
+            {
+                Then(step);
+                Press(f, "btnNew");
+                Press(f, "btnClose");
+                return null;
+            });
+            Open(app, "barEditTemplates");
+        }
+
+        [Fact]
+        public void ACategoryPickedFromTheDropDownWithTheMouseIsSavedWithTheNewTemplate()
+        {
+            using (var app = Start())
+            {
+                NewFile(app);
+                NewTemplate(app, p =>
+                {
+                    var template = p.Controls.OfType<EquipmentTemplateControl>().Single();
+                    Type(template, "textEditTemplateName", "Vrtačka");
+                    var category = Get<ComboBoxEdit>(template, "comboBoxCategory");
+                    Mouse(category, new System.Drawing.Point(category.Width - 8, category.Height / 2));
+                    PelneNoApp.Pump(300);
+                    var list = Get<ListBox>(category, "list");
+                    Mouse(list, list.GetItemRectangle(list.Items.IndexOf("ruční elektrické nářadí")).Location + new System.Drawing.Size(5, 5));
+                    PelneNoApp.Pump(300);
+                    // The dialog's own message loop takes the click on OK: it is left open for it meanwhile.
+                    Func<Form, DialogResult> answer = app.Answer;
+                    app.Answer = d => d == p ? DialogResult.None : answer(d);
+                    p.FormClosed += delegate { app.Answer = answer; };
+                    var ok = Get<SimpleButton>(p, "btnOk");
+                    Mouse(ok, new System.Drawing.Point(ok.Width / 2, ok.Height / 2));
+                    return null;
+                });
+
+                Assert.Equal("ruční elektrické nářadí", Template("Vrtačka").Category);
+                Finish(app);
+            }
+        }
+
+        [Fact]
+        public void OkWithAnEmptyTemplateNameShowsTheErrorAndKeepsTheDialogOpenForTheCorrection()
+        {
+            bool closedOnError = true;
+            using (var app = Start())
+            {
+                NewFile(app);
+                NewTemplate(app, p =>
+                {
+                    bool closed = false;
+                    p.FormClosed += delegate { closed = true; };
+                    var template = p.Controls.OfType<EquipmentTemplateControl>().Single();
+                    Type(template, "textEditTemplateName", "");
+                    Press(p, "btnOk");
+                    PelneNoApp.Pump(300);
+                    closedOnError = closed;
+                    Type(template, "textEditTemplateName", "Vrtačka");
+                    Press(p, "btnOk");
+                    return null;
+                });
+
+                Assert.Contains(app.Dialogs, d => d.Contains("Změny nelze uložit"));
+                Assert.False(closedOnError);
+                Assert.NotNull(Template("Vrtačka"));
+                Finish(app);
+            }
+        }
+
         [Fact]
         public void ObjectsManagerEditsAreStoredInTheFileAndSuppliersCopiedToTheGlobalDatabase()
         {
@@ -350,6 +429,40 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal("C001", CustomerDao.GetNewId(null));
                 Assert.Equal("V", new MeasuredValuesRepository().GetValueTypeByKey("Uz").Unit);
                 Assert.Equal(new[] { "Elektro s.r.o." }, NHibernateHelper.OpenConfigSession().CreateCriteria(typeof(Supplier)).List<Supplier>().Select(s => s.Firm));
+                Finish(app);
+            }
+        }
+
+        [Fact]
+        public void TheObjectsManagerAndTheSettingsOpenWithEveryPageLaidOutInTheDialog()
+        {
+            var misplaced = new List<string>();
+            Func<Form, DialogResult?> look = f =>
+            {
+                var tabs = Get<XtraTabControl>(f, "categories");
+                var header = tabs.Controls.OfType<TabControl>().Single();
+                Assert.True(f.ClientRectangle.Contains(f.RectangleToClient(tabs.RectangleToScreen(tabs.ClientRectangle))));
+                for (int i = 0; i < header.TabCount; i++)
+                {
+                    header.SelectedIndex = i;
+                    PelneNoApp.Pump(100);
+                    XtraTabPage page = tabs.SelectedTabPage;
+                    var area = new System.Drawing.Rectangle(0, header.Bottom, tabs.Width, tabs.Height - header.Bottom);
+                    // The page fills the control below the header, its controls lie in it and an editor's text box fills the editor.
+                    if (page.Bounds != area || page.Controls.Cast<Control>().Any(c => !page.ClientRectangle.Contains(c.Bounds))
+                        || page.Controls.OfType<TextEdit>().Any(e => e.Controls.OfType<TextBox>().Single().Size != e.ClientSize))
+                        misplaced.Add(f.Name + ": " + page.Text);
+                }
+                return DialogResult.Cancel;
+            };
+            using (var app = Start())
+            {
+                NewFile(app);
+                Then<ObjectsManagerForm>(look);
+                Open(app, "barEditObjects");
+                Then<SettingsForm>(look);
+                Open(app, "barEditSettings");
+                Assert.Empty(misplaced);
                 Finish(app);
             }
         }
