@@ -451,6 +451,55 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void CtrlEOnTheEquipmentPageOfAReopenedFileEditsAllSelectedRows()
+        {
+            using (var app = Start())
+            {
+                var child = NewFileWithData(app);
+                var list = Tree(child);
+                for (int i = 0; i < 2; i++)
+                {
+                    Focus(list, list.Nodes[0].Nodes[0]);
+                    Key(list, Keys.Control | Keys.D0);
+                    Ok(Pane<EquipmentControl>(child, "equipmentControl1"));
+                }
+                string file = Path.Combine(PelneNoApp.Storage, "tri.rvz");
+                app.Answer = f => AnswerFile(f, file);
+                app.Click("barFileSaveAs");
+                app.Click("barFileClose");
+                app.Click("barFileOpen");
+                child = app.ActiveChild;
+                app.Click("barShowTable");
+                var table = F<TableViewControl>(child, "tableViewControl1");
+                F<DevExpress.XtraTab.XtraTabControl>(table, "xtraTabControl1").SelectedTabPage = F<DevExpress.XtraTab.XtraTabPage>(table, "pageEquipment");
+                PelneNoApp.Pump(200);
+                var grid = PelneNoApp.All(F<TableViewEquipmentControl>(table, "tableViewEquipmentControl1")).OfType<DataGridView>().Single();
+                // A click on the last row, then Ctrl+A.
+                var row = grid.GetRowDisplayRectangle(2, true);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, row.X + 40, row.Y + row.Height / 2, 0);
+                Raise(grid, "OnMouseDown", click);
+                Raise(grid, "OnMouseUp", click);
+                PelneNoApp.Pump(300);
+                Key(grid, Keys.Control | Keys.A);
+                app.Answer = Safe(f =>
+                {
+                    Type(Editor(f.Controls.OfType<EquipmentControl>().Single(), "RevisionInterval"), "6");
+                    return ChooseOk(f);
+                });
+                Key(grid, Keys.Control | Keys.E);
+                app.Answer = f => AnswerFile(f, file);
+                app.Click("barFileSave");
+                app.Click("barFileClose");
+                app.Click("barFileOpen");
+
+                Dao.NHibernateHelper.OpenSession();
+                Assert.Equal(new byte[] { 6, 6, 6 }, Dao.NHibernateHelper.Session.CreateQuery("select e.RevisionInterval from Equipment e").List<byte>());
+                Dao.NHibernateHelper.CloseSession();
+                app.Answer = f => DialogResult.No;
+            }
+        }
+
+        [Fact]
         public void AnEquipmentSavedAsATemplateUpdatesAnotherAndGoesToTheArchive()
         {
             using (var app = Start())

@@ -563,7 +563,8 @@ namespace PelneNo.Components
         }
 
         /// <summary>
-        /// Edits the selected items together in an EquipmentControl popup.
+        /// Edits the selected items together in an EquipmentControl popup. Its edit reads and writes
+        /// their collections when it is loaded and saved, so both run in the open session.
         /// </summary>
         public void EditSelected()
         {
@@ -573,7 +574,9 @@ namespace PelneNo.Components
             EquipmentControl control = new EquipmentControl();
             control.Owner = tableControl.ChildForm;
             form.AddControl(control);
+            NHibernateHelper.OpenSession();
             form.Data = eSelect;
+            NHibernateHelper.CloseSession();
             form.MaximumSize = SystemInformation.WorkingArea.Size;
             Size s = control.Size;
             s.Height = form.ClientSize.Height - 60;
@@ -581,7 +584,9 @@ namespace PelneNo.Components
             form.AutoSize = true;
             if (form.ShowDialog(this) == DialogResult.OK)
             {
+                NHibernateHelper.OpenSession();
                 eSelect = (Dictionary<int, Equipment>)form.Data;
+                NHibernateHelper.CloseSession();
                 OnChanged(new EquipmentControlEventArgs(eSelect, false));
                 if (!isError)
                 {
