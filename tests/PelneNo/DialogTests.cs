@@ -138,10 +138,24 @@ namespace PelneNo.Tests.PelneNo
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(e, new object[] { EventArgs.Empty });
         }
 
-        private static void Navigate(object navigator, string button)
+        /// <summary>
+        /// Clicks a navigator's button; given the dialog, where the dialog shows it (the control a
+        /// click at that point reaches must be the button).
+        /// </summary>
+        private static void Navigate(object navigator, string button, Form shownIn = null)
         {
             var n = (NavigatorBase)navigator;
-            n.PerformClick((NavigatorButton)n.Buttons.GetType().GetProperty(button).GetValue(n.Buttons));
+            object kind = n.Buttons.GetType().GetProperty(button).GetValue(n.Buttons);
+            Button b = PelneNoApp.All(n).OfType<Button>().Single(x => x.Tag == kind);
+            if (shownIn != null)
+            {
+                System.Drawing.Point at = b.PointToScreen(new System.Drawing.Point(b.Width / 2, b.Height / 2));
+                Control hit = shownIn;
+                for (Control c = shownIn; c != null; c = c.GetChildAtPoint(c.PointToClient(at)))
+                    hit = c;
+                Assert.Same(b, hit);
+            }
+            b.PerformClick();
         }
 
         private static void Tab(Form f, string page)
@@ -306,12 +320,6 @@ namespace PelneNo.Tests.PelneNo
                     Type(Get<object>(inspectors, "inspector"), "boxLicNum", "L-1");
                     Navigate(Get<object>(inspectors, "inspectorsNavigator"), "EndEdit");
 
-                    Tab(f, "tabInstruments");
-                    var instruments = Get<object>(f, "instrumentsEdit");
-                    Navigate(Get<object>(instruments, "instrumentsNavigator"), "Append");
-                    Type(Get<object>(instruments, "instrument"), "boxSerNum", "SN-77");
-                    Navigate(Get<object>(instruments, "instrumentsNavigator"), "EndEdit");
-
                     Tab(f, "tabReports");
                     var reports = Get<GridView>(f, "gridView1");
                     reports.FocusedRowHandle = Row(reports, r => ((DefaultReport)r).Id == "DefaultDetail");
@@ -344,12 +352,50 @@ namespace PelneNo.Tests.PelneNo
                 NHibernateHelper.OpenSession();
                 Assert.Equal(new[] { "Elektro s.r.o." }, SupplierDao.FindAllPublic().Cast<Supplier>().Select(s => s.Firm));
                 Assert.Equal(new[] { "Novák" }, EngineeringInspectorDao.FindAllPublic().Cast<EngineeringInspector>().Select(s => s.SecondName));
-                Assert.Equal(new[] { "SN-77" }, MeasuringInstrumentDao.FindAllPublic().Cast<MeasuringInstrument>().Select(s => s.SerialNumber));
                 Assert.Equal(new[] { "0I", "IX" }, BrabeTroRepository.GetProperties(RevizeProperty.EquipmentClass));
                 Assert.StartsWith("Plán", new ReportRepository().DefaultValues.Cast<DefaultReport>().Single(r => r.Id == "DefaultDetail").Report.Name);
                 Assert.Equal("C001", CustomerDao.GetNewId(null));
                 Assert.Equal("V", new MeasuredValuesRepository().GetValueTypeByKey("Uz").Unit);
                 Assert.Equal(new[] { "Elektro s.r.o." }, NHibernateHelper.OpenConfigSession().CreateCriteria(typeof(Supplier)).List<Supplier>().Select(s => s.Firm));
+                Finish(app);
+            }
+        }
+
+        [Fact]
+        public void MeasuringInstrumentsAddedWithTheNavigatorShowAgainAndAreOfferedToMeasurements()
+        {
+            using (var app = Start())
+            {
+                NewFile(app);
+                Then<ObjectsManagerForm>(f =>
+                {
+                    Tab(f, "tabInstruments");
+                    var instruments = Get<object>(f, "instrumentsEdit");
+                    foreach (string serial in new[] { "SN-1", "SN-2" })
+                    {
+                        Navigate(Get<object>(instruments, "instrumentsNavigator"), "Append", f);
+                        Type(Get<object>(instruments, "instrument"), "boxSerNum", serial);
+                        Navigate(Get<object>(instruments, "instrumentsNavigator"), "EndEdit", f);
+                    }
+                    Press(f, "btnClose");
+                    return null;
+                });
+                Open(app, "barEditObjects");
+                string[] shown = null;
+                Then<ObjectsManagerForm>(f =>
+                {
+                    Tab(f, "tabInstruments");
+                    var list = PelneNoApp.All(Get<Control>(Get<object>(f, "instrumentsEdit"), "list")).OfType<ListBox>().Single();
+                    shown = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+                    Press(f, "btnClose");
+                    return null;
+                });
+                Open(app, "barEditObjects");
+
+                Assert.Equal(new[] { "Měřicí přístroj (SN-1)", "Měřicí přístroj (SN-2)" }, shown);
+                // The list a measurement's instrument button offers.
+                NHibernateHelper.OpenSession();
+                Assert.Equal(new[] { "SN-1", "SN-2" }, MeasuringInstrumentDao.FindAllPublic().Cast<MeasuringInstrument>().Select(s => s.SerialNumber));
                 Finish(app);
             }
         }

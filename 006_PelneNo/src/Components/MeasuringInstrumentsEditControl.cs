@@ -154,6 +154,7 @@ namespace PelneNo.Components
             this.instrumentsNavigator.Buttons.PrevPage.Visible = false;
             this.instrumentsNavigator.DataSource = this.bindingInstruments;
             this.instrumentsNavigator.Dock = DockStyle.Bottom;
+            this.instrumentsNavigator.Height = 24;
             this.instrumentsNavigator.Name = "instrumentsNavigator";
             this.instrumentsNavigator.ButtonClick += new NavigatorButtonClickEventHandler(this.instrumentsNavigator_ButtonClick);
             this.list.DataSource = this.bindingInstruments;
