@@ -139,6 +139,19 @@ namespace PelneNo.Tests.PelneNo
             return Dao.CustomerDao.Load(RevizeNode.Parse(node.Tag).Uid);
         }
 
+        static long Customers()
+        {
+            Dao.NHibernateHelper.OpenSession();
+            long n = Dao.NHibernateHelper.Session.CreateQuery("select count(*) from Customer").UniqueResult<long>();
+            Dao.NHibernateHelper.CloseSession();
+            return n;
+        }
+
+        static ToolStripMenuItem Menu(PelneNoApp app, string text)
+        {
+            return app.Form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+        }
+
         [Fact]
         public void NewFileSavedAndReopenedHoldsTheSameData()
         {
@@ -531,6 +544,28 @@ namespace PelneNo.Tests.PelneNo
                 app.Click("barEditSaveLayout");
                 Assert.Equal(177, tree.SecondColumnWidth);
                 Assert.Equal(177, RevizeSettingsSerializer.ReadFile(Path.Combine(PelneNoApp.Storage, "Resources", "settings.xml")).Layout.ChildForm.TreeView.Col2);
+                app.Answer = f => DialogResult.No;
+            }
+        }
+
+        [Fact]
+        public void ClickingAFilesTabOrPickingItInTheWindowListSwitchesToItsDatabase()
+        {
+            using (var app = Start())
+            {
+                var a = NewFileWithData(app);
+                app.Click("barFileNew");
+                var b = app.ActiveChild;
+                var tabs = PelneNoApp.All(app.Form).OfType<TabControl>().Single(t => t.Parent == app.Form);
+                PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
+                Assert.Same(a, app.ActiveChild);
+                Assert.Equal(1L, Customers());
+
+                var window = Menu(app, "Okno");
+                PelneNoApp.User(app.Form.MainMenuStrip, window.Bounds, "click 1");
+                PelneNoApp.User(window.DropDown, window.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.EndsWith(b.Text)).Bounds, "click 1");
+                Assert.Same(b, app.ActiveChild);
+                Assert.Equal(0L, Customers());
                 app.Answer = f => DialogResult.No;
             }
         }

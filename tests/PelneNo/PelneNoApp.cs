@@ -94,6 +94,15 @@ namespace PelneNo.Tests.PelneNo
             }
         }
 
+        /// <summary>Moves the mouse to the middle of a part of the control and clicks or presses keys there through the X server, as a user does.</summary>
+        public static void User(Control control, System.Drawing.Rectangle part, string action)
+        {
+            System.Drawing.Point p = control.PointToScreen(new System.Drawing.Point(part.X + part.Width / 2, part.Y + part.Height / 2));
+            using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "mousemove " + p.X + " " + p.Y + " " + action) { UseShellExecute = false }))
+                xdotool.WaitForExit();
+            Pump(500);
+        }
+
         /// <summary>Clicks the main window's menu or toolbar item of that name.</summary>
         public void Click(string item)
         {

@@ -12,6 +12,20 @@ namespace DevExpress.XtraEditors
         public bool AllowFormSkin { get; set; } = true;
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         protected virtual bool GetAllowSkin() => false;
+
+        bool activated;
+        protected override void OnActivated(EventArgs e) { activated = true; base.OnActivated(e); }
+
+        // The tab strip and the window list activate an MDI child here: under Mono, Activate() brings
+        // it forward without raising its Activated when one of its controls takes the focus.
+        internal static void ActivateMdiChild(Form child)
+        {
+            var form = child as XtraForm;
+            bool active = child.MdiParent?.ActiveMdiChild == child;
+            if (form != null) form.activated = false;
+            child.Activate();
+            if (form != null && !active && !form.activated) form.OnActivated(EventArgs.Empty);
+        }
     }
 
     public class XtraUserControl : UserControl { }

@@ -212,7 +212,7 @@ namespace DevExpress.XtraTabbedMdi
         public XtraMdiTabPage SelectedPage
         {
             get => selected;
-            set { if (value != null) value.MdiChild.Activate(); }
+            set { if (value != null) XtraEditors.XtraForm.ActivateMdiChild(value.MdiChild); }
         }
 
         public Form MdiParent
@@ -233,7 +233,7 @@ namespace DevExpress.XtraTabbedMdi
                 mdiParent = value;
                 if (mdiParent == null) return;
                 header = new XtraTab.TabHeader();
-                header.SelectedIndexChanged += (s, e) => { if (!syncing && header.SelectedTab?.Tag is XtraMdiTabPage p) p.MdiChild.Activate(); };
+                header.SelectedIndexChanged += (s, e) => { if (!syncing && header.SelectedTab?.Tag is XtraMdiTabPage p) XtraEditors.XtraForm.ActivateMdiChild(p.MdiChild); };
                 mdiParent.Controls.Add(header);
                 Arrange();
                 mdiParent.MdiChildActivate += Parent_MdiChildActivate;
