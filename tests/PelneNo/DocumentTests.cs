@@ -569,5 +569,25 @@ namespace PelneNo.Tests.PelneNo
                 app.Answer = f => DialogResult.No;
             }
         }
+
+        [Fact]
+        public void WithTabsOffAFileReopenedAtTheNextStartLeavesTheMainMenuUncovered()
+        {
+            string file = Path.Combine(PelneNoApp.Storage, "okna.rvz");
+            using (var app = Start())
+            {
+                app.Click("barFileNew");
+                app.ActiveChild.Save(file, false);
+                app.Click("barWindowTabs");
+            }
+            using (var app = new PelneNoApp().Start())
+            {
+                Assert.Equal(file, app.ActiveChild.FilePath);
+                var menu = Menu(app, "Soubor");
+                PelneNoApp.User(app.Form.MainMenuStrip, menu.Bounds, "click 1");
+                Assert.True(menu.DropDown.Visible);
+                menu.DropDown.Close();
+            }
+        }
     }
 }

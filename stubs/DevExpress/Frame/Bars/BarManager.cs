@@ -219,6 +219,7 @@ namespace DevExpress.XtraBars
             if (host.Parent == null) form.Controls.Add(host);
             host.Controls.Add(strip);
             strip.SizeChanged += (s, e) => FitHost(host);
+            strip.VisibleChanged += (s, e) => FitHost(host);
             FitHost(host);
         }
 
