@@ -72,46 +72,54 @@ namespace PelneNo.Tests.PelneNo
             }
         }
 
+        /// <summary>Templates, inspector and instrument are chosen, the send warning is answered Yes, and files are not saved at the end.</summary>
+        static DialogResult AnswerSend(Form f)
+        {
+            if (f is PopupEditForm)
+                F<SimpleButton>(f, "btnOk").PerformClick();
+            else if (f is InputDataForm)
+            {
+                var instrument = F<MeasuringInstrumentControl>(f, "measuringInstrumentControl1");
+                foreach (var field in new[] { "boxType", "boxSerNum" })
+                {
+                    F<TextEdit>(instrument, field).EditValue = field == "boxType" ? "Revex" : "SN-42";
+                    F<TextEdit>(instrument, field).DoValidate();
+                }
+            }
+            return f is PopupEditForm ? f.DialogResult : f.Text == "Odeslání dat" ? DialogResult.Yes
+                : f is EngineeringInspectorSelect || f is InputDataForm ? DialogResult.OK : DialogResult.No;
+        }
+
+        /// <summary>A new file with a customer › place › equipment and a second customer, all selected, ready to send.</summary>
+        static TreeList NewSelectionToSend(PelneNoApp app)
+        {
+            app.Answer = AnswerSend;
+            Until(() => app.Dialogs.Contains(EmptyDevice));
+            app.Click("barFileNew");
+            var tree = F<TreeViewControl>(app.ActiveChild, "treeViewControl1");
+            var list = F<TreeList>(tree, "treeList1");
+            New(app, tree, "barNewCustomer", "customerControl1");
+            list.FocusedNode = list.Nodes[0];
+            New(app, tree, "barNewPlace", "placeControl1");
+            list.FocusedNode = list.Nodes[0].Nodes[0];
+            New(app, tree, "barNewEquipment", "equipmentControl1");
+            list.FocusedNode = list.Nodes[0];
+            New(app, tree, "barNewCustomer", "customerControl1");
+            app.Click("barEditSelectAll");
+            Until(() => F<BarItem>(app.Form, "barCommSendData").Enabled);
+            return list;
+        }
+
         [Fact]
         public void ASentSelectionIsReceivedIntoANewFile()
         {
             string memory = Device(new byte[0]);
             using (var app = new PelneNoApp().Start())
             {
-                // Templates, inspector and instrument are chosen, the send warning is answered Yes,
-                // and files are not saved at the end.
-                app.Answer = f =>
-                {
-                    if (f is PopupEditForm)
-                        F<SimpleButton>(f, "btnOk").PerformClick();
-                    else if (f is InputDataForm)
-                    {
-                        var instrument = F<MeasuringInstrumentControl>(f, "measuringInstrumentControl1");
-                        foreach (var field in new[] { "boxType", "boxSerNum" })
-                        {
-                            F<TextEdit>(instrument, field).EditValue = field == "boxType" ? "Revex" : "SN-42";
-                            F<TextEdit>(instrument, field).DoValidate();
-                        }
-                    }
-                    return f is PopupEditForm ? f.DialogResult : f.Text == "Odeslání dat" ? DialogResult.Yes
-                        : f is EngineeringInspectorSelect || f is InputDataForm ? DialogResult.OK : DialogResult.No;
-                };
-                Until(() => app.Dialogs.Contains(EmptyDevice));
-                app.Click("barFileNew");
-                var tree = F<TreeViewControl>(app.ActiveChild, "treeViewControl1");
-                var list = F<TreeList>(tree, "treeList1");
-                New(app, tree, "barNewCustomer", "customerControl1");
-                list.FocusedNode = list.Nodes[0];
-                New(app, tree, "barNewPlace", "placeControl1");
-                list.FocusedNode = list.Nodes[0].Nodes[0];
-                New(app, tree, "barNewEquipment", "equipmentControl1");
-                list.FocusedNode = list.Nodes[0];
-                New(app, tree, "barNewCustomer", "customerControl1");
+                var list = NewSelectionToSend(app);
                 string sent = Dump(list.Nodes);
                 Assert.Matches(@"^\[Customer \S+ \[Place .+ \[Equipment \S+\]\], Customer \S+\]$", sent);
 
-                app.Click("barEditSelectAll");
-                Until(() => F<BarItem>(app.Form, "barCommSendData").Enabled);
                 app.Click("barCommSendData");
                 Assert.Contains("MessageBoxForm: Odeslání dat: Odeslání přepíše data v přístroji. Pokračovat?", app.Dialogs);
                 Assert.Contains("EngineeringInspectorSelect: Revizní technik", app.Dialogs);
@@ -123,6 +131,24 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal(2, app.Form.MdiChildren.Length);
                 Assert.Equal(sent, Dump(F<TreeList>(F<TreeViewControl>(app.ActiveChild, "treeViewControl1"), "treeList1").Nodes));
                 Assert.Equal("Revex", MeasuringInstrumentDao.FindBySerial("SN-42", false).Type);
+            }
+        }
+
+        [Fact]
+        public void TheF6KeySendsTheSelectionAsTheMenuItemDoes()
+        {
+            string memory = Device(new byte[0]);
+            using (var deadline = new Timer { Interval = 60000 })
+            using (var app = new PelneNoApp().Start())
+            {
+                var list = NewSelectionToSend(app);
+                // A send that never returns fails the test instead of holding the run.
+                deadline.Tick += delegate { deadline.Stop(); throw new TimeoutException("F6 did not return"); };
+                deadline.Start();
+                // The user clicks into the tree, below its nodes, and presses the key.
+                PelneNoApp.User(list, list.ClientRectangle, "click 1 key F6");
+                Until(() => app.Dialogs.Contains("MessageBoxForm: Odeslání dat: Data byla odeslána do přístroje."));
+                Assert.NotEqual(0, new FileInfo(memory).Length);
             }
         }
 

@@ -145,7 +145,8 @@ namespace DevExpress.XtraBars
         static ShortcutFilter filter;
 
         // Runs item shortcuts: from the focused control outwards (an MDI child, then its parent),
-        // the first manager whose form holds an enabled, visible item with that shortcut wins.
+        // the first manager whose form holds an enabled, visible item with that shortcut wins. The click
+        // runs after the filter, as a menu click does: Mono holds its filter lock while filtering.
         sealed class ShortcutFilter : IMessageFilter
         {
             public bool PreFilterMessage(ref Message m)
@@ -162,7 +163,7 @@ namespace DevExpress.XtraBars
                         foreach (BarItem item in bm.Items)
                             if (item.ItemShortcut.IsExist && item.ItemShortcut.Key == key && item.Enabled && item.IsVisible)
                             {
-                                item.PerformClick();
+                                c.BeginInvoke((MethodInvoker)item.PerformClick);
                                 return true;
                             }
                     }
