@@ -548,6 +548,32 @@ namespace PelneNo.Tests.PelneNo
             }
         }
 
+        /// <summary>The rightmost dark pixel of a row of a picture, or -1.</summary>
+        static int Ink(System.Drawing.Bitmap shot, int y)
+        {
+            return Enumerable.Range(0, shot.Width).Where(x => shot.GetPixel(x, y).GetBrightness() < 0.5f).DefaultIfEmpty(-1).Max();
+        }
+
+        [Fact]
+        public void TheInformationPanelShowsEachLineOfTheSummaryOnALineOfItsOwn()
+        {
+            using (var app = Start())
+            {
+                var list = Tree(NewFileWithData(app));
+                Focus(list, list.Nodes[0]);
+                var label = F<LabelControl>(app.ActiveChild, "labelInformations");
+                using (var shot = new System.Drawing.Bitmap(label.Width, label.Height))
+                {
+                    label.DrawToBitmap(shot, label.ClientRectangle);
+                    // The first line holds the customer's id alone.
+                    int top = Enumerable.Range(0, shot.Height).First(y => Ink(shot, y) >= 0);
+                    int right = Enumerable.Range(top, shot.Height - top).TakeWhile(y => Ink(shot, y) >= 0).Max(y => Ink(shot, y));
+                    Assert.InRange(right, 0, TextRenderer.MeasureText("Z0001", label.Font).Width);
+                }
+                app.Answer = f => DialogResult.No;
+            }
+        }
+
         [Fact]
         public void ClickingAFilesTabOrPickingItInTheWindowListSwitchesToItsDatabase()
         {

@@ -41,7 +41,7 @@ namespace DevExpress.XtraEditors
 
         void FitToText() { if (AutoSize) Size = GetPreferredSize(Size.Empty); }
 
-        string DrawnText => AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text ?? "", "<[^>]*>", "") : Text;
+        string DrawnText => AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace((Text ?? "").Replace("<br>", "\n"), "<[^>]*>", "") : Text;
 
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitToText(); Invalidate(); }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitToText(); }
