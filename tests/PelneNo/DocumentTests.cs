@@ -139,6 +139,19 @@ namespace PelneNo.Tests.PelneNo
             return Dao.CustomerDao.Load(RevizeNode.Parse(node.Tag).Uid);
         }
 
+        static long Customers()
+        {
+            Dao.NHibernateHelper.OpenSession();
+            long n = Dao.NHibernateHelper.Session.CreateQuery("select count(*) from Customer").UniqueResult<long>();
+            Dao.NHibernateHelper.CloseSession();
+            return n;
+        }
+
+        static ToolStripMenuItem Menu(PelneNoApp app, string text)
+        {
+            return app.Form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+        }
+
         [Fact]
         public void NewFileSavedAndReopenedHoldsTheSameData()
         {
@@ -581,6 +594,74 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal(177, tree.SecondColumnWidth);
                 Assert.Equal(177, RevizeSettingsSerializer.ReadFile(Path.Combine(PelneNoApp.Storage, "Resources", "settings.xml")).Layout.ChildForm.TreeView.Col2);
                 app.Answer = f => DialogResult.No;
+            }
+        }
+
+        /// <summary>The rightmost dark pixel of a row of a picture, or -1.</summary>
+        static int Ink(System.Drawing.Bitmap shot, int y)
+        {
+            return Enumerable.Range(0, shot.Width).Where(x => shot.GetPixel(x, y).GetBrightness() < 0.5f).DefaultIfEmpty(-1).Max();
+        }
+
+        [Fact]
+        public void TheInformationPanelShowsEachLineOfTheSummaryOnALineOfItsOwn()
+        {
+            using (var app = Start())
+            {
+                var list = Tree(NewFileWithData(app));
+                Focus(list, list.Nodes[0]);
+                var label = F<LabelControl>(app.ActiveChild, "labelInformations");
+                using (var shot = new System.Drawing.Bitmap(label.Width, label.Height))
+                {
+                    label.DrawToBitmap(shot, label.ClientRectangle);
+                    // The first line holds the customer's id alone.
+                    int top = Enumerable.Range(0, shot.Height).First(y => Ink(shot, y) >= 0);
+                    int right = Enumerable.Range(top, shot.Height - top).TakeWhile(y => Ink(shot, y) >= 0).Max(y => Ink(shot, y));
+                    Assert.InRange(right, 0, TextRenderer.MeasureText("Z0001", label.Font).Width);
+                }
+                app.Answer = f => DialogResult.No;
+            }
+        }
+
+        [Fact]
+        public void ClickingAFilesTabOrPickingItInTheWindowListSwitchesToItsDatabase()
+        {
+            using (var app = Start())
+            {
+                var a = NewFileWithData(app);
+                app.Click("barFileNew");
+                var b = app.ActiveChild;
+                var tabs = PelneNoApp.All(app.Form).OfType<TabControl>().Single(t => t.Parent == app.Form);
+                PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
+                Assert.Same(a, app.ActiveChild);
+                Assert.Equal(1L, Customers());
+
+                var window = Menu(app, "Okno");
+                PelneNoApp.User(app.Form.MainMenuStrip, window.Bounds, "click 1");
+                PelneNoApp.User(window.DropDown, window.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.EndsWith(b.Text)).Bounds, "click 1");
+                Assert.Same(b, app.ActiveChild);
+                Assert.Equal(0L, Customers());
+                app.Answer = f => DialogResult.No;
+            }
+        }
+
+        [Fact]
+        public void WithTabsOffAFileReopenedAtTheNextStartLeavesTheMainMenuUncovered()
+        {
+            string file = Path.Combine(PelneNoApp.Storage, "okna.rvz");
+            using (var app = Start())
+            {
+                app.Click("barFileNew");
+                app.ActiveChild.Save(file, false);
+                app.Click("barWindowTabs");
+            }
+            using (var app = new PelneNoApp().Start())
+            {
+                Assert.Equal(file, app.ActiveChild.FilePath);
+                var menu = Menu(app, "Soubor");
+                PelneNoApp.User(app.Form.MainMenuStrip, menu.Bounds, "click 1");
+                Assert.True(menu.DropDown.Visible);
+                menu.DropDown.Close();
             }
         }
     }
