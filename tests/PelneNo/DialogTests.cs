@@ -138,32 +138,16 @@ namespace PelneNo.Tests.PelneNo
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(e, new object[] { EventArgs.Empty });
         }
 
-        /// <summary>Clicks a control at a point with the display's mouse (xdotool), as a user does; the click is handled by the running message loop.</summary>
-        private static void Mouse(Control control, System.Drawing.Point at)
-        {
-            System.Drawing.Point p = control.PointToScreen(at);
-            using (var xdotool = System.Diagnostics.Process.Start("xdotool", "mousemove --sync " + p.X + " " + p.Y + " click 1"))
-                xdotool.WaitForExit();
-        }
-
-        /// <summary>
-        /// Clicks a navigator's button; given the dialog, where the dialog shows it (the control a
-        /// click at that point reaches must be the button).
-        /// </summary>
-        private static void Navigate(object navigator, string button, Form shownIn = null)
+        /// <summary>Clicks a navigator's button; withMouse, with the mouse where the dialog shows it.</summary>
+        private static void Navigate(object navigator, string button, bool withMouse = false)
         {
             var n = (NavigatorBase)navigator;
             object kind = n.Buttons.GetType().GetProperty(button).GetValue(n.Buttons);
             Button b = PelneNoApp.All(n).OfType<Button>().Single(x => x.Tag == kind);
-            if (shownIn != null)
-            {
-                System.Drawing.Point at = b.PointToScreen(new System.Drawing.Point(b.Width / 2, b.Height / 2));
-                Control hit = shownIn;
-                for (Control c = shownIn; c != null; c = c.GetChildAtPoint(c.PointToClient(at)))
-                    hit = c;
-                Assert.Same(b, hit);
-            }
-            b.PerformClick();
+            if (withMouse)
+                PelneNoApp.User(b, b.ClientRectangle, "click 1");
+            else
+                b.PerformClick();
         }
 
         private static void Tab(Form f, string page)
@@ -330,17 +314,15 @@ namespace PelneNo.Tests.PelneNo
                     var template = p.Controls.OfType<EquipmentTemplateControl>().Single();
                     Type(template, "textEditTemplateName", "Vrtačka");
                     var category = Get<ComboBoxEdit>(template, "comboBoxCategory");
-                    Mouse(category, new System.Drawing.Point(category.Width - 8, category.Height / 2));
-                    PelneNoApp.Pump(300);
+                    PelneNoApp.User(category, new System.Drawing.Rectangle(category.Width - 8, category.Height / 2, 0, 0), "click 1");
                     var list = Get<ListBox>(category, "list");
-                    Mouse(list, list.GetItemRectangle(list.Items.IndexOf("ruční elektrické nářadí")).Location + new System.Drawing.Size(5, 5));
-                    PelneNoApp.Pump(300);
+                    PelneNoApp.User(list, list.GetItemRectangle(list.Items.IndexOf("ruční elektrické nářadí")), "click 1");
                     // The dialog's own message loop takes the click on OK: it is left open for it meanwhile.
                     Func<Form, DialogResult> answer = app.Answer;
                     app.Answer = d => d == p ? DialogResult.None : answer(d);
                     p.FormClosed += delegate { app.Answer = answer; };
                     var ok = Get<SimpleButton>(p, "btnOk");
-                    Mouse(ok, new System.Drawing.Point(ok.Width / 2, ok.Height / 2));
+                    PelneNoApp.User(ok, ok.ClientRectangle, "click 1");
                     return null;
                 });
 
@@ -486,9 +468,9 @@ namespace PelneNo.Tests.PelneNo
                     var instruments = Get<object>(f, "instrumentsEdit");
                     foreach (string serial in new[] { "SN-1", "SN-2" })
                     {
-                        Navigate(Get<object>(instruments, "instrumentsNavigator"), "Append", f);
+                        Navigate(Get<object>(instruments, "instrumentsNavigator"), "Append", true);
                         Type(Get<object>(instruments, "instrument"), "boxSerNum", serial);
-                        Navigate(Get<object>(instruments, "instrumentsNavigator"), "EndEdit", f);
+                        Navigate(Get<object>(instruments, "instrumentsNavigator"), "EndEdit", true);
                     }
                     Press(f, "btnClose");
                     return null;
