@@ -503,9 +503,10 @@ namespace PelneNo.Tests.PelneNo
                 Assert.True(stored.AppendOnPrint);
                 Assert.Equal("protokol", File.ReadAllText(child.Directory + stored.FullPath));
 
+                // The folder is shown in explorer.exe: the stand-in, put on PATH as the README's Start line does.
+                Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(Application.StartupPath, "../../../../stubs/explorer")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+                app.Click("barFilePrintAttachments");
                 string print = Path.Combine(PelneNoApp.Storage, "Print");
-                // The copies are made first; showing the folder needs explorer.exe, which only Windows has.
-                Assert.Throws<System.ComponentModel.Win32Exception>(() => child.FilePrintAttachments());
                 Assert.Equal("protokol", File.ReadAllText(Path.Combine(print, ("Place_" + stored.uid + "_Revize Dílny.txt").ToLower())));
                 Finish(app);
             }

@@ -1550,7 +1550,7 @@ namespace PelneNo.Components
                     }
                 }
 
-                Process.Start("explorer.exe", printDir);
+                Process.Start("explorer.exe", "\"" + printDir.TrimEnd('\\') + "\"");
             }
         }
 
