@@ -202,6 +202,59 @@ namespace PelneNo.Tests.PelneNo
             }
         }
 
+        /// <summary>
+        /// The folder where the stand-in printer, the cups-pdf queue (README), writes this user's jobs: its Out setting,
+        /// where ${HOME} is the home folder in passwd, not $HOME.
+        /// </summary>
+        private static string PrinterFolder()
+        {
+            string user = Environment.UserName;
+            string home = File.ReadLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == user)[5];
+            return File.ReadLines("/etc/cups/cups-pdf.conf").Where(l => l.StartsWith("Out ")).Select(l => l.Substring(4).Trim())
+                .DefaultIfEmpty("/var/spool/cups-pdf/${USER}").Last().Replace("${HOME}", home).Replace("${USER}", user);
+        }
+
+        private static string PdfText(string pdf)
+        {
+            using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return p.StandardOutput.ReadToEnd();
+        }
+
+        [Fact]
+        public void PrintingToThePrinterWritesTheEquipmentsProtocol()
+        {
+            using (PelneNoApp app = Start())
+            {
+                ImportBackup(app, 3);
+                Focus(app, RevizeNodeType.Equipment);
+                DateTime printed = DateTime.Now.AddSeconds(-1);
+                // The print dialog's own OK button is pressed (a dialog without one is answered OK).
+                app.Answer = f =>
+                {
+                    Button ok = PelneNoApp.All(f).OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                    if (ok == null)
+                        return DialogResult.OK;
+                    ok.PerformClick();
+                    return f.DialogResult;
+                };
+                app.Click("barFilePrintToPrinter");
+                // The queue writes the PDF a while after the job is sent.
+                string folder = PrinterFolder(), pdf = null, text = "";
+                for (int i = 0; i < 300 && !text.Contains("S1"); i++)
+                {
+                    PelneNoApp.Pump(100);
+                    pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= printed) : null;
+                    if (pdf != null)
+                        text = PdfText(pdf);
+                }
+                Assert.NotNull(pdf);
+                File.Delete(pdf);
+                Assert.Contains("Firma A", text);
+                Assert.Matches(@"Vrta\W*ka 1\b", text);
+                Assert.Contains(": S1", text);
+            }
+        }
+
         [Fact]
         public void OpeningAFileWithDueRevisionsWritesTheirListAsPdfWhenTheSettingsAskForIt()
         {
