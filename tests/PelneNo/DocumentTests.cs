@@ -151,6 +151,12 @@ namespace PelneNo.Tests.PelneNo
                 var pane = Pane<CustomerControl>(child, "customerControl1");
                 Type(F<TextEdit>(pane, "textEditId"), "Z0007");
                 Ok(pane);
+                // The equipment's Id and note are typed into its pane and saved with OK.
+                Focus(list, list.Nodes[0].Nodes[0].Nodes[0]);
+                var equipmentPane = Pane<EquipmentControl>(child, "equipmentControl1");
+                Type(F<TextEdit>(equipmentPane, "textEditId"), "000777");
+                Type(Editor(equipmentPane, "Note"), "vadná zástrčka");
+                Ok(equipmentPane);
                 // A file attached to the customer.
                 string attached = Path.Combine(PelneNoApp.Storage, "protokol.txt");
                 File.WriteAllText(attached, "revize 2026");
@@ -174,6 +180,9 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal("revize", child.Text);
                 Assert.Equal(tree, Dump(Tree(child)));
                 Assert.Contains("Z0007", tree);
+                Assert.Contains("000777", tree);
+                Focus(Tree(child), Tree(child).Nodes[0].Nodes[0].Nodes[0]);
+                Assert.Equal("vadná zástrčka", Editor(Pane<EquipmentControl>(child, "equipmentControl1"), "Note").EditValue);
                 Assert.Equal(reports, Directory.GetFiles(Path.Combine(child.Directory, "Reports")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
                 customer = LoadCustomer(Tree(child).Nodes[0]);
                 var attachment = (Dao.Attachment)customer.Attachments[0];

@@ -129,6 +129,10 @@ namespace PelneNo.Components
         /// <summary>Takes the pane's own parts into the edit, before it is saved.</summary>
         protected virtual void SaveParts() { }
         protected virtual void AttachmentsOpening(string directory) { }
+        /// <summary>Merges one more object into the edit; a pane whose edit has overloads for T calls them.</summary>
+        protected virtual void Merge(T obj) { edit.Merge(obj); }
+        /// <summary>Writes the edit to one object; a pane whose edit has overloads for T calls them.</summary>
+        protected virtual void Save(T obj) { edit.Save(obj); }
         #endregion
 
         protected void addRow(string caption, Control control)
@@ -185,7 +189,7 @@ namespace PelneNo.Components
             edit = CreateEdit(e.Current.Value);
             while (e.MoveNext())
             {
-                edit.Merge(e.Current.Value);
+                Merge(e.Current.Value);
             }
             LoadParts();
             this.textEditId.Enabled = !edit.IsMultiple;
@@ -202,7 +206,7 @@ namespace PelneNo.Components
             SaveParts();
             foreach (T obj in objects.Values)
             {
-                edit.Save(obj);
+                Save(obj);
             }
             this.labelMain.Text = " " + edit.Text;
             this.btnOk.Enabled = btnStorno.Enabled = false;

@@ -102,6 +102,10 @@ namespace PelneNo.Components
             return new EquipmentEdit(first);
         }
 
+        // The Equipment overloads write the Id, note, status, dates, archive flag and attachments too.
+        protected override void Merge(Equipment equip) { edit.Merge(equip); }
+        protected override void Save(Equipment equip) { edit.Save(equip); }
+
         protected override void LoadParts()
         {
             string[][] lists = new string[][] {
