@@ -418,6 +418,35 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void TheCustomerAndEquipmentPanesShowEachCaptionBesideItsField()
+        {
+            using (var app = Start())
+            {
+                var child = NewFileWithData(app);
+                var list = Tree(child);
+                var misplaced = new List<string>();
+                var panes = new Dictionary<TreeListNode, Control> {
+                    { list.Nodes[0], Pane<CustomerControl>(child, "customerControl1") },
+                    { list.Nodes[0].Nodes[0].Nodes[0], Pane<EquipmentControl>(child, "equipmentControl1") } };
+                foreach (var shown in panes)
+                {
+                    Focus(list, shown.Key);
+                    var fields = F<TableLayoutPanel>(shown.Value, "panelFields");
+                    // The error provider's hidden icon windows aside, captions and fields alternate.
+                    var shownControls = fields.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+                    for (int i = 0; i + 1 < shownControls.Count; i += 2)
+                    {
+                        Control caption = shownControls[i], field = shownControls[i + 1];
+                        int middle = caption.Top + caption.Height / 2;
+                        if (caption.Right > field.Left || middle < field.Top || middle > field.Bottom)
+                            misplaced.Add(caption.Text);
+                    }
+                }
+                Assert.Empty(misplaced);
+            }
+        }
+
+        [Fact]
         public void TablePagesShowTheFileAndEditSeveralRowsAtOnce()
         {
             using (var app = Start())
