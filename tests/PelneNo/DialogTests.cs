@@ -423,6 +423,45 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void APrecisionTypedOnTheMeasuredValuesPageAfterASaveShowsWhenTheDialogIsReopened()
+        {
+            byte shown = 0;
+            using (var app = Start())
+            {
+                NewFile(app);
+                ThenFile(Path.Combine(PelneNoApp.Storage, "ulozeny.rvz"));
+                PelneNoApp.User(app.Form, app.Form.ClientRectangle, "click 1 key ctrl+s");
+                Check();
+                foreach (bool edit in new[] { true, false })
+                {
+                    Then<ObjectsManagerForm>(f =>
+                    {
+                        Tab(f, "tabValues");
+                        var control = Get<Control>(f, "measuredValueTypesControl1");
+                        var view = Get<GridView>(control, "gridValuesView1");
+                        int row = Row(view, t => ((MeasuredValueType)t).ShortName == "Riso500V");
+                        var grid = PelneNoApp.All(control).OfType<DataGridView>().Single();
+                        int column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Get<object>(control, "gridValuesCol5")).Index;
+                        if (edit)
+                        {
+                            // The precision is typed over, then the row's name is clicked.
+                            PelneNoApp.User(grid, grid.GetCellDisplayRectangle(column, row, true), "click 1 key 1");
+                            PelneNoApp.User(grid, grid.GetCellDisplayRectangle(0, row, true), "click 1");
+                        }
+                        shown = ((MeasuredValueType)view.GetRow(row)).Precision;
+                        Press(f, "btnClose");
+                        return null;
+                    });
+                    Open(app, "barEditObjects");
+                }
+
+                Assert.True(app.ActiveChild.IsSaved);
+                Assert.Equal(1, shown);
+                Finish(app);
+            }
+        }
+
+        [Fact]
         public void TheObjectsManagerAndTheSettingsOpenWithEveryPageLaidOutInTheDialog()
         {
             var misplaced = new List<string>();

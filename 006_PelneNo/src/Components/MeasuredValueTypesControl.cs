@@ -58,6 +58,8 @@ namespace PelneNo.Components {
                     oldType.Precision = type.Precision;
                     oldType.Unit = type.Unit;
                     oldType.InLimits = type.InLimits;
+                    // The type may have been loaded in a session closed since (saving the file).
+                    NHibernateHelper.Session.Merge(oldType);
                 } else {
                     // A new row with an empty short name is skipped. Its key is derived from the
                     // short name, so the name has to be filled in first.
