@@ -11,7 +11,7 @@ namespace BrabeTro
     {
         #region edit mode
 
-        /// <summary>Shows the panel of the node (Z, S, P or M and the row ID) in edit mode.</summary>
+        /// <summary>Shows the panel of the node (Z, S, P or M and the row ID) in edit mode; a shown .revize file stays in view mode.</summary>
         private void StartEdit(string nodeName)
         {
             int id = int.Parse(nodeName.Substring(1));
@@ -19,8 +19,8 @@ namespace BrabeTro
             {
                 case 'Z': ShowZakaznik(id, true); break;
                 case 'S': ShowSlozka(id, true); break;
-                case 'P': ShowSpotrebic(id, true); buttonMZ.Enabled = true; break;
-                case 'M': ShowMereni(id, true); buttonMerMZ.Enabled = true; break;
+                case 'P': ShowSpotrebic(id, true); buttonMZ.Enabled = !revize; break;
+                case 'M': ShowMereni(id, true); buttonMerMZ.Enabled = !revize; break;
             }
         }
 

@@ -837,6 +837,14 @@ namespace BrabeTro
             this.vložitPopMenu.Enabled = (Rights & RightsEnum.Paste) == RightsEnum.Paste;
             this.vyhledatPopMenuItem.Enabled = (Rights & RightsEnum.AddSlozka) == RightsEnum.AddSlozka || (Rights & RightsEnum.AddSpotrebic) == RightsEnum.AddSpotrebic;
             this.vyhledatExpirovanePopupMenuItem.Enabled = this.vyhledatPopMenuItem.Enabled;
+
+            // While a .revize file is shown it is only viewed: browsing, searching and exports stay,
+            // no command that would change data is offered.
+            foreach (ToolStripItem item in new ToolStripItem[] { uložitToolStripMenuItem, restoreToolStripMenuItem, importExportToolStripMenuItem,
+                zrušPoložkuToolStripMenuItem, vyjmoutMenuItem, kopMenuItem, vložitMenuItem, spotřebičToolStripMenuItem, měřeníToolStripMenuItem,
+                namnožitMenuItem, vložitToolStripMenuItem, nástrojeToolStripMenuItem, zakPopMenu, složkuPopMenu, spotřebičpopMenu,
+                měřeníPopMenu, kopPopMenu, vyjmoutPopMenu, vložitPopMenu })
+                item.Enabled &= !revize;
         }
 
         #endregion

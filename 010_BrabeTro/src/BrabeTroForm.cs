@@ -258,9 +258,11 @@ namespace BrabeTro
                 {
                     xmlData.OpenFromFile(ofd.FileName);
                     // The file's rows replace the database's in the data set, so the panels stay in
-                    // view mode (ChangeReadOnly) and the database is opened read-only: nothing shown
+                    // view mode (ChangeReadOnly), the commands that change data are unavailable
+                    // (ChangeMenuItems, Meze) and the database is opened read-only: nothing shown
                     // is saved into it.
                     revize = true;
+                    buttonMZ.Enabled = buttonMerMZ.Enabled = false;
                     BrabeTroData = new SqlCeRevizeDataSource(Application.StartupPath + "\\BrabeTro.sdf", "1.6.0.0", false);
                     xmlData.Fill(brabetroDS.Tables);
                     ProgressForm.CloseProgressForm();

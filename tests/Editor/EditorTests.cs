@@ -187,6 +187,42 @@ namespace PelneNo.Tests.Editor
         }
 
         [Fact]
+        public void OpenedRevizeFileOffersNoCommandThatChangesData() { EditorProcess.Run(nameof(OpenedRevizeFileOffersNoCommandThatChangesDataScenario)); }
+
+        public static void OpenedRevizeFileOffersNoCommandThatChangesDataScenario()
+        {
+            using (var s = new EditorSession(EditorSession.Seed))
+            {
+                string file = ExportForRevizeView(s);
+                Action<ToolStrip, string> click = (strip, item) => PelneNo.PelneNoApp.User(strip, s.Get<ToolStripItem>(item).Bounds, "click 1");
+                var menu = s.Get<MenuStrip>("menuRevizeView");
+                EditorSession.AnswerFile(file);
+                click(menu, "souborToolStripMenuItem1");
+                click(s.Get<ToolStripMenuItem>("souborToolStripMenuItem1").DropDown, "otevřítToolStripMenuItem");
+                s.Select("P1");
+                PelneNo.PelneNoApp.User(s.Form.treeView1, s.Node("P1").Bounds, "click --repeat 2 1");
+                click(menu, "úpravyToolStripMenuItem");
+                click(s.Get<ToolStripMenuItem>("úpravyToolStripMenuItem").DropDown, "zrušPoložkuToolStripMenuItem");
+                Assert.Empty(s.Unanswered);
+                // A disabled item leaves its menu open: the user closes it.
+                click(menu, "úpravyToolStripMenuItem");
+                PelneNo.PelneNoApp.User(s.Form.treeView1, s.Node("P1").Bounds, "click 3");
+                var popup = s.Get<ContextMenuStrip>("contextMenuStrip1");
+                Assert.True(popup.Visible);
+                click(popup, "spotřebičpopMenu");
+                Assert.Equal(2, s.Data.SPOTREBIC.Count);
+                string[] changing = { "uložitToolStripMenuItem", "restoreToolStripMenuItem", "importExportToolStripMenuItem", "zrušPoložkuToolStripMenuItem",
+                    "vyjmoutMenuItem", "kopMenuItem", "vložitMenuItem", "spotřebičToolStripMenuItem", "měřeníToolStripMenuItem", "namnožitMenuItem",
+                    "vložitToolStripMenuItem", "nástrojeToolStripMenuItem", "zakPopMenu", "složkuPopMenu", "spotřebičpopMenu", "měřeníPopMenu",
+                    "kopPopMenu", "vyjmoutPopMenu", "vložitPopMenu" };
+                Assert.Empty(changing.Where(n => s.Get<ToolStripItem>(n).Enabled));
+                Assert.False(s.Get<Button>("buttonMZ").Enabled);
+                Assert.True(s.Get<ToolStripItem>("vyhledatPopMenuItem").Enabled && s.Get<ToolStripItem>("exportCSVMenuItem").Enabled);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ExportForRevizeViewOfAMeasurementWithoutInstrument() { EditorProcess.Run(nameof(ExportForRevizeViewOfAMeasurementWithoutInstrumentScenario)); }
 
         public static void ExportForRevizeViewOfAMeasurementWithoutInstrumentScenario()
