@@ -607,6 +607,35 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void F5MergesIntoTheChosenFileAfterItsTreeWasClickedInto()
+        {
+            using (var app = Start())
+            {
+                ChildForm source = NewFile(app);
+                Seed(source, "Alfa", "", false);
+                ChildForm target = NewFile(app);
+                // The target's tree is clicked into before the user goes back to the source.
+                PelneNoApp.User(Tree(target), Tree(target).ClientRectangle, "click 1");
+                var tabs = PelneNoApp.All(app.Form).OfType<TabControl>().Single(t => t.Parent == app.Form);
+                PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
+                Then<DatabaseUpdateForm>(f =>
+                {
+                    foreach (string button in new[] { "btnTest", "btnMerge", "btnClose" })
+                        PelneNoApp.User(Get<SimpleButton>(f, button), Get<SimpleButton>(f, button).ClientRectangle, "click 1");
+                    return null;
+                });
+                PelneNoApp.User(Tree(source), Tree(source).ClientRectangle, "key F5");
+                Check();
+                // The user looks into the source and then into the target.
+                PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
+                PelneNoApp.User(tabs, tabs.GetTabRect(1), "click 1");
+                NHibernateHelper.OpenSession();
+                Assert.Equal("Alfa", CustomerDao.GetByIdText("Z0001")?.Firm);
+                Finish(app);
+            }
+        }
+
+        [Fact]
         public void AttachmentsOfAPlaceAreAddedAndRemovedAndThoseMarkedForPrintingCopiedToPrint()
         {
             string file = Path.Combine(Path.GetTempPath(), "Revize Dílny.txt");

@@ -152,6 +152,14 @@ namespace PelneNo.Tests.PelneNo
             return app.Form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
         }
 
+        /// <summary>Picks a main menu item with the mouse.</summary>
+        static void MenuItem(PelneNoApp app, string menu, string item)
+        {
+            var m = Menu(app, menu);
+            PelneNoApp.User(app.Form.MainMenuStrip, m.Bounds, "click 1");
+            PelneNoApp.User(m.DropDown, m.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).Bounds, "click 1");
+        }
+
         [Fact]
         public void NewFileSavedAndReopenedHoldsTheSameData()
         {
@@ -700,6 +708,41 @@ namespace PelneNo.Tests.PelneNo
                 PelneNoApp.User(app.Form.MainMenuStrip, menu.Bounds, "click 1");
                 Assert.True(menu.DropDown.Visible);
                 menu.DropDown.Close();
+            }
+        }
+
+        [Fact]
+        public void WithTabsOffClosingAFileLeavesTheOtherWithItsDatabase()
+        {
+            using (var app = Start())
+            {
+                var a = NewFileWithData(app);
+                app.Click("barFileNew");
+                MenuItem(app, "Okno", "Záložky");
+                app.Answer = f => DialogResult.No;
+                MenuItem(app, "Soubor", "Zavřít");
+                Assert.Same(a, app.ActiveChild);
+                Assert.Equal(1L, Customers());
+            }
+        }
+
+        [Fact]
+        public void WithTabsOffAFileWindowClickedToTheFrontSwitchesToItsDatabase()
+        {
+            using (var app = Start())
+            {
+                NewFileWithData(app);
+                app.Click("barFileNew");
+                var b = app.ActiveChild;
+                var tabs = PelneNoApp.All(app.Form).OfType<TabControl>().Single(t => t.Parent == app.Form);
+                PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
+                MenuItem(app, "Okno", "Záložky");
+                MenuItem(app, "Okno", "Kaskáda");
+                // The cascade leaves B's title bar in view above the file in front.
+                PelneNoApp.User(b, new System.Drawing.Rectangle(0, -8, 200, 0), "click 1");
+                Assert.Same(b, app.ActiveChild);
+                Assert.Equal(0L, Customers());
+                app.Answer = f => DialogResult.No;
             }
         }
     }

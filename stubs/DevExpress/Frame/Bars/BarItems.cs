@@ -340,7 +340,7 @@ namespace DevExpress.XtraBars
                 if (!child.Visible) continue;
                 Form target = child;
                 var mi = new ToolStripMenuItem((n <= 9 ? "&" + n + " " : "") + child.Text) { Checked = child == parent.ActiveMdiChild };
-                mi.Click += (s, e) => { XtraForm.ActivateMdiChild(target); OnClick(s); };
+                mi.Click += (s, e) => { target.Activate(); OnClick(s); };
                 items.Insert(index++, mi);
                 added.Add(mi);
                 n++;

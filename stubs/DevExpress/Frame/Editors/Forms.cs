@@ -13,18 +13,35 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         protected virtual bool GetAllowSkin() => false;
 
-        bool activated;
-        protected override void OnActivated(EventArgs e) { activated = true; base.OnActivated(e); }
+        XtraForm activatedChild;
 
-        // The tab strip and the window list activate an MDI child here: under Mono, Activate() brings
-        // it forward without raising its Activated when one of its controls takes the focus.
-        internal static void ActivateMdiChild(Form child)
+        // Under Mono, MdiClient.ActivateChild brings an MDI child forward without raising its Activated when the
+        // focus has already made it the parent's ActiveControl or it was not deactivated since its last one. So the
+        // parent raises it, once each time a child becomes the active one as on .NET: after Activate() (the tab
+        // strip, the window list, the code, another child's closing) and when a click on its title bar or into it
+        // gives it the focus.
+        void RaiseChildActivated()
         {
-            var form = child as XtraForm;
-            bool active = child.MdiParent?.ActiveMdiChild == child;
-            if (form != null) form.activated = false;
-            child.Activate();
-            if (form != null && !active && !form.activated) form.OnActivated(EventArgs.Empty);
+            if (ActiveMdiChild is XtraForm child && child != activatedChild) child.OnActivated(EventArgs.Empty);
+        }
+
+        protected override void OnMdiChildActivate(EventArgs e) { RaiseChildActivated(); base.OnMdiChildActivate(e); }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            const int WM_SETFOCUS = 7;
+            if (m.Msg == WM_SETFOCUS) (MdiParent as XtraForm)?.RaiseChildActivated();
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            if (MdiParent is XtraForm parent)
+            {
+                if (parent.activatedChild == this) return;
+                parent.activatedChild = this;
+            }
+            base.OnActivated(e);
         }
     }
 

@@ -219,7 +219,7 @@ namespace DevExpress.XtraTabbedMdi
         public XtraMdiTabPage SelectedPage
         {
             get => selected;
-            set { if (value != null) XtraEditors.XtraForm.ActivateMdiChild(value.MdiChild); }
+            set { if (value != null) value.MdiChild.Activate(); }
         }
 
         public Form MdiParent
@@ -240,7 +240,7 @@ namespace DevExpress.XtraTabbedMdi
                 mdiParent = value;
                 if (mdiParent == null) return;
                 header = new XtraTab.TabHeader();
-                header.SelectedIndexChanged += (s, e) => { if (!syncing && header.SelectedTab?.Tag is XtraMdiTabPage p) XtraEditors.XtraForm.ActivateMdiChild(p.MdiChild); };
+                header.SelectedIndexChanged += (s, e) => { if (!syncing && header.SelectedTab?.Tag is XtraMdiTabPage p) p.MdiChild.Activate(); };
                 mdiParent.Controls.Add(header);
                 Arrange();
                 mdiParent.MdiChildActivate += Parent_MdiChildActivate;
