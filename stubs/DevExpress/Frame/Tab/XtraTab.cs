@@ -41,6 +41,8 @@ namespace DevExpress.XtraTab
         }
         void FitHeight() => Height = Math.Max(ItemSize.Height, Font.Height + 8) + 4;
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitHeight(); }
+        // The header's own pages lie below the strip: under Mono a selected one showed where the strip's captions are.
+        public override Rectangle DisplayRectangle => new Rectangle(0, Height, Width, 1);
     }
 
     public class XtraTabPage : Panel
