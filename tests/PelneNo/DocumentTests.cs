@@ -124,6 +124,19 @@ namespace PelneNo.Tests.PelneNo
             return child;
         }
 
+        /// <summary>Whether the screen shows a red error mark in the field or just beside it.</summary>
+        static bool Marked(Control field)
+        {
+            var r = field.RectangleToScreen(field.ClientRectangle);
+            r.Width += 16;
+            using (var shot = new System.Drawing.Bitmap(r.Width, r.Height))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(shot))
+                    g.CopyFromScreen(r.Location, System.Drawing.Point.Empty, r.Size);
+                return Enumerable.Range(0, r.Width * r.Height).Select(i => shot.GetPixel(i % r.Width, i / r.Width)).Any(c => c.R > 150 && c.G < 100 && c.B < 100);
+            }
+        }
+
         static string Dump(TreeList list)
         {
             var s = new System.Text.StringBuilder();
@@ -386,6 +399,7 @@ namespace PelneNo.Tests.PelneNo
                     Type(F<TextEdit>(pane, "textEditId"), id);
                     Ok(pane);
                     Assert.Equal(new[] { refused }, app.Dialogs.Skip(n));
+                    Assert.True(Marked(F<TextEdit>(pane, "textEditId")));
                     Assert.Equal(1, list.Nodes.Count);
                 }
                 Type(F<TextEdit>(pane, "textEditId"), "Z0002");
@@ -432,7 +446,7 @@ namespace PelneNo.Tests.PelneNo
                 {
                     Focus(list, shown.Key);
                     var fields = F<TableLayoutPanel>(shown.Value, "panelFields");
-                    // The error provider's hidden icon windows aside, captions and fields alternate.
+                    // Captions and fields alternate.
                     var shownControls = fields.Controls.Cast<Control>().Where(c => c.Visible).ToList();
                     for (int i = 0; i + 1 < shownControls.Count; i += 2)
                     {

@@ -141,8 +141,7 @@ namespace PelneNo.Components
             label.Text = caption;
             label.AutoSize = true;
             label.Anchor = AnchorStyles.Left;
-            // Each caption and its control take a row of their own: under Mono the error provider adds its
-            // icon windows to the panel too, and those would take the next free cells.
+            // Each caption and its control take a row of their own.
             this.panelFields.Controls.Add(label, 0, this.panelFields.RowCount);
             this.panelFields.Controls.Add(control, 1, this.panelFields.RowCount++);
         }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraEditors DXErrorProvider (not served): typed errors shown through WinForms ErrorProviders.
+// Stand-in for DevExpress XtraEditors DXErrorProvider (not served): typed errors shown as icons inside the controls.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -27,20 +27,17 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void BeginInit() { }
         public void EndInit() { }
 
-        readonly ErrorProvider errors = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
-        readonly ErrorProvider warnings = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink, Icon = SystemIcons.Warning };
-        readonly ErrorProvider infos = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink, Icon = SystemIcons.Information };
+        // Each control's mark is the icon of its error type at its right end, inside it, as the editors show their errors
+        // (Mono's ErrorProvider adds its icon windows to the control's parent, where a table lays them out in cells of their own).
+        readonly Dictionary<Control, PictureBox> marks = new Dictionary<Control, PictureBox>();
+        readonly ToolTip tips = new ToolTip();
         readonly Dictionary<Control, ErrorInfo> set = new Dictionary<Control, ErrorInfo>();
 
         public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) { container?.Add(this); }
         public DXErrorProvider(ContainerControl parentControl) { ContainerControl = parentControl; }
 
-        public ContainerControl ContainerControl
-        {
-            get => errors.ContainerControl;
-            set { errors.ContainerControl = value; warnings.ContainerControl = value; infos.ContainerControl = value; }
-        }
+        public ContainerControl ContainerControl { get; set; }
 
         // Warnings and information do not count as errors.
         public bool HasErrors
@@ -61,17 +58,19 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             if (control == null) return;
             if (string.IsNullOrEmpty(errorText) || errorType == ErrorType.None) { errorText = ""; set.Remove(control); }
             else set[control] = new ErrorInfo(errorText, errorType);
-            ErrorProvider target = errorType == ErrorType.Warning ? warnings : errorType == ErrorType.Information ? infos : errors;
-            foreach (ErrorProvider p in new[] { errors, warnings, infos }) p.SetError(control, p == target ? errorText : "");
+            if (errorText != "" && !marks.ContainsKey(control))
+                control.Controls.Add(marks[control] = new PictureBox { Dock = DockStyle.Right, Width = 16, SizeMode = PictureBoxSizeMode.Zoom });
+            if (!marks.TryGetValue(control, out PictureBox mark)) return;
+            mark.Visible = errorText != "";
+            mark.Image = (errorType == ErrorType.Warning ? SystemIcons.Warning : errorType == ErrorType.Information ? SystemIcons.Information : SystemIcons.Error).ToBitmap();
+            tips.SetToolTip(mark, errorText);
         }
 
         public string GetError(Control control) => set.TryGetValue(control, out ErrorInfo e) ? e.ErrorText : "";
         public ErrorType GetErrorType(Control control) => set.TryGetValue(control, out ErrorInfo e) ? e.ErrorType : ErrorType.None;
 
-        public void SetIconAlignment(Control control, ErrorIconAlignment alignment)
-        {
-            foreach (ErrorProvider p in new[] { errors, warnings, infos }) p.SetIconAlignment(control, alignment);
-        }
+        // The callers ask for the middle right, where the mark stands.
+        public void SetIconAlignment(Control control, ErrorIconAlignment alignment) { }
 
         public void ClearErrors()
         {
@@ -80,7 +79,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) { errors.Dispose(); warnings.Dispose(); infos.Dispose(); }
+            if (disposing) tips.Dispose();
             base.Dispose(disposing);
         }
     }
