@@ -153,6 +153,23 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void TheF6KeySendsRightAfterAMainMenuDropDownWasClosed()
+        {
+            Device(new byte[0]);
+            using (var app = new PelneNoApp().Start())
+            {
+                NewSelectionToSend(app);
+                var menu = app.Form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Přístroj");
+                // The test's message pump hands no key to a drop-down, so the second click closes it, as Escape does.
+                PelneNoApp.User(app.Form.MainMenuStrip, menu.Bounds, "click 1");
+                PelneNoApp.User(app.Form.MainMenuStrip, menu.Bounds, "click 1");
+                Assert.False(menu.DropDown.Visible);
+                PelneNoApp.User(app.Form.MainMenuStrip, menu.Bounds, "key F6");
+                Until(() => app.Dialogs.Contains("MessageBoxForm: Odeslání dat: Data byla odeslána do přístroje."));
+            }
+        }
+
+        [Fact]
         public void CommAbortStopsAReceive()
         {
             Device(Enumerable.Repeat((byte)0x20, 640000).ToArray());

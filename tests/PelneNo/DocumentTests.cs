@@ -432,6 +432,26 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void CtrlSSavesRightAfterThePlacePanesOkWasPressedTwice()
+        {
+            using (var app = Start())
+            {
+                app.Click("barFileNew");
+                var child = app.ActiveChild;
+                app.Click("barNewCustomer");
+                Ok(Pane<CustomerControl>(child, "customerControl1"));
+                Focus(Tree(child), Tree(child).Nodes[0]);
+                app.Click("barNewPlace");
+                var ok = F<SimpleButton>(Pane<PlaceControl>(child, "placeControl1"), "btnOk");
+                // Each press of OK is followed by Ctrl+S, whose save dialog is cancelled.
+                for (int i = 0; i < 2; i++)
+                    PelneNoApp.User(ok, ok.ClientRectangle, "click 1 key ctrl+s");
+                Assert.Equal(2, app.Dialogs.Count(d => d == "DialogForm: Uložit jako"));
+                app.Answer = f => DialogResult.No;
+            }
+        }
+
+        [Fact]
         public void TheCustomerAndEquipmentPanesShowEachCaptionBesideItsField()
         {
             using (var app = Start())

@@ -156,7 +156,12 @@ namespace DevExpress.XtraBars
                 Keys key = ((Keys)(int)(long)m.WParam & Keys.KeyCode) | Control.ModifierKeys;
                 if ((key & (Keys.Control | Keys.Alt)) == 0 && !((key & Keys.KeyCode) >= Keys.F1 && (key & Keys.KeyCode) <= Keys.F24) && (key & Keys.KeyCode) != Keys.Delete)
                     return false;
-                for (Control c = Control.FromChildHandle(m.HWnd); c != null; c = c.Parent ?? (c as Form)?.MdiParent)
+                Control c = Control.FromChildHandle(m.HWnd);
+                // Under Mono a key may come with no window of a form (the focus went with a closed dialog or drop-down, or with a
+                // control disabled while it had it): it goes to the last visible top-level form, from its active MDI child.
+                if (c?.FindForm() == null)
+                    foreach (Form f in Application.OpenForms) if (f.Visible && f.TopLevel) c = f.ActiveMdiChild ?? f;
+                for (; c != null; c = c.Parent ?? (c as Form)?.MdiParent)
                     foreach (BarManager bm in managers.ToArray())
                     {
                         if (bm.form != c) continue;
