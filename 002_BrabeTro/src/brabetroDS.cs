@@ -50,8 +50,6 @@ namespace BrabeTro
 
             public int Count { get { return Rows.Count; } }
 
-            public TRow this[int index] { get { return (TRow)Rows[index]; } }
-
             protected override Type GetRowType() { return typeof(TRow); }
         }
 
@@ -108,7 +106,6 @@ namespace BrabeTro
                 "treePozn", typeof(String)) { }
 
             public STROMRow NewSTROMRow() { return (STROMRow)NewRow(); }
-            public void AddSTROMRow(STROMRow row) { Rows.Add(row); }
             public STROMRow FindBytreeID(int treeID) { return (STROMRow)Rows.Find(treeID); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new STROMRow(builder); }
 
@@ -271,8 +268,6 @@ namespace BrabeTro
                 "prisCalExp", typeof(String)) { }
 
             public PRISTROJRow NewPRISTROJRow() { return (PRISTROJRow)NewRow(); }
-            public void AddPRISTROJRow(PRISTROJRow row) { Rows.Add(row); }
-            public PRISTROJRow FindByprisID(int prisID) { return (PRISTROJRow)Rows.Find(prisID); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new PRISTROJRow(builder); }
         }
 
@@ -292,9 +287,6 @@ namespace BrabeTro
                 "techPrijmeni", typeof(String),
                 "techEvCislo", typeof(String)) { }
 
-            public TECHNIKRow NewTECHNIKRow() { return (TECHNIKRow)NewRow(); }
-            public void AddTECHNIKRow(TECHNIKRow row) { Rows.Add(row); }
-            public TECHNIKRow FindBytechID(int techID) { return (TECHNIKRow)Rows.Find(techID); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new TECHNIKRow(builder); }
         }
 
@@ -317,9 +309,6 @@ namespace BrabeTro
                 "dodICO", typeof(String),
                 "dodDIC", typeof(String)) { }
 
-            public DODAVATELRow NewDODAVATELRow() { return (DODAVATELRow)NewRow(); }
-            public void AddDODAVATELRow(DODAVATELRow row) { Rows.Add(row); }
-            public DODAVATELRow FindBydodID(int dodID) { return (DODAVATELRow)Rows.Find(dodID); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DODAVATELRow(builder); }
         }
 
@@ -335,9 +324,6 @@ namespace BrabeTro
                 "posText", typeof(String),
                 "posSeqMask", typeof(Int32)) { }
 
-            public POSTUPYRow NewPOSTUPYRow() { return (POSTUPYRow)NewRow(); }
-            public void AddPOSTUPYRow(POSTUPYRow row) { Rows.Add(row); }
-            public POSTUPYRow FindByposID(int posID) { return (POSTUPYRow)Rows.Find(posID); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new POSTUPYRow(builder); }
         }
 
@@ -352,9 +338,6 @@ namespace BrabeTro
                 "bufID", typeof(Int32),
                 "bufData", typeof(String)) { }
 
-            public BUFERRow NewBUFERRow() { return (BUFERRow)NewRow(); }
-            public void AddBUFERRow(BUFERRow row) { Rows.Add(row); }
-            public BUFERRow FindBybufID(int bufID) { return (BUFERRow)Rows.Find(bufID); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new BUFERRow(builder); }
         }
 

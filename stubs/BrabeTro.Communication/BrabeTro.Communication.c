@@ -21,9 +21,9 @@ static const char *linkSerial = "000001";
 
 static pthread_mutex_t mtx = PTHREAD_MUTEX_INITIALIZER;
 static pthread_t worker;
-static int haveWorker, usbOpen, linked, newLinked, newMode;
+static int haveWorker, usbOpen, linked, newLinked;
 static int fromTransfer, toTransfer, abortReq, aborted;
-static int transferVal, transferLen;
+static int transferVal;
 static char lastError[128];
 static unsigned char *outData, *revData;
 static int outLen, revLen;
@@ -121,9 +121,6 @@ static void *receiveJob(void *arg)
         finish(&fromTransfer, "ERROR - Device memory read failed");
         return NULL;
     }
-    pthread_mutex_lock(&mtx);
-    transferLen = (int)len;
-    pthread_mutex_unlock(&mtx);
     if (len == 0) {
         finish(&fromTransfer, "OK - Empty DB");
         return NULL;
@@ -230,7 +227,6 @@ static int startWorker(int *flag, void *(*job)(void *), const char *name)
         *flag = 1;
         abortReq = aborted = 0;
         transferVal = 0;
-        transferLen = job == sendJob ? outLen : 0;
         if (job == receiveJob)
             revLen = 0;
         snprintf(lastError, sizeof lastError, "%s", "");
@@ -289,43 +285,6 @@ int sendNewLink(void)
     return r;
 }
 
-int sendSwitchModeNew(void)
-{
-    pthread_mutex_lock(&mtx);
-    if (newLinked)
-        newMode = 1;
-    int r = newMode;
-    pthread_mutex_unlock(&mtx);
-    return r;
-}
-
-int sendSwitchModeOld(void)
-{
-    pthread_mutex_lock(&mtx);
-    if (usbOpen)
-        newMode = 0;
-    int r = usbOpen;
-    pthread_mutex_unlock(&mtx);
-    return r;
-}
-
-int isNewMode(void) { return get(&newMode); }
-
-/* 1 when the device's memory holds an image, else 0. */
-int sendNewDbStatus(void)
-{
-    char path[4096];
-    FILE *f;
-    long len = 0;
-    memoryPath(path, sizeof path);
-    if ((f = fopen(path, "rb"))) {
-        fseek(f, 0, SEEK_END);
-        len = ftell(f);
-        fclose(f);
-    }
-    return len > 0;
-}
-
 int getLinkName(unsigned char *buf, int size) { return copyString(linkName, buf, size); }
 
 int getLinkSerial(unsigned char *buf, int size) { return copyString(linkSerial, buf, size); }
@@ -342,8 +301,6 @@ int getRevexVersion(void) { return version(); }
 
 int getTransferVal(void) { return get(&transferVal); }
 
-int getTransferDataLength(void) { return get(&transferLen); }
-
 int startTransferFromRevex(void) { return startWorker(&fromTransfer, receiveJob, "Transfer from device"); }
 
 int startTransferToRevex(void) { return startWorker(&toTransfer, sendJob, "Transfer to device"); }
@@ -351,14 +308,6 @@ int startTransferToRevex(void) { return startWorker(&toTransfer, sendJob, "Trans
 int isFromTransfer(void) { return get(&fromTransfer); }
 
 int isToTransfer(void) { return get(&toTransfer); }
-
-int isAbort(void)
-{
-    pthread_mutex_lock(&mtx);
-    int r = abortReq || aborted;
-    pthread_mutex_unlock(&mtx);
-    return r;
-}
 
 void setAbort(void)
 {
@@ -426,15 +375,12 @@ void enableLogs(unsigned char *dir)
     pthread_mutex_unlock(&mtx);
 }
 
-/* Templates are not used by this device. */
-void setTemplate(unsigned char *name, unsigned char *list, int cnt, int clean) { }
-
 void resetLibrary(void)
 {
     pthread_mutex_lock(&mtx);
     if (fromTransfer || toTransfer)
         abortReq = 1;
-    usbOpen = linked = newLinked = newMode = 0;
+    usbOpen = linked = newLinked = 0;
     int join = haveWorker;
     haveWorker = 0;
     pthread_mutex_unlock(&mtx);

@@ -40,7 +40,7 @@ namespace PelneNo.Tests.BrabeTroData
             mer["merRp"] = "0.12";
             mer["merHodnotyID"] = 0;
             ds.MERENI.Rows.Add(mer);
-            if (ds.PRISTROJ.FindByprisID(prisID) == null)
+            if (ds.PRISTROJ.Rows.Find(prisID) == null)
                 ds.PRISTROJ.Rows.Add(prisID, "REVEXprofi", "1234", "K1", "2027");
             if (ds.TECHNIK.Rows.Find(1) == null)
                 ds.TECHNIK.Rows.Add(1, "Jan", "Novák", "E1");

@@ -50,11 +50,11 @@ namespace PelneNo.Tests.Editor
                 s.Click("buttonMer1_Click");
 
                 brabetroDS stored = EditorSession.Stored();
-                Assert.Equal("ZAK-7", stored.ZAKAZNIK[0].zakIDText);
-                Assert.Equal("Nová složka", stored.STROM[0]["treeText"]);
-                Assert.Equal("Kávovar", stored.SPOTREBIC[0]["spoNazev"]);
-                Assert.Equal("0.15", stored.MERENI[0]["merRp"]);
-                Assert.Equal(stored.MERENI[0]["merID"], stored.SPOTREBIC[0]["spoMereniID"]);
+                Assert.Equal("ZAK-7", stored.ZAKAZNIK.Rows[0]["zakIDText"]);
+                Assert.Equal("Nová složka", stored.STROM.Rows[0]["treeText"]);
+                Assert.Equal("Kávovar", stored.SPOTREBIC.Rows[0]["spoNazev"]);
+                Assert.Equal("0.15", stored.MERENI.Rows[0]["merRp"]);
+                Assert.Equal(stored.MERENI.Rows[0]["merID"], stored.SPOTREBIC.Rows[0]["spoMereniID"]);
                 Assert.Equal("[1] Kávovar", s.Form.treeView1.Nodes[0].Nodes[0].Nodes[0].Text);
 
                 s.Select(s.Form.treeView1.Nodes[0].Name);
@@ -180,7 +180,7 @@ namespace PelneNo.Tests.Editor
                 s.Click("zrušPoložkuToolStripMenuItem_Click");
                 brabetroDS stored = EditorSession.Stored();
                 Assert.Equal(1, stored.ZAKAZNIK.Count);
-                Assert.Equal("Nová firma", stored.ZAKAZNIK[0]["zakFirma"]);
+                Assert.Equal("Nová firma", stored.ZAKAZNIK.Rows[0]["zakFirma"]);
                 File.Delete(file);
                 Assert.Empty(s.Unanswered);
             }
@@ -237,7 +237,7 @@ namespace PelneNo.Tests.Editor
                 s.Click("buttonSpo1_Click");
                 s.Call("InsertMereni");
                 s.Click("buttonMer1_Click");
-                Assert.Equal(DBNull.Value, EditorSession.Stored().MERENI[0]["merSerNo"]);
+                Assert.Equal(DBNull.Value, EditorSession.Stored().MERENI.Rows[0]["merSerNo"]);
 
                 string file = ExportForRevizeView(s);
                 Assert.True(File.Exists(file));
@@ -295,13 +295,13 @@ namespace PelneNo.Tests.Editor
 
                 brabetroDS stored = EditorSession.Stored();
                 Assert.Equal(1, stored.ZAKAZNIK.Count);
-                Assert.Equal("42", stored.ZAKAZNIK[0].zakIDText);
+                Assert.Equal("42", stored.ZAKAZNIK.Rows[0]["zakIDText"]);
                 Assert.Equal(new[] { "Hala", "Výroba" }, stored.STROM.Select("", "treeText").Select(r => (string)r["treeText"]));
                 Assert.Equal(1, stored.SPOTREBIC.Count);
-                Assert.Equal("7", stored.SPOTREBIC[0].spoIDText);
+                Assert.Equal("7", stored.SPOTREBIC.Rows[0]["spoIDText"]);
                 Assert.Equal(2, stored.MERENI.Count);
-                Assert.Equal((byte)1, stored.MERENI[0]["merTechnikID"]);
-                Assert.Equal("[7] Mixér", s.Node("P" + stored.SPOTREBIC[0].spoID).Text);
+                Assert.Equal((byte)1, stored.MERENI.Rows[0]["merTechnikID"]);
+                Assert.Equal("[7] Mixér", s.Node("P" + stored.SPOTREBIC.Rows[0]["spoID"]).Text);
                 Assert.Empty(s.Unanswered);
             }
             Directory.Delete(data, true);

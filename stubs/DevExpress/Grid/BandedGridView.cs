@@ -39,13 +39,10 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBand() { Columns = new GridBandColumnCollection(this); }
 
         internal BandedGridView View { get; set; }
-        public string Name { get; set; }
         public string Caption { get => caption; set { caption = value ?? ""; View?.OnColumnsChanged(); } }
         public bool Visible { get => visible; set { visible = value; View?.OnColumnsChanged(); } }
-        public int Width { get; set; }
         public GridBandColumnCollection Columns { get; }
         public OptionsBand OptionsBand { get; } = new OptionsBand();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 
         public override string ToString() => caption;
     }
@@ -75,7 +72,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandCollection(BandedGridView view) { this.view = view; }
 
         public GridBand this[int index] => (GridBand)List[index];
-        public int Add(GridBand band) => List.Add(band);
         public void AddRange(GridBand[] bands) { foreach (GridBand b in bands) List.Add(b); }
 
         protected override void OnInsertComplete(int index, object value) { ((GridBand)value).View = view; view.OnColumnsChanged(); }

@@ -24,7 +24,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridControl GridControl { get; set; }
         public string Name { get; set; }
-        public object Tag { get; set; }
         public bool IsInitializing => initCount > 0;
 
         public event KeyEventHandler KeyDown;
@@ -280,7 +279,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, ColumnOrField(fieldName), value);
         public void SetRowCellValue(int rowHandle, GridColumn column, object value) => SetRowCellValueCore(rowHandle, column, value, false);
         public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(focusedRowHandle, ColumnOrField(fieldName), value);
-        public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(focusedRowHandle, column, value);
 
         // The value converted to what the cell's property (or unbound type) holds; throws when it cannot be.
         internal object ConvertCellValue(int rowHandle, GridColumn column, object value)
@@ -522,13 +520,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (selection.Count != before) OnSelectionChanged();
         }
 
-        public void ClearSelection()
-        {
-            if (selection.Count == 0) return;
-            selection.Clear();
-            OnSelectionChanged();
-        }
-
         // Replaces the selection (user clicks and keys).
         internal void SetSelection(IEnumerable<int> rowHandles)
         {
@@ -637,12 +628,6 @@ namespace DevExpress.XtraGrid.Views.Base
             errors.TryGetValue((object)column ?? RowErrorKey, out ErrorInfo e) ? e.ErrorText : "";
 
         public bool HasColumnErrors => errors.Count > 0;
-
-        public void ClearColumnErrors()
-        {
-            errors.Clear();
-            InvalidateRow(focusedRowHandle);
-        }
 
         #endregion
 

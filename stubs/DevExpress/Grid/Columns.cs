@@ -50,8 +50,6 @@ namespace DevExpress.XtraGrid.Columns
         internal DataGridViewColumn SurfaceColumn;
 
         public string Name { get; set; }
-        public string ToolTip { get; set; }
-        public object Tag { get; set; }
         public string FieldName { get => fieldName; set { fieldName = value ?? ""; Changed(); } }
         public string Caption { get => caption; set { caption = value ?? ""; Changed(); } }
         public bool Visible { get => visible; set { visible = value; Changed(); } }
@@ -88,7 +86,6 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
-        public ColumnView View => view;
         public int AbsoluteIndex => view != null ? view.Columns.IndexOf(this) : -1;
 
         public ColumnSortOrder SortOrder
@@ -124,7 +121,6 @@ namespace DevExpress.XtraGrid.Columns
         public void AddRange(GridColumn[] columns) { foreach (GridColumn c in columns) Add(c); }
         public int IndexOf(GridColumn column) => List.IndexOf(column);
         public bool Contains(GridColumn column) => List.Contains(column);
-        public void Remove(GridColumn column) => List.Remove(column);
 
         protected override void OnInsertComplete(int index, object value) { ((GridColumn)value).view = view; view.OnColumnsChanged(); }
         protected override void OnRemoveComplete(int index, object value) { ((GridColumn)value).view = null; view.OnColumnsChanged(); }

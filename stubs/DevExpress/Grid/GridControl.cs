@@ -57,7 +57,6 @@ namespace DevExpress.XtraGrid
         public ViewRepositoryCollection ViewCollection { get; }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public ControlNavigator EmbeddedNavigator => navigator ?? (navigator = new ControlNavigator());
-        public bool UseEmbeddedNavigator { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
         public object MenuManager { get; set; }
 
@@ -284,7 +283,6 @@ namespace DevExpress.XtraGrid
     public class StyleFormatConditionCollection : CollectionBase
     {
         public StyleFormatCondition this[int index] => (StyleFormatCondition)List[index];
-        public int Add(StyleFormatCondition condition) => List.Add(condition);
         public void AddRange(StyleFormatCondition[] conditions) { foreach (StyleFormatCondition c in conditions) List.Add(c); }
     }
 }

@@ -127,7 +127,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridMenuEventArgs(Point point, GridHitInfo hitInfo) { Point = point; HitInfo = hitInfo; }
         public Point Point { get; }
         public GridHitInfo HitInfo { get; }
-        public bool Allow { get; set; } = true;
     }
 
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
@@ -489,7 +488,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region editor
 
-        public BaseEdit ActiveEditor => editor;
         public override bool IsEditing => editor != null;
         public override bool IsEditorFocused => editor != null && editor.ContainsFocus;
         internal override bool IsEditorOnRow(int rowHandle) => editor != null && editorRow == rowHandle;

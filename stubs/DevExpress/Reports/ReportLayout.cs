@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraReports (not served): the stand-in's own XML layout format (.repx) read and written.
+// Stand-in for DevExpress XtraReports (not served): the stand-in's own XML layout format (.repx) read.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -88,49 +88,6 @@ namespace DevExpress.XtraReports.UI
         {
             object[] attrs = control.GetType().GetCustomAttributes(typeof(DefaultBindablePropertyAttribute), true);
             return attrs.Length > 0 ? ((DefaultBindablePropertyAttribute)attrs[0]).Name : "Text";
-        }
-
-        public static void Save(XtraReport report, string fileName)
-        {
-            new XDocument(Write(report)).Save(fileName);
-        }
-
-        private static XElement Write(XRControl obj)
-        {
-            Type type = obj.GetType(), known = type;
-            while (known.Namespace + "." != Namespace) known = known.BaseType;
-            string name = obj is XtraReport ? "Report" : obj is Band ? known.Name.Substring(0, known.Name.Length - 4) : known.Name.Substring(2);
-            XElement element = new XElement(name);
-            if (known != type && !(obj is XtraReport)) element.Add(new XAttribute("Type", type.FullName));
-
-            object fresh = Activator.CreateInstance(type);
-            List<string> bound = new List<string>();
-            foreach (XRBinding b in obj.DataBindings) bound.Add(b.PropertyName);
-            foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(obj))
-            {
-                if (p.IsReadOnly || !p.IsBrowsable || p.Name == "DataSource" || bound.Contains(p.Name)) continue;
-                string value = ToText(p, p.GetValue(obj));
-                if (value != null && value != ToText(p, p.GetValue(fresh)))
-                    element.Add(new XAttribute(p.Name, value));
-            }
-            foreach (XRBinding b in obj.DataBindings)
-                element.Add(new XElement("Binding", new XAttribute("Property", b.PropertyName), new XAttribute("Member", b.DataMember ?? ""),
-                    b.FormatString != null ? new XAttribute("Format", b.FormatString) : null));
-
-            if (obj is XtraReportBase)
-                foreach (Band b in ((XtraReportBase)obj).Bands) element.Add(Write(b));
-            else if (obj is Band)
-                foreach (XRControl c in ((Band)obj).Controls) element.Add(Write(c));
-            return element;
-        }
-
-        private static string ToText(PropertyDescriptor p, object value)
-        {
-            if (value == null) return null;
-            if (value is string[]) return string.Join("|", (string[])value);
-            if (p.PropertyType == typeof(object)) return Convert.ToString(value, CultureInfo.InvariantCulture);
-            if (!p.PropertyType.IsPrimitive && !p.PropertyType.IsEnum && p.PropertyType != typeof(string)) return null;
-            return p.Converter.ConvertToInvariantString(value);
         }
     }
 }

@@ -87,11 +87,6 @@ namespace DevExpress.XtraReports.UI
 
         internal XRControlCollection(Band owner) { this.owner = owner; }
 
-        public void AddRange(XRControl[] controls)
-        {
-            foreach (XRControl c in controls) Add(c);
-        }
-
         protected override void InsertItem(int index, XRControl item)
         {
             item.Report = owner.Report;
@@ -127,11 +122,6 @@ namespace DevExpress.XtraReports.UI
         private readonly XtraReportBase owner;
 
         internal BandCollection(XtraReportBase owner) { this.owner = owner; }
-
-        public void AddRange(Band[] bands)
-        {
-            foreach (Band b in bands) Add(b);
-        }
 
         protected override void InsertItem(int index, Band item)
         {
@@ -186,11 +176,6 @@ namespace DevExpress.XtraReports.UI
         public void LoadLayout(string fileName)
         {
             ReportLayout.Load(this, fileName);
-        }
-
-        public void SaveLayout(string fileName)
-        {
-            ReportLayout.Save(this, fileName);
         }
 
         public void CreateDocument()

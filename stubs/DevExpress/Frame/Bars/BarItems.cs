@@ -228,7 +228,6 @@ namespace DevExpress.XtraBars
         public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
         public XtraEditors.Controls.BorderStyles Border { get; set; }
         public int LeftIndent { get; set; }
-        public int RightIndent { get; set; }
         public int Width { get; set; }
 
         internal override IEnumerable<ToolStripItem> CreateLinks(StripKind kind, LinkPersistInfo info)
@@ -391,7 +390,6 @@ namespace DevExpress.XtraBars
         public BarItem this[int index] => (BarItem)List[index];
         public int Add(BarItem item) => List.Contains(item) ? List.IndexOf(item) : List.Add(item);
         public void AddRange(BarItem[] items) { foreach (BarItem i in items) Add(i); }
-        public bool Contains(BarItem item) => List.Contains(item);
         protected override void OnInsertComplete(int index, object value) { if (manager != null) ((BarItem)value).Manager = manager; }
     }
 

@@ -84,7 +84,6 @@ namespace DevExpress.XtraBars
 
     public class BarAndDockingController : Component, ISupportInitialize
     {
-        public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) { container?.Add(this); }
         public string PaintStyleName { get; set; } = "Default";
         public BarManagerProperties PropertiesBar { get; } = new BarManagerProperties();
@@ -248,7 +247,6 @@ namespace DevExpress.XtraBars
     {
         ContextMenuStrip menu;
 
-        public PopupMenuBase() { }
         public PopupMenuBase(IContainer container) { container?.Add(this); }
         public PopupMenuBase(BarManager manager) { Manager = manager; }
 
@@ -276,8 +274,6 @@ namespace DevExpress.XtraBars
             menu.Show(screenPoint);
         }
 
-        public void HidePopup() => menu?.Close();
-
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -290,7 +286,6 @@ namespace DevExpress.XtraBars
 
     public class PopupMenu : PopupMenuBase
     {
-        public PopupMenu() { }
         public PopupMenu(IContainer container) : base(container) { }
         public PopupMenu(BarManager manager) : base(manager) { }
     }

@@ -24,9 +24,6 @@ namespace DevExpress.XtraBars.Docking
     {
         public bool AllowDockFill { get; set; } = true;
         public bool AllowDockLeft { get; set; } = true;
-        public bool AllowDockRight { get; set; } = true;
-        public bool AllowDockTop { get; set; } = true;
-        public bool AllowDockBottom { get; set; } = true;
         public bool AllowFloating { get; set; } = true;
         public bool FloatOnDblClick { get; set; } = true;
         public bool ShowCloseButton { get; set; } = true;
@@ -138,7 +135,6 @@ namespace DevExpress.XtraBars.Docking
     {
         ContainerControl form;
 
-        public DockManager() { }
         public DockManager(IContainer container) { container?.Add(this); }
 
         public event SizingEventHandler Sizing;

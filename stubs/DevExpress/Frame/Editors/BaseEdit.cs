@@ -11,13 +11,6 @@ namespace DevExpress.XtraEditors
 {
     public class BaseControl : Control
     {
-        ToolTipController toolTipController;
-
-        public ToolTipController ToolTipController
-        {
-            get => toolTipController;
-            set { toolTipController?.RemoveClientControl(this); toolTipController = value; value?.AddClientControl(this); }
-        }
     }
 
     public class BaseStyleControl : BaseControl

@@ -143,7 +143,6 @@ namespace DevExpress.XtraEditors
             set { borderStyle = value; Invalidate(); }
         }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -199,7 +198,6 @@ namespace DevExpress.XtraEditors
 
         public SplitGroupPanel Panel1 { get; }
         public SplitGroupPanel Panel2 { get; }
-        public bool Horizontal { get => horizontal; set { horizontal = value; ArrangePanels(); } }
 
         public int SplitterPosition
         {

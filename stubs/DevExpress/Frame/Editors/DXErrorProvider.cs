@@ -33,9 +33,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         readonly ToolTip tips = new ToolTip();
         readonly Dictionary<Control, ErrorInfo> set = new Dictionary<Control, ErrorInfo>();
 
-        public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) { container?.Add(this); }
-        public DXErrorProvider(ContainerControl parentControl) { ContainerControl = parentControl; }
 
         public ContainerControl ContainerControl { get; set; }
 
@@ -51,8 +49,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
         }
 
-        public void SetError(Control control, string errorText) => SetError(control, errorText, ErrorType.Default);
-
         public void SetError(Control control, string errorText, ErrorType errorType)
         {
             if (control == null) return;
@@ -66,16 +62,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             tips.SetToolTip(mark, errorText);
         }
 
-        public string GetError(Control control) => set.TryGetValue(control, out ErrorInfo e) ? e.ErrorText : "";
-        public ErrorType GetErrorType(Control control) => set.TryGetValue(control, out ErrorInfo e) ? e.ErrorType : ErrorType.None;
-
         // The callers ask for the middle right, where the mark stands.
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment) { }
-
-        public void ClearErrors()
-        {
-            foreach (Control c in new List<Control>(set.Keys)) SetError(c, "");
-        }
 
         protected override void Dispose(bool disposing)
         {

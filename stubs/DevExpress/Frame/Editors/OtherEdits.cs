@@ -216,7 +216,6 @@ namespace DevExpress.XtraEditors
     public class ZoomTrackBarControl : TrackBarControl
     {
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemZoomTrackBar();
-        public new RepositoryItemZoomTrackBar Properties => (RepositoryItemZoomTrackBar)base.Properties;
     }
 
     public class ProgressBarBaseControl : BaseEdit
@@ -423,7 +422,6 @@ namespace DevExpress.XtraEditors
         public NavigatorButton Edit { get; }
         public NavigatorButton EndEdit { get; }
         public NavigatorButton CancelEdit { get; }
-        public BorderStyles ButtonStyle { get; set; }
     }
 
     public class NavigatorButtonClickEventArgs : EventArgs
@@ -506,7 +504,6 @@ namespace DevExpress.XtraEditors
     // The navigator a grid shows at its bottom; the grid sets Navigate to move through its rows.
     public class ControlNavigator : NavigatorBase
     {
-        public Control NavigatableControl { get; set; }
         public string ToolTip { get; set; }
         public string ToolTipTitle { get; set; }
         public Utils.ToolTipIconType ToolTipIconType { get; set; }

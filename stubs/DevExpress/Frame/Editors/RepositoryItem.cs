@@ -80,14 +80,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCollection : CollectionBase
     {
         public RepositoryItem this[int index] => (RepositoryItem)List[index];
-        public RepositoryItem this[string name]
-        {
-            get { foreach (RepositoryItem item in List) if (item.Name == name) return item; return null; }
-        }
         public int Add(RepositoryItem item) => List.Contains(item) ? List.IndexOf(item) : List.Add(item);
         public void AddRange(RepositoryItem[] items) { foreach (RepositoryItem item in items) Add(item); }
-        public void Remove(RepositoryItem item) => List.Remove(item);
-        public bool Contains(RepositoryItem item) => List.Contains(item);
-        public int IndexOf(RepositoryItem item) => List.IndexOf(item);
     }
 }

@@ -63,7 +63,6 @@ namespace DevExpress.XtraTab
         public XtraTabPage this[int index] => (XtraTabPage)List[index];
         public int Add(XtraTabPage page) => List.Add(page);
         public void AddRange(XtraTabPage[] pages) { foreach (XtraTabPage p in pages) Add(p); }
-        public void Remove(XtraTabPage page) => List.Remove(page);
         public bool Contains(XtraTabPage page) => List.Contains(page);
         public int IndexOf(XtraTabPage page) => List.IndexOf(page);
 
@@ -209,7 +208,6 @@ namespace DevExpress.XtraTabbedMdi
         XtraMdiTabPage selected;
         bool syncing;
 
-        public XtraTabbedMdiManager() { }
         public XtraTabbedMdiManager(IContainer container) { container?.Add(this); }
 
         public event EventHandler SelectedPageChanged;

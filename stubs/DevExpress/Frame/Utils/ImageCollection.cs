@@ -63,7 +63,6 @@ namespace DevExpress.Utils
 
         ImageList imageList;
 
-        public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
 
         public Images Images { get; } = new Images();

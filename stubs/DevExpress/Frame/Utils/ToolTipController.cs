@@ -12,13 +12,10 @@ namespace DevExpress.Utils
 
     public class SuperToolTip
     {
-        public string Text { get; set; }
-        public string Title { get; set; }
     }
 
     public class ToolTipControlInfo
     {
-        public ToolTipControlInfo() { }
         // obj identifies the hovered element (grid cell, tree cell...); only equality matters.
         public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
         public object Object { get; set; }
@@ -50,7 +47,6 @@ namespace DevExpress.Utils
         string shownText;
         Control shownControl;
 
-        public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
