@@ -9,15 +9,14 @@ namespace PelneNo.Dao
 {
     /// <summary>
     /// Process-wide holder of session factories and one cached session per factory. The
-    /// dictionaries are keyed by GetHashCode, so two factories with the same hash code would share
-    /// one slot.
+    /// dictionaries are keyed by the factory itself (under Mono two live factories may share a hash code).
     /// </summary>
     public static class NHibernateHelper
     {
         private static ISessionFactory _factory;
         private static ISessionFactory _configFactory;
-        private static Dictionary<int, ISessionFactory> _factories;
-        private static Dictionary<int, ISession> _sessions;
+        private static Dictionary<ISessionFactory, ISessionFactory> _factories;
+        private static Dictionary<ISessionFactory, ISession> _sessions;
         private static object lockObj = new object();
 
         public static object LockObject
@@ -80,9 +79,9 @@ namespace PelneNo.Dao
                 ISession session = GetSession(factory);
                 if (session != null)
                 {
-                    if (_sessions.ContainsKey(factory.GetHashCode()))
+                    if (_sessions.ContainsKey(factory))
                     {
-                        _sessions.Remove(factory.GetHashCode());
+                        _sessions.Remove(factory);
                     }
 
                     if (session.IsOpen)
@@ -96,9 +95,9 @@ namespace PelneNo.Dao
 
                 // _factories is only created by GetFactoryFromRepository, so this call needs a
                 // factory to have been made current at least once.
-                if (_factories.ContainsKey(factory.GetHashCode()))
+                if (_factories.ContainsKey(factory))
                 {
-                    _factories.Remove(factory.GetHashCode());
+                    _factories.Remove(factory);
                 }
 
                 if (!factory.IsClosed)
@@ -135,15 +134,15 @@ namespace PelneNo.Dao
         {
             if (_factories == null)
             {
-                _factories = new Dictionary<int, ISessionFactory>();
+                _factories = new Dictionary<ISessionFactory, ISessionFactory>();
             }
-            if(!_factories.ContainsKey(factory.GetHashCode()))
+            if(!_factories.ContainsKey(factory))
             {
                 log4net.LogManager.GetLogger("PelneNo").Info(String.Format("Insert Factory, code={0}", factory.GetHashCode()));
-                _factories[factory.GetHashCode()] = factory;
+                _factories[factory] = factory;
             }
 
-            return _factories[factory.GetHashCode()];
+            return _factories[factory];
         }
 
         private static ISession GetSession(ISessionFactory factory)
@@ -153,9 +152,9 @@ namespace PelneNo.Dao
                 return null;
             }
 
-            if (_sessions != null && _sessions.ContainsKey(factory.GetHashCode()) && _sessions[factory.GetHashCode()] != null)
+            if (_sessions != null && _sessions.ContainsKey(factory) && _sessions[factory] != null)
             {
-                return _sessions[factory.GetHashCode()];
+                return _sessions[factory];
             }
 
             return null;
@@ -166,11 +165,11 @@ namespace PelneNo.Dao
             log4net.LogManager.GetLogger("PelneNo").Info(String.Format("CreateSession, code={0}", factory.GetHashCode()));
             if (_sessions == null)
             {
-                _sessions = new Dictionary<int, ISession>();
+                _sessions = new Dictionary<ISessionFactory, ISession>();
             }
 
-            _sessions[factory.GetHashCode()] = factory.OpenSession();
-            return _sessions[factory.GetHashCode()];
+            _sessions[factory] = factory.OpenSession();
+            return _sessions[factory];
         }
 
         /// <summary>
@@ -196,7 +195,7 @@ namespace PelneNo.Dao
                     session.Reconnect();
                 }
             }
-            _sessions[_factory.GetHashCode()] = session;
+            _sessions[_factory] = session;
 
             return session;
         }

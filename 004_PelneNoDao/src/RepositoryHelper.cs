@@ -5,32 +5,32 @@ using log4net;
 
 namespace PelneNo.Dao {
 	/// <summary>
-	/// Keeps one repository per session factory, keyed by the factory's hash code. _hashCode
-	/// records which slot the Repository setter writes to.
+	/// Keeps one repository per session factory, keyed by the factory (under Mono two live factories
+	/// may share a hash code). _factory records which slot the Repository setter writes to.
 	/// </summary>
 	public class RepositoryHelper {
-		private static Dictionary<int, BrabeTroRepository> _repositories;
+		private static Dictionary<ISessionFactory, BrabeTroRepository> _repositories;
 		private static BrabeTroRepository _repository;
-		private static int _hashCode;
+		private static ISessionFactory _factory;
 
 		/// <summary>
 		/// Makes this factory's repository current, creating it on first use.
 		/// </summary>
 		public static void ConfigureRepository(ISessionFactory factory) {
 			LogManager.GetLogger("PelneNo").Info(String.Format("Configure Repository, code={0}", factory.GetHashCode()));
-			_repository = getRepository(factory.GetHashCode());
+			_repository = getRepository(factory);
 		}
 
-		private static BrabeTroRepository getRepository(int hashCode) {
+		private static BrabeTroRepository getRepository(ISessionFactory factory) {
 			if (_repositories == null) {
-				_repositories = new Dictionary<int, BrabeTroRepository>();
+				_repositories = new Dictionary<ISessionFactory, BrabeTroRepository>();
 			}
-			if (!_repositories.ContainsKey(hashCode)) {
-				_repositories[hashCode] = new BrabeTroRepository();
-				LogManager.GetLogger("PelneNo").Info(String.Format("Create new Repository, code={0}", hashCode));
+			if (!_repositories.ContainsKey(factory)) {
+				_repositories[factory] = new BrabeTroRepository();
+				LogManager.GetLogger("PelneNo").Info(String.Format("Create new Repository, code={0}", factory.GetHashCode()));
 			}
-			_hashCode = hashCode;
-			return _repositories[hashCode];
+			_factory = factory;
+			return _repositories[factory];
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace PelneNo.Dao {
 			// ConfigureRepository must have run first; before that the dictionary is null.
 			set {
 				_repository = value;
-				_repositories[_hashCode] = _repository;
+				_repositories[_factory] = _repository;
 			}
 		}
 
@@ -57,8 +57,8 @@ namespace PelneNo.Dao {
 		/// </summary>
 		public static void DestroyRepository(ISessionFactory factory) {
 			LogManager.GetLogger("PelneNo").InfoFormat("Destroy Repository, code={0}", factory.GetHashCode());
-			if (_repositories.ContainsKey(factory.GetHashCode())) {
-				_repositories.Remove(factory.GetHashCode());
+			if (_repositories.ContainsKey(factory)) {
+				_repositories.Remove(factory);
 			}
 			_repository = null;
 		}
