@@ -58,7 +58,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 control.Controls.Add(marks[control] = new PictureBox { Dock = DockStyle.Right, Width = 16, SizeMode = PictureBoxSizeMode.Zoom });
             if (!marks.TryGetValue(control, out PictureBox mark)) return;
             mark.Visible = errorText != "";
-            mark.Image = (errorType == ErrorType.Warning ? SystemIcons.Warning : errorType == ErrorType.Information ? SystemIcons.Information : SystemIcons.Error).ToBitmap();
+            if (errorText != "") mark.Image = (errorType == ErrorType.Warning ? SystemIcons.Warning : errorType == ErrorType.Information ? SystemIcons.Information : SystemIcons.Error).ToBitmap();
             tips.SetToolTip(mark, errorText);
         }
 
