@@ -134,6 +134,14 @@ namespace DevExpress.XtraBars
 
         protected void UpdateLinks()
         {
+            // The program's device thread sets captions and states from its own thread. Under Mono a
+            // strip changed there races the UI thread (and GDI+): the links change on the form's thread.
+            Control form = Manager?.Form;
+            if (form != null && form.IsHandleCreated && form.InvokeRequired)
+            {
+                form.BeginInvoke(new MethodInvoker(UpdateLinks));
+                return;
+            }
             foreach (ToolStripItem t in Links.ToArray()) UpdateLink(t);
         }
 
