@@ -150,6 +150,11 @@ namespace PelneNo.Tests.PelneNo
         {
             if (!Form.IsDisposed)
                 Form.Close();
+            // A close that an answer cancelled leaves the form open, with its device thread: that is
+            // stopped as the program's end stops it, so it cannot take the next start's device link.
+            Form.CloseConnectionRun();
+            for (int i = 0; i < 50 && Form.IsConectionRunning(); i++)
+                Pump(100);
             Pump(300);
             closer.Stop();
             closer.Dispose();
