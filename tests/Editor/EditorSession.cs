@@ -92,7 +92,11 @@ namespace PelneNo.Tests.Editor
         {
             var timer = new Timer { Interval = 100 };
             Form seen = null;
-            Func<Form, bool> matches = f => f is T && (typeof(T) != typeof(Form) || f.GetType().Namespace == "System.Windows.Forms");
+            // A closure over ns, so that each answer has a matcher of its own: a lambda that captures
+            // nothing is one cached delegate per T, and the order check below could not tell two
+            // answers of one type apart (both took the first dialog).
+            string ns = typeof(T) == typeof(Form) ? "System.Windows.Forms" : null;
+            Func<Form, bool> matches = f => f is T && (ns == null || f.GetType().Namespace == ns);
             waiting.Add(matches);
             timer.Tick += delegate
             {
