@@ -132,14 +132,16 @@ namespace DevExpress.XtraBars
             public readonly LinkPersistInfo Info;
         }
 
-        protected void UpdateLinks()
+        protected internal void UpdateLinks()
         {
-            // The program's device thread sets captions and states from its own thread. Under Mono a
-            // strip changed there races the UI thread (and GDI+): the links change on the form's thread.
+            // The program's device thread sets captions and states from its own thread, from the form's
+            // constructor on. Under Mono a strip changed there races the UI thread (and GDI+): the links
+            // change on the form's thread, at once if the form has its window, else when it gets it.
             Control form = Manager?.Form;
-            if (form != null && form.IsHandleCreated && form.InvokeRequired)
+            if (form != null && System.Threading.Thread.CurrentThread != Manager.Thread)
             {
-                form.BeginInvoke(new MethodInvoker(UpdateLinks));
+                if (form.IsHandleCreated)
+                    form.BeginInvoke(new MethodInvoker(UpdateLinks));
                 return;
             }
             foreach (ToolStripItem t in Links.ToArray()) UpdateLink(t);

@@ -138,7 +138,15 @@ namespace DevExpress.XtraBars
             }
         }
 
-        void Form_HandleCreated(object sender, EventArgs e) { if (!built) Build(); }
+        // The form's thread: items changed from another thread hand their links over to it.
+        internal readonly System.Threading.Thread Thread = System.Threading.Thread.CurrentThread;
+
+        void Form_HandleCreated(object sender, EventArgs e)
+        {
+            if (!built) Build();
+            // Items changed from another thread before the form had its window show that now.
+            else foreach (BarItem item in Items) item.UpdateLinks();
+        }
 
         static readonly System.Collections.Generic.List<BarManager> managers = new System.Collections.Generic.List<BarManager>();
         static ShortcutFilter filter;
