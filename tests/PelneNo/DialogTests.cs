@@ -599,7 +599,10 @@ namespace PelneNo.Tests.PelneNo
             using (var app = Start())
             {
                 ChildForm source = NewFile(app);
-                Seed(source, "Alfa", "", true);
+                // Fields never typed into are NULL: the source's note, the target's DIČ.
+                Customer sourceCustomer = Seed(source, "Alfa", null, true);
+                sourceCustomer.DIC = "CZ111";
+                NHibernateHelper.Session.Flush();
                 ChildForm target = NewFile(app);
                 Seed(target, "Beta", "stará", false);
                 var log = new List<string>();
@@ -628,6 +631,7 @@ namespace PelneNo.Tests.PelneNo
                 Customer c = merge(0);
                 Assert.Equal("Beta", c.Firm);
                 Assert.Equal("stará", c.Note);
+                Assert.Equal("CZ111", c.DIC);
                 Equipment e = EquipmentDao.GetByIdText("E0001");
                 Assert.Equal("Dílna", e.Location.Name);
                 Assert.Single(e.Measurements);
@@ -639,7 +643,7 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal("stará", c.Note);
                 // Overwrite takes everything, empty fields too.
                 c = merge(2);
-                Assert.Equal("", c.Note);
+                Assert.Null(c.Note);
                 Assert.Single(EquipmentDao.GetByIdText("E0001").Measurements);
                 Finish(app);
             }

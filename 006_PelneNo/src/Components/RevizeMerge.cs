@@ -147,7 +147,7 @@ namespace PelneNo.Components
 			// Special fills only an empty destination from a non-empty source, Update takes any
 			// non-empty source, and Overwrite always copies, even an empty one. For example, with
 			// src "" and dest "B", Special and Update give "B" but Overwrite gives "".
-			if(mode == RevizeMergeMode.Special && srcValue != "" && destValue == "" || mode == RevizeMergeMode.Update && srcValue != "" || mode == RevizeMergeMode.Overwrite)
+			if(mode == RevizeMergeMode.Special && !string.IsNullOrEmpty(srcValue) && string.IsNullOrEmpty(destValue) || mode == RevizeMergeMode.Update && !string.IsNullOrEmpty(srcValue) || mode == RevizeMergeMode.Overwrite)
 			{
 				destValue = srcValue;
 				return srcValue;
