@@ -844,7 +844,8 @@ namespace BrabeTro
                 zrušPoložkuToolStripMenuItem, vyjmoutMenuItem, kopMenuItem, vložitMenuItem, spotřebičToolStripMenuItem, měřeníToolStripMenuItem,
                 namnožitMenuItem, vložitToolStripMenuItem, nástrojeToolStripMenuItem, zakPopMenu, složkuPopMenu, spotřebičpopMenu,
                 měřeníPopMenu, kopPopMenu, vyjmoutPopMenu, vložitPopMenu })
-                item.Enabled &= !revize;
+                if (revize)
+                    item.Enabled = false;
         }
 
         #endregion

@@ -322,12 +322,16 @@ namespace PelneNo.Tests.Editor
                     EditorSession.Answer<ed.SearchViewForm>(v =>
                     {
                         found = ((System.Data.DataTable)v.gridFound.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["spoID"]).ToArray();
+                        // A double-click on a row selects its appliance in the tree behind the dialog.
+                        PelneNo.PelneNoApp.User(v.gridFound, v.gridFound.GetCellDisplayRectangle(1, 0, false), "click --repeat 2 1");
                         v.DialogResult = DialogResult.OK;
                     });
                     f.DialogResult = DialogResult.OK;
                 });
                 s.Click("vyhledatExpirovaneMenuItem_Click");
                 Assert.Equal(new[] { 1 }, found);
+                Assert.Equal("P1", s.Form.treeView1.SelectedNode.Name);
+                Assert.True(s.Get<ToolStripItem>("vložitToolStripMenuItem").Enabled && s.Get<ToolStripItem>("nástrojeToolStripMenuItem").Enabled);
             }
         }
 
