@@ -278,7 +278,7 @@ namespace PelneNo.Tests.Editor
             string meas = "Datum;Ubytek;Rp;Rp10a;Riso;Inahr;Ipe;IpeInv;ExtI;Spotreba;Iroz;IrozInv;Mereni;MVysl;Prohlidka;PVysl;ZkChod;ZVysl;Uriso;Prurez";
             csv("Device.csv", "ID;klic_cust;klic;Provoz;Budova;Odd;Mistnost;RInterval;Trida;Znacka;Druh;RVyr;Revize;InvC;VyrC;Skup;IJmen;UJmen;PJmen;ZCelk;" + meas +
                 "\n007;7;D1;Výroba;Hala;;;12;I;Mixér;;2001;1.2.2024;;;;;;;1;1.2.2024;True;0.2;0.1;5;0;0;0;False;100;0;0;True;True;True;True;True;True;500;1.5\n");
-            csv("MeasVal.csv", "klic_device;" + meas + "\nD1;1.2.2023;True;0.3;0.1;5;0;0;0;False;100;0;0;True;True;True;True;True;True;500;1.5\n");
+            csv("MeasVal.csv", "klic_device;" + meas + "\nD1;15.5.2023;True;0.3;0.1;5;0;0;0;False;100;0;0;True;True;True;True;True;True;500;1.5\n");
             csv("Pristroj.csv", "TypPristroje;VyrobniCislo;CisloKalibracnihoListu;PlatnostKalListu\nREVEXprofi;99;K9;2026\n");
             csv("Firma.csv", "Firma;Jmeno;Prijmeni;Ulice;Mesto;PSC;Telefon;ICO;DIC\nRevize;Petr;Malý;;;;;;\n");
             csv("RTechnik.csv", "Jmeno;Prijmeni;EvidencniCislo\nPetr;Malý;E9\n");
@@ -299,7 +299,8 @@ namespace PelneNo.Tests.Editor
                 Assert.Equal(new[] { "Hala", "Výroba" }, stored.STROM.Select("", "treeText").Select(r => (string)r["treeText"]));
                 Assert.Equal(1, stored.SPOTREBIC.Count);
                 Assert.Equal("7", stored.SPOTREBIC.Rows[0]["spoIDText"]);
-                Assert.Equal(2, stored.MERENI.Count);
+                // The device writes dates as d.M.yyyy (the Czech culture the programs run under).
+                Assert.Equal(new[] { new DateTime(2023, 5, 15), new DateTime(2024, 2, 1) }, stored.MERENI.Select("", "merDatmer").Select(r => (DateTime)r["merDatmer"]));
                 Assert.Equal((byte)1, stored.MERENI.Rows[0]["merTechnikID"]);
                 Assert.Equal("[7] Mixér", s.Node("P" + stored.SPOTREBIC.Rows[0]["spoID"]).Text);
                 Assert.Empty(s.Unanswered);
