@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using BrabeTro;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using PelneNo.Components;
@@ -150,6 +151,48 @@ namespace PelneNo.Tests.PelneNo
                 Click(app, "barFileOpen", rev);
                 Assert.Contains(app.Dialogs, d => d.StartsWith("InputDataForm"));
                 // The image carries equipment and its limits, not measurements; the templates come first, as a customer of their own.
+                Assert.EndsWith(saved, Data(false));
+            }
+        }
+
+        [Fact]
+        public void TheTransferDialogTakesOkAfterItsEmptySupplierListIsClosedByAClickOutside()
+        {
+            string rev = Path.Combine(dir, "data.rev");
+            using (PelneNoApp app = Start())
+            {
+                ImportBackup(app, 1);
+                string saved = Data(false);
+                Click(app, "barFileSaveBinary", rev);
+                // The dialog's own loop takes the input (it closes a drop-down on a click outside): every fifth
+                // answer of the open dialog does the next step; a dialog still open after them is cancelled.
+                Func<object, string, Control> get = (o, name) => (Control)PelneNoApp.Field(o, name);
+                Action<Control, System.Drawing.Rectangle, string> user = (c, part, action) => PelneNoApp.User(c, part, action, 0);
+                Action<Form> ok = f => user(get(f, "btnOk"), get(f, "btnOk").ClientRectangle, "click 1");
+                int items = -1, answers = 0;
+                var steps = new Queue<Action<Form>>(new Action<Form>[]
+                {
+                    f => { Control type = get(get(f, "measuringInstrumentControl1"), "boxType"); user(type, type.ClientRectangle, "click 1 type REVEX"); },
+                    f => { Control serial = get(get(f, "measuringInstrumentControl1"), "boxSerNum"); user(serial, serial.ClientRectangle, "click 1 type 4711"); },
+                    f => { Control c = get(f, "comboBoxSuplier"); user(c, new System.Drawing.Rectangle(c.Width - 8, c.Height / 2, 0, 0), "click 1"); },
+                    f => { items = ((ComboBoxEdit)get(f, "comboBoxSuplier")).IsPopupOpen ? ((ListBox)PelneNoApp.Field(get(f, "comboBoxSuplier"), "list")).Items.Count : -1; ok(f); },
+                    ok,
+                    f => { },
+                });
+                app.Answer = f =>
+                {
+                    if (!(f is InputDataForm))
+                        return FileOr(f, rev, DialogResult.OK);
+                    if (steps.Count == 0)
+                        return DialogResult.Cancel;
+                    if (++answers % 5 == 0)
+                        steps.Dequeue()(f);
+                    return DialogResult.None;
+                };
+                app.Click("barFileOpen");
+
+                Assert.Equal(0, items);
+                Assert.Equal("REVEX", MeasuringInstrumentDao.FindBySerial("4711", false)?.Type);
                 Assert.EndsWith(saved, Data(false));
             }
         }

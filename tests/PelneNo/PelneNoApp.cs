@@ -94,13 +94,16 @@ namespace PelneNo.Tests.PelneNo
             }
         }
 
-        /// <summary>Moves the mouse to the middle of a part of the control and clicks or presses keys there through the X server, as a user does.</summary>
-        public static void User(Control control, System.Drawing.Rectangle part, string action)
+        /// <summary>
+        /// Moves the mouse to the middle of a part of the control and clicks or presses keys there through the X server, as a user does;
+        /// then runs the message loop for wait milliseconds (none: the caller's loop takes the input).
+        /// </summary>
+        public static void User(Control control, System.Drawing.Rectangle part, string action, int wait = 500)
         {
             System.Drawing.Point p = control.PointToScreen(new System.Drawing.Point(part.X + part.Width / 2, part.Y + part.Height / 2));
             using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "mousemove " + p.X + " " + p.Y + " " + action) { UseShellExecute = false }))
                 xdotool.WaitForExit();
-            Pump(500);
+            Pump(wait);
         }
 
         /// <summary>Clicks the main window's menu or toolbar item of that name.</summary>

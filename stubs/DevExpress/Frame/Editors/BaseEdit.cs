@@ -32,6 +32,13 @@ namespace DevExpress.XtraEditors
             SetStyle(ControlStyles.Selectable, true);
             // Tab goes straight to the inner control.
             TabStop = false;
+            // Mono's binding formats a null into DBNull and hands it back as DBNull, which a property of a class type refuses:
+            // the binding then cancels validation and the focus can leave the editor no more. .NET hands back null there.
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add && e.Element is Binding b)
+                    b.Parse += (o, c) => { if (c.Value is DBNull && !c.DesiredType.IsValueType) c.Value = null; };
+            };
         }
 
         protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
