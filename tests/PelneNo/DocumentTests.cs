@@ -746,17 +746,31 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
-        public void WithTabsOffClosingAFileLeavesTheOtherWithItsDatabase()
+        public void WithTabsOnOrOffClosingAFileLeavesTheOtherWithItsDatabase()
         {
             using (var app = Start())
             {
                 var a = NewFileWithData(app);
-                app.Click("barFileNew");
-                MenuItem(app, "Okno", "Záložky");
-                app.Answer = f => DialogResult.No;
-                MenuItem(app, "Soubor", "Zavřít");
-                Assert.Same(a, app.ActiveChild);
-                Assert.Equal(1L, Customers());
+                foreach (bool tabs in new[] { true, false })
+                {
+                    app.Click("barFileNew");
+                    if (!tabs) MenuItem(app, "Okno", "Záložky");
+                    app.Answer = f => DialogResult.No;
+                    MenuItem(app, "Soubor", "Zavřít");
+                    Assert.Same(a, app.ActiveChild);
+                    Assert.Equal(1L, Customers());
+                    // Číselníky open with the file's own customer numbers (Z0001 taken).
+                    int taken = -1;
+                    app.Answer = f =>
+                    {
+                        if (!(f is ObjectsManagerForm)) return DialogResult.Cancel;
+                        var view = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView2");
+                        taken = Enumerable.Range(0, view.RowCount).Select(i => (Dao.RevizeSequence)view.GetRow(i)).Single(q => q.Type == Dao.RevizeSequenceType.Customer).CurrentNumber;
+                        return DialogResult.Cancel;
+                    };
+                    MenuItem(app, "Úpravy", "Číselníky...");
+                    Assert.Equal(1, taken);
+                }
             }
         }
 

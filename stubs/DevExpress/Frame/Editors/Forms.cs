@@ -43,6 +43,17 @@ namespace DevExpress.XtraEditors
             }
             base.OnActivated(e);
         }
+
+        // Under Mono a closed MDI child leaves its parent in its Closed event, raised before FormClosed, and the next
+        // child is activated there; on .NET the closed child is still the active one during its FormClosed and the next
+        // one is activated after it. So an MDI child raises Closed after FormClosed.
+        protected override void OnClosed(EventArgs e) { if (!IsMdiChild) base.OnClosed(e); }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (IsMdiChild) base.OnClosed(EventArgs.Empty);
+        }
     }
 
     public class XtraUserControl : UserControl { }
