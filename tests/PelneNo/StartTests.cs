@@ -123,6 +123,10 @@ namespace PelneNo.Tests.PelneNo
                 app.Click("barWindowTabs");
                 Assert.Null(((DevExpress.XtraTabbedMdi.XtraTabbedMdiManager)PelneNoApp.Field(app.Form, "tabMdiManager")).MdiParent);
                 Assert.True(((DevExpress.XtraBars.BarItem)PelneNoApp.Field(app.Form, "barWindowCascade")).Enabled);
+                // A cancelled Otevřít (its dialog open for a while, as a user reads it) leaves a file window that was never shown.
+                int ticks = 0;
+                app.Answer = f => ++ticks < 5 ? DialogResult.None : DialogResult.Cancel;
+                app.Click("barFileOpen");
                 app.Click("barFileExit");
                 Assert.True(app.Form.IsDisposed);
             }

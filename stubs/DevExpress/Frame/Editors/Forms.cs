@@ -14,6 +14,7 @@ namespace DevExpress.XtraEditors
         protected virtual bool GetAllowSkin() => false;
 
         XtraForm activatedChild;
+        bool created;
 
         // Under Mono, MdiClient.ActivateChild brings an MDI child forward without raising its Activated when the
         // focus has already made it the parent's ActiveControl or it was not deactivated since its last one. So the
@@ -49,9 +50,15 @@ namespace DevExpress.XtraEditors
         // one is activated after it. So an MDI child raises Closed after FormClosed.
         protected override void OnClosed(EventArgs e) { if (!IsMdiChild) base.OnClosed(e); }
 
+        // Under Mono the parent's close raises FormClosing and FormClosed for each MDI child, also for one that never got
+        // its window (made but never shown); as on .NET, a form without a window gets neither.
+        protected override void OnHandleCreated(EventArgs e) { created = true; base.OnHandleCreated(e); }
+
+        protected override void OnFormClosing(FormClosingEventArgs e) { if (created) base.OnFormClosing(e); }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            base.OnFormClosed(e);
+            if (created) base.OnFormClosed(e);
             if (IsMdiChild) base.OnClosed(EventArgs.Empty);
         }
     }
