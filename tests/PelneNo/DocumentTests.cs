@@ -704,7 +704,7 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
-        public void ClickingAFilesTabOrPickingItInTheWindowListSwitchesToItsDatabase()
+        public void ClickingAFilesTabOrPickingItInTheWindowListSwitchesToItsDatabaseAndCtrlF4ClosesIt()
         {
             using (var app = Start())
             {
@@ -722,6 +722,12 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Same(b, app.ActiveChild);
                 Assert.Equal(0L, Customers());
                 app.Answer = f => DialogResult.No;
+
+                // Ctrl+F4 right after a tab click closes that tab's file.
+                PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
+                PelneNoApp.KeyInMessageLoop("ctrl+F4");
+                Assert.True(a.IsDisposed);
+                Assert.Same(b, app.ActiveChild);
             }
         }
 

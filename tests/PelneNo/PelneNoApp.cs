@@ -106,6 +106,33 @@ namespace PelneNo.Tests.PelneNo
             Pump(wait);
         }
 
+        /// <summary>
+        /// Presses keys through the X server while a message loop runs as Main's Application.Run does: Mono's DoEvents,
+        /// which Pump runs, hands no key to the focused control's ProcessCmdKey (where an MDI child closes on Ctrl+F4).
+        /// </summary>
+        public static void KeyInMessageLoop(string keys)
+        {
+            var context = new ApplicationContext();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            bool pressed = false;
+            timer.Tick += delegate
+            {
+                if (pressed)
+                {
+                    timer.Stop();
+                    context.ExitThread();
+                    return;
+                }
+                pressed = true;
+                timer.Interval = 500;
+                using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "key " + keys) { UseShellExecute = false }))
+                    xdotool.WaitForExit();
+            };
+            timer.Start();
+            Application.Run(context);
+            timer.Dispose();
+        }
+
         /// <summary>Clicks the main window's menu or toolbar item of that name.</summary>
         public void Click(string item)
         {

@@ -37,6 +37,8 @@ namespace DevExpress.XtraTab
         {
             Dock = DockStyle.Top;
             TabStop = false;
+            // A click on a tab takes no focus (Mono's TabControl still focuses itself as its tab changes).
+            SetStyle(ControlStyles.Selectable, false);
             FitHeight();
         }
         void FitHeight() => Height = Math.Max(ItemSize.Height, Font.Height + 8) + 4;
@@ -240,7 +242,18 @@ namespace DevExpress.XtraTabbedMdi
                 mdiParent = value;
                 if (mdiParent == null) return;
                 header = new XtraTab.TabHeader();
-                header.SelectedIndexChanged += (s, e) => { if (!syncing && header.SelectedTab?.Tag is XtraMdiTabPage p) p.MdiChild.Activate(); };
+                header.SelectedIndexChanged += (s, e) =>
+                {
+                    if (!syncing && header.SelectedTab?.Tag is XtraMdiTabPage p) p.MdiChild.Activate();
+                    // Mono's strip takes the focus as its tab changes (a click, or a file activated otherwise); DevExpress's tabs
+                    // leave it in the file's window, where Ctrl+F4 closes the file.
+                    Form child = mdiParent.ActiveMdiChild;
+                    if (header.Focused && child != null)
+                    {
+                        if (child.ActiveControl != null) child.ActiveControl.Focus();
+                        else child.SelectNextControl(null, true, true, true, false);
+                    }
+                };
                 mdiParent.Controls.Add(header);
                 Arrange();
                 mdiParent.MdiChildActivate += Parent_MdiChildActivate;
