@@ -119,10 +119,35 @@ namespace PelneNo.Tests.PelneNo
                 var list = NewSelectionToSend(app);
                 string sent = Dump(list.Nodes);
                 Assert.Matches(@"^\[Customer \S+ \[Place .+ \[Equipment \S+\]\], Customer \S+\]$", sent);
+                foreach (var name in new[] { "Novák", "Svoboda" })
+                    BrabeTroDao<EngineeringInspector>.SaveAndFlush(new EngineeringInspector { FirstName = "Jan", SecondName = name, LicenseNumber = name });
 
+                // The second inspector is picked with the mouse, from the dialog's own message loop, and the dialog shows its name.
+                string shown = null;
+                bool picking = false;
+                app.Answer = f =>
+                {
+                    if (!(f is EngineeringInspectorSelect))
+                        return AnswerSend(f);
+                    if (!picking)
+                    {
+                        picking = true;
+                        f.BeginInvoke((Action)delegate
+                        {
+                            var box = F<ComboBoxEdit>(f, "boxEngineeringInspector");
+                            PelneNoApp.User(box, new System.Drawing.Rectangle(box.Width - 8, box.Height / 2, 0, 0), "click 1");
+                            var items = F<ListBox>(box, "list");
+                            PelneNoApp.User(items, items.GetItemRectangle(1), "click 1");
+                            shown = PelneNoApp.All(box).OfType<TextBox>().SingleOrDefault(t => t.Visible)?.Text;
+                            f.DialogResult = DialogResult.OK;
+                        });
+                    }
+                    return DialogResult.None;
+                };
                 app.Click("barCommSendData");
                 Assert.Contains("MessageBoxForm: Odeslání dat: Odeslání přepíše data v přístroji. Pokračovat?", app.Dialogs);
                 Assert.Contains("EngineeringInspectorSelect: Revizní technik", app.Dialogs);
+                Assert.Equal("Jan Svoboda", shown);
                 Assert.Contains("MessageBoxForm: Odeslání dat: Data byla odeslána do přístroje.", app.Dialogs);
                 Assert.NotEqual(0, new FileInfo(memory).Length);
 

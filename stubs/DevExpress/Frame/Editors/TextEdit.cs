@@ -205,7 +205,8 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            if (MaskBox != null && base.Properties is RepositoryItemButtonEdit p) MaskBox.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
+            // Without its text editor a button editor shows only its buttons; a popup editor still shows its value's text, read-only.
+            if (MaskBox != null && base.Properties is RepositoryItemButtonEdit p) MaskBox.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor || this is PopupBaseEdit;
         }
 
         protected override void OnPropertiesChanged()
