@@ -728,6 +728,10 @@ namespace PelneNo.Tests.PelneNo
                 PelneNoApp.KeyInMessageLoop("ctrl+F4");
                 Assert.True(a.IsDisposed);
                 Assert.Same(b, app.ActiveChild);
+                // So does it after a click on the tab already in front.
+                PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
+                PelneNoApp.KeyInMessageLoop("ctrl+F4");
+                Assert.True(b.IsDisposed);
             }
         }
 
