@@ -732,6 +732,23 @@ namespace PelneNo.Tests.PelneNo
                 PelneNoApp.User(tabs, tabs.GetTabRect(0), "click 1");
                 PelneNoApp.KeyInMessageLoop("ctrl+F4");
                 Assert.True(b.IsDisposed);
+                // And right after Číselníky was closed with its Zavřít button.
+                app.Click("barFileNew");
+                var c = app.ActiveChild;
+                bool closing = false;
+                app.Answer = f =>
+                {
+                    if (!(f is ObjectsManagerForm))
+                        return DialogResult.No;
+                    var close = (Control)PelneNoApp.Field(f, "btnClose");
+                    if (!closing)
+                        PelneNoApp.User(close, close.ClientRectangle, "click 1", 0);
+                    closing = true;
+                    return DialogResult.None;
+                };
+                app.Click("barEditObjects");
+                PelneNoApp.KeyInMessageLoop("ctrl+F4");
+                Assert.True(closing && c.IsDisposed);
             }
         }
 

@@ -56,10 +56,13 @@ namespace DevExpress.XtraEditors
 
         protected override void OnFormClosing(FormClosingEventArgs e) { if (created) base.OnFormClosing(e); }
 
+        // Under Mono the keyboard focus stays with a closed modal dialog's window, so keys reach no control (Ctrl+F4
+        // closes no file); as on .NET, it goes back to the control that had it in the dialog's owner.
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             if (created) base.OnFormClosed(e);
             if (IsMdiChild) base.OnClosed(EventArgs.Empty);
+            if (Modal) Owner?.ActiveControl?.Focus();
         }
     }
 
