@@ -101,9 +101,14 @@ namespace PelneNo.Tests.PelneNo
         public static void User(Control control, System.Drawing.Rectangle part, string action, int wait = 500)
         {
             System.Drawing.Point p = control.PointToScreen(new System.Drawing.Point(part.X + part.Width / 2, part.Y + part.Height / 2));
-            using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "mousemove " + p.X + " " + p.Y + " " + action) { UseShellExecute = false }))
-                xdotool.WaitForExit();
+            Xdotool("mousemove " + p.X + " " + p.Y + " " + action);
             Pump(wait);
+        }
+
+        private static void Xdotool(string arguments)
+        {
+            using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
+                xdotool.WaitForExit();
         }
 
         /// <summary>
@@ -125,8 +130,7 @@ namespace PelneNo.Tests.PelneNo
                 }
                 pressed = true;
                 timer.Interval = 500;
-                using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "key " + keys) { UseShellExecute = false }))
-                    xdotool.WaitForExit();
+                Xdotool("key " + keys);
             };
             timer.Start();
             Application.Run(context);
