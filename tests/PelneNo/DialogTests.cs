@@ -535,6 +535,39 @@ namespace PelneNo.Tests.PelneNo
         }
 
         [Fact]
+        public void TheLastSupplierDeletedWithTheNavigatorLeavesAnEmptyListAndTheDialogOpen()
+        {
+            using (var app = Start())
+            {
+                NewFile(app);
+                int left = -1;
+                Then<ObjectsManagerForm>(f =>
+                {
+                    var suppliers = Get<object>(f, "suppliersEdit");
+                    var navigator = Get<object>(suppliers, "suppliersNavigator");
+                    foreach (string firm in new[] { "Alfa", "Beta" })
+                    {
+                        Navigate(navigator, "Append", true);
+                        Type(Get<object>(suppliers, "supplier"), "firmTextBox", firm);
+                        Type(Get<object>(suppliers, "supplier"), "iCOTextBox", "12345678");
+                        Navigate(navigator, "EndEdit", true);
+                    }
+                    Navigate(navigator, "Remove", true);
+                    Navigate(navigator, "Remove", true);
+                    left = PelneNoApp.All(Get<Control>(suppliers, "list")).OfType<ListBox>().Single().Items.Count;
+                    Press(f, "btnClose");
+                    return null;
+                });
+                Open(app, "barEditObjects");
+
+                Assert.Equal(0, left);
+                NHibernateHelper.OpenSession();
+                Assert.Empty(SupplierDao.FindAllPublic());
+                Finish(app);
+            }
+        }
+
+        [Fact]
         public void ACustomersOwnSequenceNumbersItsEquipment()
         {
             using (var app = Start())

@@ -63,7 +63,8 @@ namespace PelneNo.Components
         /// </summary>
         private void bindingInspectors_CurrentChanged(object sender, EventArgs e)
         {
-            this.inspector.LoadObject((EngineeringInspector)this.bindingInspectors.Current);
+            if (this.bindingInspectors.Current != null)
+                this.inspector.LoadObject((EngineeringInspector)this.bindingInspectors.Current);
         }
 
         private void inspectorsNavigator_ButtonClick(object sender, NavigatorButtonClickEventArgs e)

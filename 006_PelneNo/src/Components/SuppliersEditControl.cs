@@ -52,7 +52,8 @@ namespace PelneNo.Components
         {
             // Keeps the detail control showing whichever supplier the list or navigator has
             // selected.
-            supplier.LoadObject((Supplier)bindingSuppliers.Current);
+            if (bindingSuppliers.Current != null)
+                supplier.LoadObject((Supplier)bindingSuppliers.Current);
         }
 
         private void suppliersNavigator_ButtonClick(object sender, DevExpress.XtraEditors.NavigatorButtonClickEventArgs e)
