@@ -214,7 +214,11 @@ namespace BrabeTro
                 "merPozn4", typeof(String),
                 "merFlagUriso", typeof(String),
                 "merFlagPrurez", typeof(String),
-                "merHodnotyID", typeof(Int32)) { }
+                "merHodnotyID", typeof(Int32))
+            {
+                // The R2051 import sets it only for rows of the measurement table; readers take it as a number.
+                Columns["merHodnotyID"].DefaultValue = 0;
+            }
 
             public MERENIRow NewMERENIRow() { return (MERENIRow)NewRow(); }
             public void AddMERENIRow(MERENIRow row) { Rows.Add(row); }

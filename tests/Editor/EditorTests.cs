@@ -303,6 +303,12 @@ namespace PelneNo.Tests.Editor
                 Assert.Equal(new[] { new DateTime(2023, 5, 15), new DateTime(2024, 2, 1) }, stored.MERENI.Select("", "merDatmer").Select(r => (DateTime)r["merDatmer"]));
                 Assert.Equal((byte)1, stored.MERENI.Rows[0]["merTechnikID"]);
                 Assert.Equal("[7] Mixér", s.Node("P" + stored.SPOTREBIC.Rows[0]["spoID"]).Text);
+                // The measurement taken from Device.csv (ZCelk 1: its appliance checks limits) is shown when clicked.
+                TreeNode device = s.Node("M" + stored.MERENI.Select("merDatmer = #2/1/2024#")[0]["merID"]);
+                device.EnsureVisible();
+                PelneNo.PelneNoApp.User(s.Form.treeView1, device.Bounds, "click 1");
+                Assert.Same(device, s.Form.treeView1.SelectedNode);
+                Assert.Equal("0.2", s.Get<TextBox>("merRpTextBox").Text);
                 Assert.Empty(s.Unanswered);
             }
             Directory.Delete(data, true);
