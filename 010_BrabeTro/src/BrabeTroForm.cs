@@ -3732,7 +3732,7 @@ namespace BrabeTro
             this.comboSpoPostup.DataBindings.Add("SelectedValue", bs, "spoPostupID", true, DataSourceUpdateMode.Never);
             // The picker shows the date as day.month.year, without leading zeros on day or month.
             this.datePickerSpo1.DataBindings.Add("Value", bs, "spoRevizedne", true, DataSourceUpdateMode.Never);
-            this.checkBoxSpo1.DataBindings.Add("CheckState", bs, "spoHodnotyOK", true, DataSourceUpdateMode.Never);
+            this.checkBoxSpo1.DataBindings.Add("Checked", bs, "spoHodnotyOK", true, DataSourceUpdateMode.Never);
             this.textBoxSpo11.DataBindings.Add("Text", bs, "spoInterval", true, DataSourceUpdateMode.Never);
             this.textBoxSpo13.DataBindings.Add("Text", bs, "spoRevizenext", true, DataSourceUpdateMode.Never);
             this.richTextBoxSpo1.DataBindings.Add("Text", bs, "spoPozn", true, DataSourceUpdateMode.Never);
@@ -3788,25 +3788,25 @@ namespace BrabeTro
             this.merIpeTextBox.DataBindings.Add("Text", bs, "merIpe", true, DataSourceUpdateMode.Never);
             this.merIpeInvTextBox.DataBindings.Add("Text", bs, "merIpeInv", true, DataSourceUpdateMode.Never);
             this.merIpeDotykTextBox.DataBindings.Add("Text", bs, "merIpeDotyk", true, DataSourceUpdateMode.Never);
-            this.merIpeExtCheckBox.DataBindings.Add("CheckState", bs, "merIpeExt", true, DataSourceUpdateMode.Never, false);
+            this.merIpeExtCheckBox.DataBindings.Add("Checked", bs, "merIpeExt", true, DataSourceUpdateMode.Never, false);
             this.merIrozTextBox.DataBindings.Add("Text", bs, "merIroz", true, DataSourceUpdateMode.Never);
             this.merIrozInvTextBox.DataBindings.Add("Text", bs, "merIrozInv", true, DataSourceUpdateMode.Never);
             this.merIrozDotykTextBox.DataBindings.Add("Text", bs, "merIrozDotyk", true, DataSourceUpdateMode.Never);
-            this.merIrozExtCheckBox.DataBindings.Add("CheckState", bs, "merIrozExt", true, DataSourceUpdateMode.Never, false);
+            this.merIrozExtCheckBox.DataBindings.Add("Checked", bs, "merIrozExt", true, DataSourceUpdateMode.Never, false);
             this.merPZTextBox.DataBindings.Add("Text", bs, "merPZ", true, DataSourceUpdateMode.Never);
             this.merPCTextBox.DataBindings.Add("Text", bs, "merPC", true, DataSourceUpdateMode.Never);
-            this.merPExtCheckBox.DataBindings.Add("CheckState", bs, "merPExt", true, DataSourceUpdateMode.Never, false);
+            this.merPExtCheckBox.DataBindings.Add("Checked", bs, "merPExt", true, DataSourceUpdateMode.Never, false);
             this.merIPTextBox.DataBindings.Add("Text", bs, "merIP", true, DataSourceUpdateMode.Never);
             // A null merFlagUriso is shown as 500.
             this.merFlagRizo.DataBindings.Add("SelectedItem", bs, "merFlagUriso", true, DataSourceUpdateMode.Never, 500);
             this.merPrurez.DataBindings.Add("SelectedItem", bs, "merFlagPrurez", true, DataSourceUpdateMode.Never);
-            this.merDone1.DataBindings.Add("CheckState", bs, "merDone1", true, DataSourceUpdateMode.Never, false);
+            this.merDone1.DataBindings.Add("Checked", bs, "merDone1", true, DataSourceUpdateMode.Never, false);
             this.merOk1.DataBindings.Add("SelectedIndex", bs, "merOk1", true, DataSourceUpdateMode.Never, false);
             this.merPozn1.DataBindings.Add("Text", bs, "merPozn1", true, DataSourceUpdateMode.Never);
-            this.merDone2.DataBindings.Add("CheckState", bs, "merDone2", true, DataSourceUpdateMode.Never, false);
+            this.merDone2.DataBindings.Add("Checked", bs, "merDone2", true, DataSourceUpdateMode.Never, false);
             this.merOk2.DataBindings.Add("SelectedIndex", bs, "merOk2", true, DataSourceUpdateMode.Never, false);
             this.merPozn2.DataBindings.Add("Text", bs, "merPozn2", true, DataSourceUpdateMode.Never);
-            this.merDone3.DataBindings.Add("CheckState", bs, "merDone3", true, DataSourceUpdateMode.Never, false);
+            this.merDone3.DataBindings.Add("Checked", bs, "merDone3", true, DataSourceUpdateMode.Never, false);
             this.merOk3.DataBindings.Add("SelectedIndex", bs, "merOk3", true, DataSourceUpdateMode.Never, false);
             this.merPozn3.DataBindings.Add("Text", bs, "merPozn3", true, DataSourceUpdateMode.Never);
             this.merOk4.DataBindings.Add("SelectedIndex", bs, "merOk4", true, DataSourceUpdateMode.Never, false);

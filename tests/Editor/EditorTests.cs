@@ -385,6 +385,33 @@ namespace PelneNo.Tests.Editor
         }
 
         [Fact]
+        public void CheckBoxesShowTheStoredValuesAndASaveWithoutAChangeKeepsThem() { EditorProcess.Run(nameof(CheckBoxesShowTheStoredValuesAndASaveWithoutAChangeKeepsThemScenario)); }
+
+        public static void CheckBoxesShowTheStoredValuesAndASaveWithoutAChangeKeepsThemScenario()
+        {
+            using (var s = new EditorSession(EditorSession.Seed))
+            {
+                // Editovat, then Uložit, with the mouse.
+                Action<string> editAndSave = button =>
+                {
+                    Button b = s.Get<Button>(button);
+                    PelneNo.PelneNoApp.User(b, b.ClientRectangle, "click 1");
+                    PelneNo.PelneNoApp.User(b, b.ClientRectangle, "click 1");
+                };
+                s.Select("P1");
+                Assert.True(s.Get<CheckBox>("checkBoxSpo1").Checked);
+                editAndSave("buttonSpo1");
+                s.Select("M1");
+                Assert.True(s.Get<CheckBox>("merDone1").Checked);
+                editAndSave("buttonMer1");
+
+                brabetroDS stored = EditorSession.Stored();
+                Assert.True(stored.SPOTREBIC.FindByspoID(1).spoHodnotyOK);
+                Assert.True((bool)stored.MERENI.FindBymerID(1)["merDone1"]);
+            }
+        }
+
+        [Fact]
         public void MeasurementOutsideItsLimitsIsHighlighted() { EditorProcess.Run(nameof(MeasurementOutsideItsLimitsIsHighlightedScenario)); }
 
         public static void MeasurementOutsideItsLimitsIsHighlightedScenario()
