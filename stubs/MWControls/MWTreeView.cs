@@ -85,6 +85,19 @@ namespace MWControls
             AfterSelNodeChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Sorts the nodes. Mono's Sort between BeginUpdate and EndUpdate moves the nodes but leaves
+        /// each in the row it had (EndUpdate counts the rows again only after a node changed), so
+        /// they were drawn in their old rows and a click selected the node now in that row. Setting
+        /// a node's colour is such a change.
+        /// </summary>
+        public new void Sort()
+        {
+            base.Sort();
+            if (Nodes.Count > 0)
+                Nodes[0].BackColor = Nodes[0].BackColor;
+        }
+
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);

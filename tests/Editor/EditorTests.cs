@@ -365,6 +365,33 @@ namespace PelneNo.Tests.Editor
         }
 
         [Fact]
+        public void TheTreeSortedBySouborUlozitIsClickedWhereItIsDrawn() { EditorProcess.Run(nameof(TheTreeSortedBySouborUlozitIsClickedWhereItIsDrawnScenario)); }
+
+        public static void TheTreeSortedBySouborUlozitIsClickedWhereItIsDrawnScenario()
+        {
+            using (var s = new EditorSession(EditorSession.Seed))
+            {
+                Action<ToolStrip, string> click = (strip, item) => PelneNo.PelneNoApp.User(strip, s.Get<ToolStripItem>(item).Bounds, "click 1");
+                var menu = s.Get<MenuStrip>("menuRevizeView");
+                PelneNo.PelneNoApp.User(s.Form.treeView1, s.Node("P2").Bounds, "click 1");
+                click(menu, "vložitToolStripMenuItem");
+                click(s.Get<ToolStripMenuItem>("vložitToolStripMenuItem").DropDown, "slozkaToolStripMenuItem");
+                TreeNode folder = s.Form.treeView1.SelNode;
+                // Named so, the new folder moves from below the appliances to above Dílna when the tree is sorted.
+                s.Get<TextBox>("textBoxSlo1").Text = "Archiv";
+                Button ok = s.Get<Button>("buttonSlo1");
+                PelneNo.PelneNoApp.User(ok, ok.ClientRectangle, "click 1");
+                click(menu, "souborToolStripMenuItem1");
+                click(s.Get<ToolStripMenuItem>("souborToolStripMenuItem1").DropDown, "uložitToolStripMenuItem");
+                foreach (TreeNode node in new[] { s.Node("S1"), folder })
+                {
+                    PelneNo.PelneNoApp.User(s.Form.treeView1, node.Bounds, "click 1");
+                    Assert.Same(node, s.Form.treeView1.SelNode);
+                }
+            }
+        }
+
+        [Fact]
         public void DuplicateApplianceIdIsRefused() { EditorProcess.Run(nameof(DuplicateApplianceIdIsRefusedScenario)); }
 
         public static void DuplicateApplianceIdIsRefusedScenario()
