@@ -199,6 +199,9 @@ namespace BrabeTro
                 spo["spoRevizenext"] = date.AddMonths(interval);
                 spo["spoRevizeOK"] = last["merOk4"].Equals(true);
             }
+            // .NET pushes the changed row into the bound panel by itself; Mono's currency manager
+            // does so only while it holds the row in an edit of its own, so the bindings are reset.
+            sPOTREBICBindingSource.ResetBindings(false);
             TreeNode[] nodes = treeView1.Nodes.Find("P" + spoID, true);
             if (nodes.Length > 0)
             {

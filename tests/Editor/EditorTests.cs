@@ -47,6 +47,7 @@ namespace PelneNo.Tests.Editor
                 s.Click("uložitToolStripMenuItem_Click");
                 s.Call("InsertMereni");
                 s.Get<TextBox>("merRpTextBox").Text = "0.15";
+                s.Get<DateTimePicker>("datePickerMer1").Value = new DateTime(2025, 5, 15);
                 s.Click("buttonMer1_Click");
 
                 brabetroDS stored = EditorSession.Stored();
@@ -56,6 +57,14 @@ namespace PelneNo.Tests.Editor
                 Assert.Equal("0.15", stored.MERENI.Rows[0]["merRp"]);
                 Assert.Equal(stored.MERENI.Rows[0]["merID"], stored.SPOTREBIC.Rows[0]["spoMereniID"]);
                 Assert.Equal("[1] Kávovar", s.Form.treeView1.Nodes[0].Nodes[0].Nodes[0].Text);
+
+                // The appliance's panel shows the revision its new measurement gave it, and Editovat › Uložit keeps it.
+                PelneNo.PelneNoApp.User(s.Form.treeView1, s.Form.treeView1.Nodes[0].Nodes[0].Nodes[0].Bounds, "click 1");
+                Assert.Equal(new DateTime(2025, 5, 15), s.Get<DateTimePicker>("datePickerSpo1").Value.Date);
+                Button edit = s.Get<Button>("buttonSpo1");
+                PelneNo.PelneNoApp.User(edit, edit.ClientRectangle, "click 1");
+                PelneNo.PelneNoApp.User(edit, edit.ClientRectangle, "click 1");
+                Assert.Equal(new DateTime(2026, 5, 15), EditorSession.Stored().SPOTREBIC.Rows[0]["spoRevizenext"]);
 
                 s.Select(s.Form.treeView1.Nodes[0].Name);
                 EditorSession.Answer<Form>(DialogResult.Yes);
