@@ -749,6 +749,23 @@ namespace PelneNo.Tests.PelneNo
                 app.Click("barEditObjects");
                 PelneNoApp.KeyInMessageLoop("ctrl+F4");
                 Assert.True(closing && c.IsDisposed);
+                // And right after the print preview, shown without an owner, was closed, and after a message box: its save prompt, cancelled.
+                var d = NewFileWithData(app);
+                bool previewed = false;
+                int prompts = 0;
+                app.Answer = f =>
+                {
+                    if (f.GetType().Name == "PreviewForm")
+                        previewed = true;
+                    else if (prompts++ > 0)
+                        return DialogResult.No;
+                    return DialogResult.Cancel;
+                };
+                app.Click("barFilePrintPreview");
+                PelneNoApp.KeyInMessageLoop("ctrl+F4");
+                Assert.True(previewed && prompts == 1 && !d.IsDisposed);
+                PelneNoApp.KeyInMessageLoop("ctrl+F4");
+                Assert.True(prompts == 2 && d.IsDisposed);
             }
         }
 

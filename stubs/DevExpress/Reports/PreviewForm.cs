@@ -7,7 +7,7 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.XtraReports.UI
 {
     /// <summary>Commands hidden with PrintingSystem.SetCommandVisibility are left out of the tool bar.</summary>
-    internal class PreviewForm : Form
+    internal class PreviewForm : DevExpress.XtraEditors.XtraForm
     {
         private readonly XtraReport report;
         private readonly PagesView view;

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XtraEditors (not served): form, user control and message box on plain Windows Forms.
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 
@@ -57,12 +58,24 @@ namespace DevExpress.XtraEditors
         protected override void OnFormClosing(FormClosingEventArgs e) { if (created) base.OnFormClosing(e); }
 
         // Under Mono the keyboard focus stays with a closed modal dialog's window, so keys reach no control (Ctrl+F4
-        // closes no file); as on .NET, it goes back to the control that had it in the dialog's owner.
+        // closes no file); as on .NET, it goes back to the control that had it in the dialog's owner. A dialog shown
+        // without one is owned on .NET by the window active when it opened; Mono leaves its Owner null (and knows no
+        // active window without a window manager), so it is the window that had the focus then.
+        Form opener;
+
+        protected override void OnLoad(EventArgs e)
+        {
+            if (Modal) opener = Owner ?? FocusedForm();
+            base.OnLoad(e);
+        }
+
+        internal static Form FocusedForm() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             if (created) base.OnFormClosed(e);
             if (IsMdiChild) base.OnClosed(EventArgs.Empty);
-            if (Modal) Owner?.ActiveControl?.Focus();
+            if (Modal) opener?.ActiveControl?.Focus();
         }
     }
 
@@ -70,10 +83,20 @@ namespace DevExpress.XtraEditors
 
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text) => MessageBox.Show(text);
-        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+        public static DialogResult Show(string text) => Show(() => MessageBox.Show(text));
+        public static DialogResult Show(string text, string caption) => Show(() => MessageBox.Show(text, caption));
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => Show(() => MessageBox.Show(text, caption, buttons));
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) =>
-            MessageBox.Show(text, caption, buttons, icon);
+            Show(() => MessageBox.Show(text, caption, buttons, icon));
+
+        // Mono's message box, shown without an owner, leaves the focus with its closed window too (see XtraForm): it goes
+        // back to the window that had it.
+        private static DialogResult Show(Func<DialogResult> show)
+        {
+            Form opener = XtraForm.FocusedForm();
+            DialogResult result = show();
+            opener?.ActiveControl?.Focus();
+            return result;
+        }
     }
 }
