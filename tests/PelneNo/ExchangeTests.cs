@@ -263,6 +263,25 @@ namespace PelneNo.Tests.PelneNo
                 return p.StandardOutput.ReadToEnd();
         }
 
+        /// <summary>
+        /// The text of the stand-in printer's PDF of a job sent after that time, which the queue writes a while after the job
+        /// is sent: waited for until it holds the last text, then deleted.
+        /// </summary>
+        private static string PrintedText(DateTime sent, string last)
+        {
+            string folder = PrinterFolder(), pdf = null, text = "";
+            for (int i = 0; i < 300 && !text.Contains(last); i++)
+            {
+                PelneNoApp.Pump(100);
+                pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= sent) : null;
+                if (pdf != null)
+                    text = PdfText(pdf);
+            }
+            Assert.NotNull(pdf);
+            File.Delete(pdf);
+            return text;
+        }
+
         [Fact]
         public void PrintingToThePrinterWritesTheEquipmentsProtocol()
         {
@@ -281,17 +300,7 @@ namespace PelneNo.Tests.PelneNo
                     return f.DialogResult;
                 };
                 app.Click("barFilePrintToPrinter");
-                // The queue writes the PDF a while after the job is sent.
-                string folder = PrinterFolder(), pdf = null, text = "";
-                for (int i = 0; i < 300 && !text.Contains("S1"); i++)
-                {
-                    PelneNoApp.Pump(100);
-                    pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= printed) : null;
-                    if (pdf != null)
-                        text = PdfText(pdf);
-                }
-                Assert.NotNull(pdf);
-                File.Delete(pdf);
+                string text = PrintedText(printed, "S1");
                 Assert.Contains("Firma A", text);
                 Assert.Matches(@"Vrta\W*ka 1\b", text);
                 Assert.Contains(": S1", text);
@@ -441,6 +450,33 @@ namespace PelneNo.Tests.PelneNo
                 }
                 List<string> pages = Preview(app, () => ((DevExpress.XtraBars.BarItem)PelneNoApp.Field(planner, "barPrint")).PerformClick());
                 Assert.Contains(pages, p => p.StartsWith("Plán revizí|Firma A") && p.Contains("|S1|") && p.Contains("|S2|"));
+                // Printed from the preview with its Tisk button and the print dialog's OK, each date is whole, the bold Příští one too.
+                bool printing = false, printed = false;
+                app.Answer = f =>
+                {
+                    Button ok = PelneNoApp.All(f).OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                    if (ok != null)
+                    {
+                        ok.PerformClick();
+                        printed = true;
+                        return f.DialogResult;
+                    }
+                    if (printed)
+                        return DialogResult.Cancel;
+                    var tools = PelneNoApp.All(f).OfType<ToolStrip>().Single();
+                    if (!printing)
+                        PelneNoApp.User(tools, tools.Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Tisk")).Bounds, "click 1", 0);
+                    printing = true;
+                    return DialogResult.None;
+                };
+                DateTime sent = DateTime.Now.AddSeconds(-1);
+                ((DevExpress.XtraBars.BarItem)PelneNoApp.Field(planner, "barPrint")).PerformClick();
+                string text = PrintedText(sent, "S2");
+                foreach (Equipment e in EquipmentDao.GetAllEquipments())
+                {
+                    Assert.Contains(e.Revision.Value.ToShortDateString(), text);
+                    Assert.Contains(e.NextRevision.ToShortDateString(), text);
+                }
                 ((DevExpress.XtraBars.BarItem)PelneNoApp.Field(planner, "barReset")).PerformClick();
                 Assert.Equal(DateTime.Today, line("RevisionBegin"));
             }
