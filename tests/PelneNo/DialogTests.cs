@@ -540,7 +540,7 @@ namespace PelneNo.Tests.PelneNo
             using (var app = Start())
             {
                 NewFile(app);
-                int left = -1;
+                int left = -1, saved = -1;
                 Then<ObjectsManagerForm>(f =>
                 {
                     var suppliers = Get<object>(f, "suppliersEdit");
@@ -552,14 +552,20 @@ namespace PelneNo.Tests.PelneNo
                         Type(Get<object>(suppliers, "supplier"), "iCOTextBox", "12345678");
                         Navigate(navigator, "EndEdit", true);
                     }
+                    saved = SupplierDao.FindAllPublic().Count;
                     Navigate(navigator, "Remove", true);
                     Navigate(navigator, "Remove", true);
+                    // On the empty list "-" and OK are offered no more: the clicks, and a name typed first, change nothing.
+                    Navigate(navigator, "Remove", true);
+                    Type(Get<object>(suppliers, "supplier"), "firmTextBox", "Gama");
+                    Navigate(navigator, "EndEdit", true);
                     left = PelneNoApp.All(Get<Control>(suppliers, "list")).OfType<ListBox>().Single().Items.Count;
                     Press(f, "btnClose");
                     return null;
                 });
                 Open(app, "barEditObjects");
 
+                Assert.Equal(2, saved);
                 Assert.Equal(0, left);
                 NHibernateHelper.OpenSession();
                 Assert.Empty(SupplierDao.FindAllPublic());

@@ -458,12 +458,21 @@ namespace DevExpress.XtraEditors
             foreach (NavigatorButton nb in Buttons.All)
             {
                 if (!nb.Visible) continue;
-                var b = new Button { Image = EditorButton.TextImage(nb.Glyph, Font), Width = 26, Height = Math.Max(20, Height - 2), Enabled = nb.Enabled, Margin = Padding.Empty, Padding = Padding.Empty, TabStop = false, Tag = nb };
+                var b = new Button { Image = EditorButton.TextImage(nb.Glyph, Font), Width = 26, Height = Math.Max(20, Height - 2), Enabled = nb.Enabled && CanUse(nb.ButtonType), Margin = Padding.Empty, Padding = Padding.Empty, TabStop = false, Tag = nb };
                 b.Click += (s, e) => PerformClick((NavigatorButton)((Button)s).Tag);
                 tips.SetToolTip(b, nb.Hint);
                 panel.Controls.Add(b);
             }
         }
+
+        // Sets each shown button's state again, as the list it works on has changed.
+        internal void UpdateButtons()
+        {
+            foreach (Button b in panel.Controls)
+                b.Enabled = ((NavigatorButton)b.Tag).Enabled && CanUse(((NavigatorButton)b.Tag).ButtonType);
+        }
+
+        protected virtual bool CanUse(NavigatorButtonType type) => true;
 
         public void PerformClick(NavigatorButton button)
         {
@@ -475,15 +484,46 @@ namespace DevExpress.XtraEditors
         protected virtual void DoAction(NavigatorButtonType type) { }
     }
 
+    // The buttons that act on a row are offered only while the data source has a current row.
     public class DataNavigator : NavigatorBase
     {
-        public object DataSource { get; set; }
+        object dataSource;
+        CurrencyManager followed;
+
+        public object DataSource { get => dataSource; set { dataSource = value; Follow(); } }
+
+        CurrencyManager Manager => dataSource is ICurrencyManagerProvider p ? p.CurrencyManager
+            : dataSource != null && BindingContext != null ? BindingContext[dataSource] as CurrencyManager : null;
+
+        void Follow()
+        {
+            if (followed != null)
+            {
+                followed.ItemChanged -= ListMoved;
+                followed.PositionChanged -= ListMoved;
+            }
+            followed = Manager;
+            if (followed != null)
+            {
+                followed.ItemChanged += ListMoved;
+                followed.PositionChanged += ListMoved;
+            }
+            UpdateButtons();
+        }
+
+        void ListMoved(object sender, EventArgs e) => UpdateButtons();
+
+        protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); Follow(); }
+
+        protected override bool CanUse(NavigatorButtonType type)
+        {
+            CurrencyManager cm = Manager;
+            return type == NavigatorButtonType.Append || type == NavigatorButtonType.Custom || cm != null && cm.Position >= 0 && cm.Position < cm.Count;
+        }
 
         protected override void DoAction(NavigatorButtonType type)
         {
-            object ds = DataSource;
-            CurrencyManager cm = ds is ICurrencyManagerProvider p ? p.CurrencyManager
-                : ds != null && BindingContext != null ? BindingContext[ds] as CurrencyManager : null;
+            CurrencyManager cm = Manager;
             if (cm == null) return;
             switch (type)
             {
