@@ -458,18 +458,22 @@ namespace DevExpress.XtraEditors
             foreach (NavigatorButton nb in Buttons.All)
             {
                 if (!nb.Visible) continue;
-                var b = new Button { Image = EditorButton.TextImage(nb.Glyph, Font), Width = 26, Height = Math.Max(20, Height - 2), Enabled = nb.Enabled && CanUse(nb.ButtonType), Margin = Padding.Empty, Padding = Padding.Empty, TabStop = false, Tag = nb };
+                var b = new Button { Image = EditorButton.TextImage(nb.Glyph, Font), Width = 26, Height = Math.Max(20, Height - 2), Enabled = nb.Enabled, Margin = Padding.Empty, Padding = Padding.Empty, TabStop = false, Tag = nb };
                 b.Click += (s, e) => PerformClick((NavigatorButton)((Button)s).Tag);
                 tips.SetToolTip(b, nb.Hint);
                 panel.Controls.Add(b);
             }
+            UpdateButtons();
         }
 
         // Sets each shown button's state again, as the list it works on has changed.
         internal void UpdateButtons()
         {
             foreach (Button b in panel.Controls)
-                b.Enabled = ((NavigatorButton)b.Tag).Enabled && CanUse(((NavigatorButton)b.Tag).ButtonType);
+            {
+                var nb = (NavigatorButton)b.Tag;
+                b.Enabled = nb.Enabled && CanUse(nb.ButtonType);
+            }
         }
 
         protected virtual bool CanUse(NavigatorButtonType type) => true;
@@ -515,11 +519,8 @@ namespace DevExpress.XtraEditors
 
         protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); Follow(); }
 
-        protected override bool CanUse(NavigatorButtonType type)
-        {
-            CurrencyManager cm = Manager;
-            return type == NavigatorButtonType.Append || type == NavigatorButtonType.Custom || cm != null && cm.Position >= 0 && cm.Position < cm.Count;
-        }
+        protected override bool CanUse(NavigatorButtonType type) =>
+            type == NavigatorButtonType.Append || type == NavigatorButtonType.Custom || followed != null && followed.Position >= 0 && followed.Position < followed.Count;
 
         protected override void DoAction(NavigatorButtonType type)
         {
