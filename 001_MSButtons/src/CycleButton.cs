@@ -54,7 +54,7 @@ namespace MS.Buttons
 		public string[] Captions
 		{
 			get { return captionsarray; }
-			set { captionsarray = value; }
+			set { captionsarray = value; if (value != null) Index = index; }
 		}
 		/// <summary>
 		/// Changeable index for tracking captions
@@ -147,8 +147,8 @@ namespace MS.Buttons
 			// Draw the caption image
 			if (captionsarray.GetLength(0) > 0)
 			{
-				// This reads captionsarray[index] on every paint, so an index left out of range
-				// after Captions is replaced throws here. Setting Index re-checks the bound.
+				// This reads captionsarray[index] on every paint; replacing Captions re-checks the
+				// index through Index, so it stays in range.
 				this.Text=(string)captionsarray[index];
 
                 // Check if the Image list is not empty
