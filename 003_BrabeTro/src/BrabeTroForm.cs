@@ -630,7 +630,7 @@ namespace BrabeTro
                         string prefix = "";
                         System.Text.RegularExpressions.Match m =
                             System.Text.RegularExpressions.Regex.Match(form.textSpoID.Text, @"(.*[^\d]+)(\d+)");
-                        if (m.Groups.Count > 1)
+                        if (m.Success)
                         {
                             num = int.Parse(m.Groups[2].Value);
                             padding = m.Groups[2].Value.Length;
@@ -638,10 +638,10 @@ namespace BrabeTro
                         }
                         else
                             num = int.Parse(form.textSpoID.Text);
-                        // The loop runs from num to num + count inclusive, so count + 1 copies are
-                        // made; with ID "A007" and count 3 the copies get A007, A008, A009 and
-                        // A010. The first copy reuses the source's own ID.
-                        for (int i = num; i <= num + count; i++)
+                        // The loop runs from num + 1 to num + count inclusive, so count copies are
+                        // made; with ID "A007" and count 3 the copies get A008, A009 and
+                        // A010. No copy reuses the source's own ID.
+                        for (int i = num + 1; i <= num + count; i++)
                         {
                             string suffix = i.ToString().PadLeft(padding, '0');
                             CopySpotrebic(lastNode, lastNode.Parent, prefix + suffix);
