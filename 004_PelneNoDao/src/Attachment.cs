@@ -66,6 +66,7 @@ namespace PelneNo.Dao
             catch
             {
                 System.Console.WriteLine("Chyba, soubor asi nenalezen.");
+                throw;
             }
             return tempFile;
         }
