@@ -428,17 +428,17 @@ upperLimit)
 		{
 			// Both limits are stored before the status is recomputed, so the intermediate state
 			// after the first call is never evaluated.
-			setLowerLimit(lowerLimit);
-			setUpperLimit(upperLimit);
+			this.lowerLimit = lowerLimit ?? RP_LIMIT_OFF_VALUE;
+			this.upperLimit = upperLimit ?? RP_LIMIT_OFF_VALUE;
+			lowerLimitChanged = upperLimitChanged = true;
 			UpdateStatus();
 			return this;
 		}
 
 		public MeasuredValue SetLimits(float? limit)
 		{
-			// Sets both limits to the same number, which counts as one threshold with equal
-			// bounds.
-			return SetLimits(limit, limit);
+			// Sets a single threshold; repairLimits moves it to the slot the value type uses.
+			return SetLimits(limit, null);
 		}
 
 		/// <summary>
