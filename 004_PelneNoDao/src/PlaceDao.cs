@@ -220,6 +220,7 @@ namespace PelneNo.Dao
 
                 if (sourcePlace.Parent != null)
                 {
+                    oldCustomer = sourcePlace.Owner;
                     sourcePlace.Parent.RemoveChild(sourcePlace);
                 }
                 else if (sourcePlace.Owner != null)
