@@ -121,8 +121,8 @@ namespace PelneNo.Dao.ReportObjects {
 
 		/// <summary>
 		/// A missing customer is taken from the place's owner or from the location's owner, and a
-		/// missing place from the location. Equipment is not looked up by uid; every call appends a
-		/// new entry.
+		/// missing place from the location. An equipment already loaded returns its existing
+		/// browsable object. Progress fires even then.
 		/// </summary>
 		private EquipmentPrintBrowsable createEquipment(Equipment equip, CustomerPrintBrowsable cp, PlacePrintBrowsable pp) {
 			if (equip == null)
@@ -134,6 +134,13 @@ namespace PelneNo.Dao.ReportObjects {
 				cp = createCustomer(equip.Location.Owner);
 			if (pp == null)
 				pp = createPlace(equip.Location, cp);
+
+			int index = equipments_i.IndexOf(equip.uid);
+			if (index > -1) {
+				// pokud existuje, odkazuje na stejný objekt jako v parentových zprávách
+				OnProgress();
+				return this.equipments_b[index];
+			}
 
 			// Location points at the shared PlacePrint, so the equipment's location must already
 			// have been created.
