@@ -119,7 +119,7 @@ namespace PelneNo.BussinessObjects
         /// </summary>
         public bool SetValue(string propertyName, object value)
         {
-            bool isChanged = !values.ContainsKey(propertyName) || (isMultiple && value != null || !isMultiple && value != values[propertyName]);
+            bool isChanged = !values.ContainsKey(propertyName) || (isMultiple && value != null || !isMultiple && !object.Equals(value, values[propertyName]));
             if (isChanged)
                 values[propertyName] = value;
             return changes[propertyName] = isChanged;
