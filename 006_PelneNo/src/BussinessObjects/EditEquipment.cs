@@ -189,12 +189,14 @@ namespace PelneNo.BussinessObjects
             #endregion
 
             #region Measurement
-            // A non-empty list replaces all measurements on the item with fresh clones, so no two
-            // items share one measurement object. In single mode an empty list clears the item's
+            // A non-empty list adds fresh clones to the item, so no two items share one measurement
+            // object. It first removes the item's measurements in single mode or when replacing is
+            // chosen, and otherwise appends to them. In single mode an empty list clears the item's
             // measurements. In multiple mode an empty list leaves them unchanged.
             if (MeasuredValues.Count > 0)
             {
-                equip.MeasuredValues.Clear();
+                if (!IsMultiple || replaceMeasuredValues)
+                    equip.MeasuredValues.Clear();
                 foreach (MeasuredValue value in MeasuredValues)
                 {
                     equip.AddValue(MeasurementDao.Clone(value));
@@ -408,6 +410,8 @@ namespace PelneNo.BussinessObjects
         public void Merge(EquipmentTemplate template)
         {
             base.Merge(template);
+            if (TemplateName != null && !TemplateName.Equals(template.TemplateName))
+                TemplateName = null;
 
             foreach (Attachment att in template.Attachments)
             {
