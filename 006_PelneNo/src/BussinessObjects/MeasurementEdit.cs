@@ -94,10 +94,10 @@ namespace PelneNo.BussinessObjects
                     }
                 }
             }
-            // Keeps the instrument list only when every current instrument is also in the merged
-            // measurement; otherwise it is cleared and Save leaves the instruments of each
+            // Keeps the instrument list only when the merged measurement has exactly the current
+            // instruments; otherwise it is cleared and Save leaves the instruments of each
             // measurement as they are.
-            if(sameCount != Instruments.Count) {  Instruments.Clear(); }
+            if(sameCount != Instruments.Count || meas.Instruments.Count != Instruments.Count) {  Instruments.Clear(); }
             // A field already at its "differs" value stays there; otherwise it becomes "differs"
             // when the merged measurement disagrees.
             if (InspectionStatus != 0 && InspectionStatus != meas.InspectionStatus.Status + 1)
