@@ -1360,6 +1360,7 @@ namespace PelneNo.Components
                 if (d == DialogResult.Yes)
                 {
                     FileSaveAs();
+                    result = isSaved;
                 }
                 else if (d == DialogResult.Cancel)
                 {
