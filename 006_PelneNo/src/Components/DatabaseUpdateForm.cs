@@ -147,7 +147,7 @@ namespace PelneNo.Components {
 
 		private void btnMerge_Click(object sender, System.EventArgs e) 
 		{
-			this.btnTest.Enabled = false;
+			this.btnTest.Enabled = this.btnMerge.Enabled = false;
 			this.OnStartMerge();
 		}
 
