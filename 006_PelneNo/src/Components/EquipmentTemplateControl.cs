@@ -234,6 +234,7 @@ namespace PelneNo.Components
             this.templateEdit.Save(this.templateObject);
             this.labelMain.Text = " " + this.templateObject.TemplateName;
             this.btnOk.Enabled = this.btnStorno.Enabled = false;
+            this.changed = false;
         }
 
         #endregion
@@ -422,7 +423,7 @@ namespace PelneNo.Components
 
             // The database is queried only for a new template or a renamed one. An unchanged name
             // is taken as already unique.
-            if (isNew || !templateEdit.TemplateName.Equals(templateObject.TemplateName))
+            if (templateEdit.TemplateName != null && (isNew || !templateEdit.TemplateName.Equals(templateObject.TemplateName)))
             {
                 EquipmentTemplate eq = EquipmentTemplateDao.FindByName(templateEdit.TemplateName.ToString());
                 NHibernateHelper.CloseSession();
