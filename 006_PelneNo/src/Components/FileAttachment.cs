@@ -24,9 +24,9 @@ namespace PelneNo.Components
 
         public FileAttachment(string filePath, Boolean packed)
         {
-            // Sets Packed to true whatever the packed argument holds; PackMethod becomes 1.
-            Packed = true;
-            PackMethod = 1;
+            // Sets Packed from the packed argument; PackMethod becomes 1 when packed, else 0.
+            Packed = packed;
+            PackMethod = packed ? 1 : 0;
             ReadFile(filePath);
         }
 
