@@ -498,6 +498,7 @@ namespace PelneNo.Components
                 if (popup.ShowDialog(this) == DialogResult.OK)
                 {
                     valueTypes = popup.Data as IList;
+                    lookUpValueTypes.Properties.DataSource = valueTypes;
                 }
             }
         }
