@@ -943,7 +943,7 @@ namespace PelneNo.Components
             }
 
             // F2 acts as OK, but only while OK is enabled, so unchanged data is not saved again.
-            if (m.WParam == (IntPtr)Keys.F2 && this.btnOk.Enabled)
+            if (m.Msg == 0x0100 && m.WParam == (IntPtr)Keys.F2 && this.btnOk.Enabled) // 0x0100 is WM_KEYDOWN
             {
                 this.btnOk_Click(this, EventArgs.Empty);
                 return true;
