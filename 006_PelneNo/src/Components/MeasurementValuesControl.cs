@@ -47,8 +47,8 @@ namespace PelneNo.Components
         private void initBindings()
         {
             gridValues.DataSource = bindingSource1;
-            // The grid shows the Values member of the binding source's data.
-            gridValues.DataMember = "Values";
+            // The grid shows the binding source's data directly.
+            gridValues.DataMember = "";
         }
 
         #endregion
@@ -147,7 +147,9 @@ namespace PelneNo.Components
 
             MeasuredValue mv = (MeasuredValue)gridValuesView1.GetRow(e.RowHandle);
             if (mv == null) return;
-            measValueChanged(sender);
+            MeasuredValueChanged handler = measValueChanged;
+            if (handler != null)
+                handler(sender);
         }
 
         private void gridValues_ProcessGridKey(object sender, KeyEventArgs e)
@@ -269,7 +271,9 @@ namespace PelneNo.Components
                 gridValues.Invalidate();
                 // There is no grid cell behind this change, so a new object is passed as the
                 // sender.
-                measValueChanged(new object()); // raise event
+                MeasuredValueChanged handler = measValueChanged;
+                if (handler != null)
+                    handler(new object()); // raise event
             }
         }
         #endregion
