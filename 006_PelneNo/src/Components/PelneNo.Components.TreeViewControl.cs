@@ -1148,9 +1148,9 @@ namespace PelneNo.Components
                 }
                 catch (Exception ex)
                 {
-                    // The rollback is attempted only when the transaction reports it was
+                    // The rollback is attempted only when the transaction was not
                     // committed. Any other failure state is just logged and recorded.
-                    if (t != null && t.WasCommitted)
+                    if (t != null && !t.WasCommitted)
                     {
                         t.Rollback();
                     }
