@@ -336,8 +336,9 @@ namespace PelneNo.Components
                 }
             }
             // Reached only when no customer with the same Id exists. When called with c null and a
-            // custID that is not in the list, null is added here.
-            cust.Add(c);
+            // custID that is not in the list, nothing is added here.
+            if (c != null)
+                cust.Add(c);
         }
 
         /// <summary>
