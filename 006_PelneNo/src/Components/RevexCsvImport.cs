@@ -77,8 +77,8 @@ namespace PelneNo.Components
         IList customers = new ArrayList();
 
         /// <summary>
-        /// Stores the parsing characters in fields. ReadCSVfile passes literal ';', '"', '\\' and
-        /// '#' to CsvReader, not these fields.
+        /// Stores the parsing characters in fields. ReadCSVfile passes these fields to
+        /// CsvReader.
         /// </summary>
         public RevexCsvImport(char delimiter, char quote, char esc, char comment)
         {
@@ -133,10 +133,9 @@ namespace PelneNo.Components
                 return 0;
             }
 
-            // The arguments are: code page 1250 text, a header row present, separator ';', quote
-            // '"', escape '\\', comment lines starting with '#', and whitespace trimming on. The
-            // constructor's delimiter and quote settings do not affect this reader.
-            CsvReader reader = new CsvReader(new StreamReader(fs, Encoding.GetEncoding(1250)), true, ';', '"', '\\', '#', true);
+            // The arguments are: code page 1250 text, a header row present, the configured
+            // separator, quote, escape and comment characters, and whitespace trimming on.
+            CsvReader reader = new CsvReader(new StreamReader(fs, Encoding.GetEncoding(1250)), true, delimiter, quoteChar, escChar, comment, true);
 
             try
             {
