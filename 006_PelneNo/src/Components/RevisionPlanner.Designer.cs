@@ -995,22 +995,24 @@ namespace PelneNo.Components
 			updateView(true);
 		}
 		private void repositoryItemDateEdit1_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e) {
+			if (!(e.NewValue is DateTime)) return;
 			DateFrom = (DateTime)e.NewValue;
 			updateView(true);
 		}
 		private void repositoryItemDateEdit2_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e) {
+			if (!(e.NewValue is DateTime)) return;
 			DateTo = (DateTime)e.NewValue;
 			updateView(true);
 		}
 		private void repositoryItemDateEdit3_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e) {
-			if (e.NewValue != e.OldValue) {
+			if (e.NewValue is DateTime && e.NewValue != e.OldValue) {
 				SetRevision(0, (DateTime)e.NewValue);
 				updateEquipments(0);
 				refresh();
 			}
 		}
 		private void repositoryItemDateEdit4_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e) {
-			if (e.NewValue != e.OldValue) {
+			if (e.NewValue is DateTime && e.NewValue != e.OldValue) {
 				SetRevision(1, (DateTime)e.NewValue);
 				updateEquipments(1);
 				refresh();
