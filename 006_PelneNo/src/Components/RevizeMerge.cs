@@ -329,7 +329,7 @@ namespace PelneNo.Components
 					if(newTemplate == null)
 					{
 						newTemplate = new EquipmentTemplate();
-						Merge(srcObject.Template, newTemplate, mode);
+						Merge(srcObject.Template, newTemplate, RevizeMergeMode.Overwrite);
 						BrabeTroDao<EquipmentTemplate>.Save(newTemplate);
 					}
 					destObject.Template = newTemplate;
@@ -588,7 +588,7 @@ namespace PelneNo.Components
 				if(destTmp == null)
 				{
 					destTmp = new EquipmentTemplate();
-					Merge(srcTmp, destTmp, mode);
+					Merge(srcTmp, destTmp, RevizeMergeMode.Overwrite);
 					BrabeTroDao<EquipmentTemplate>.Save(destTmp);
 				}
 				templateCache.Add(srcTmp.uid, destTmp);
