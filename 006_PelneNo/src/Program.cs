@@ -15,7 +15,10 @@ namespace PelneNo
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.Run(new StartForm());
+            StartForm form = new StartForm();
+            // A StartForm that could not set up its storage folder has said so and disposed itself.
+            if (!form.IsDisposed)
+                Application.Run(form);
         }
     }
 }

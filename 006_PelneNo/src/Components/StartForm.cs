@@ -170,9 +170,9 @@ namespace PelneNo.Components
       catch (Exception ex)
       {
         XtraMessageBox.Show(String.Format("{0}\n{1}", RevizeResources.GetString("ErrorInitStorageFail"), ex.Message), "BrabeTro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-        // Dispose does not stop the constructor. The steps below still run with storagePath
-        // possibly null.
+        // The steps below need storagePath, so the constructor stops here.
         Dispose();
+        return;
       }
 
       configureLoggers();
@@ -1150,7 +1150,8 @@ namespace PelneNo.Components
       {
         NHibernateHelper.Session.Flush();
       }
-      // UpdateSettings runs even when the dialog was cancelled.
+      // The dialog has only Close, and its result tells only whether anything needs rechecking,
+      // so UpdateSettings runs whatever it returns.
       settf.UpdateSettings(Settings);
     }
 
@@ -1338,16 +1339,20 @@ namespace PelneNo.Components
             {
               if (Comunication.Instance.InitUsbRevex())
               {
-                barRevexItemText.Caption = "USB: " + Comunication.Instance.GetUsbName();
+                string usbCaption = "USB: " + Comunication.Instance.GetUsbName();
+                runOnUi(delegate { barRevexItemText.Caption = usbCaption; });
                 doFirstDownload = true;
               }
               else
               {
-                barRevexItemText.Caption = " - - - ";
-                barRevexInfo.Enabled = false;
-                barCommReceiveData.Enabled = false;
-                barCommSendData.Enabled = false;
-                barCommAbort.Enabled = false;
+                runOnUi(delegate
+                {
+                  barRevexItemText.Caption = " - - - ";
+                  barRevexInfo.Enabled = false;
+                  barCommReceiveData.Enabled = false;
+                  barCommSendData.Enabled = false;
+                  barCommAbort.Enabled = false;
+                });
               }
             }
             catch (Exception ex)
@@ -1362,24 +1367,28 @@ namespace PelneNo.Components
           case Comunication.ComStatus.UsbOk:
             if (Comunication.Instance.InitLinkRevex())
             {
-              barRevexItemText.Caption = String.Concat(Comunication.Instance.GetRevexName(), " - ", Comunication.Instance.GetRevexVersion());
+              string linkCaption = String.Concat(Comunication.Instance.GetRevexName(), " - ", Comunication.Instance.GetRevexVersion());
+              runOnUi(delegate { barRevexItemText.Caption = linkCaption; });
             }
             Thread.Sleep(2000);
-            barCommAbort.Enabled = false;
+            runOnUi(delegate { barCommAbort.Enabled = false; });
             doFirstDownload = true;
             break;
           case Comunication.ComStatus.Link1Ok:
           case Comunication.ComStatus.Link2Ok:
-            barCommAbort.Enabled = false;
+            runOnUi(delegate { barCommAbort.Enabled = false; });
             // Locking a boxed value type takes a new object on every call, so these locks do not
             // exclude each other. Each field write below is a single bool store.
             lock ((object)transferFinished)
             {
               if (transferFinished)
               {
-                barRevexInfo.Enabled = true;
-                barCommReceiveData.Enabled = true;
-                barCommSendData.Enabled = true;
+                runOnUi(delegate
+                {
+                  barRevexInfo.Enabled = true;
+                  barCommReceiveData.Enabled = true;
+                  barCommSendData.Enabled = true;
+                });
                 Comunication.Instance.CheckUsb();
               }
               if (doFirstDownload)
@@ -1397,13 +1406,26 @@ namespace PelneNo.Components
             break;
           case Comunication.ComStatus.TransferFrom:
           case Comunication.ComStatus.TransferTo:
-            barCommAbort.Enabled = true;
+            runOnUi(delegate { barCommAbort.Enabled = true; });
             Comunication.Instance.CheckLastOperation();
             Thread.Sleep(500);
             break;
         }
       }
 
+    }
+
+    private void runOnUi(MethodInvoker action)
+    {
+      if (!InvokeRequired)
+      {
+        action();
+      }
+      else if (IsHandleCreated)
+      {
+        // A closed form has no window to run it on, and nothing left to show it.
+        BeginInvoke(action);
+      }
     }
 
     public bool IsConectionRunning()
