@@ -301,9 +301,8 @@ namespace PelneNo.Components
 			Customer updated = e.NewCustomer;
 			NHibernateHelper.OpenSession();
 			ITransaction tx = NHibernateHelper.Session.BeginTransaction();
-			// The commit runs on a separate thread while the UI thread keeps pumping messages, so
-			// the window stays responsive during a long commit. The transaction is committed from
-			// a thread other than the one that began it.
+			// The commit runs on the UI thread inside the try below, on the same thread that began
+			// the transaction; tt is created but not started.
 			Thread tt = new Thread(new ThreadStart(tx.Commit));
 			tt.Priority = ThreadPriority.Highest;
 			// While false, TableViewControl_Validating cancels validation, so focus cannot leave
@@ -312,9 +311,9 @@ namespace PelneNo.Components
 			try
 			{
 				NHibernateHelper.Session.Save(updated);
-				tt.Start();
-				// Polls every 50 ms until the commit thread ends; any exception thrown by Commit
-				// stays on that thread and is not caught by the catch below.
+				tx.Commit();
+				// tt is never started, so this loop does not wait; any exception thrown by Commit
+				// is caught by the catch below.
 				while (tt.IsAlive)
 				{
 					Thread.Sleep(50);
@@ -324,7 +323,7 @@ namespace PelneNo.Components
 			}
 			catch (Exception ex)
 			{
-				if (tx != null && tx.WasCommitted) tx.Rollback();
+				if (tx != null && !tx.WasCommitted) tx.Rollback();
 				log.Error(ex);
 				tableViewCustomerControl1.RemoveRow(updated);
 				XtraMessageBox.Show(RevizeResources.GetString("MessageCannotSaveCustomer") + " " + string.Format("{0}: - {1}", updated, ex.Message));
@@ -348,8 +347,8 @@ namespace PelneNo.Components
 			Enabled = false;
 			canValidatePage = false;
 			// Each changed customer is updated inside one shared transaction; the first failure
-			// undoes the grid edits and returns before the commit thread is ever started, so no
-			// row of the batch is committed.
+			// undoes the grid edits and returns before the commit, so no row of the batch is
+			// committed.
 			foreach (System.Collections.Generic.KeyValuePair<int, Customer> item in e.ChangedCustomers)
 			{
 				Application.DoEvents();
@@ -368,15 +367,14 @@ namespace PelneNo.Components
 					log.Error(ex);
 					tableViewCustomerControl1.UndoChanges();
 					XtraMessageBox.Show(string.Format("{0} {1}: - {2}", RevizeResources.GetString("MessageCouldntUpdateCustomer"), changed, ex.Message));
-					// The early return skips EndProgress, so the progress indicator started above
-					// stays active on this path.
 					NHibernateHelper.CloseSession();
+					childForm.EndProgress();
 					Enabled = true;
 					canValidatePage = true;
 					return;
 				}
 			}
-			tt.Start();
+			tx.Commit();
 			while (tt.IsAlive)
 			{
 				Application.DoEvents();
@@ -428,7 +426,7 @@ namespace PelneNo.Components
 			}
 			catch (Exception ex)
 			{
-				if (tx != null && tx.WasCommitted) tx.Rollback();
+				if (tx != null && !tx.WasCommitted) tx.Rollback();
 				log.Error(ex);
 				tableViewPlaceControl1.UndoChanges();
 				XtraMessageBox.Show(string.Format("{0} {1}: - {2}", RevizeResources.GetString("MessageCouldntSavePlace"), created, ex.Message));
@@ -470,14 +468,16 @@ namespace PelneNo.Components
 					log.Error(ex);
 					tableViewPlaceControl1.UndoChanges();
 					XtraMessageBox.Show(string.Format("{0} {1}: - {2}", RevizeResources.GetString("MesageCouldntUpdatePlace"), changed, ex.Message));
-					// Unlike the other update handlers, this failure path neither closes the
-					// session nor ends progress.
+					// Like the other update handlers, this failure path closes the session and
+					// ends progress.
+					NHibernateHelper.CloseSession();
+					childForm.EndProgress();
 					Enabled = true;
 					canValidatePage = true;
 					return;
 				}
 			}
-			tt.Start();
+			tx.Commit();
 			while (tt.IsAlive)
 			{
 				Application.DoEvents();
@@ -511,7 +511,7 @@ namespace PelneNo.Components
 			}
 			catch (Exception ex)
 			{
-				if (tx != null && tx.WasCommitted) tx.Rollback();
+				if (tx != null && !tx.WasCommitted) tx.Rollback();
 				log.Error(ex);
 				tableViewEquipmentControl1.UndoChanges();
 				XtraMessageBox.Show(string.Format(" {0}: {1} - {2}", RevizeResources.GetString("MessageCouldntSaveEquipment"), created, ex.Message));
@@ -559,7 +559,7 @@ namespace PelneNo.Components
 					return;
 				}
 			}
-			tt.Start();
+			tx.Commit();
 			while (tt.IsAlive)
 			{
 				Application.DoEvents();
@@ -666,7 +666,7 @@ namespace PelneNo.Components
 			}
 			catch (Exception ex)
 			{
-				if (tx != null && tx.WasCommitted) tx.Rollback();
+				if (tx != null && !tx.WasCommitted) tx.Rollback();
 				log.Error(ex);
 				tableViewMeasurementControl1.UndoChanges();
 				saveok = false;
@@ -725,7 +725,7 @@ namespace PelneNo.Components
 					return;
 				}
 			}
-			tt.Start();
+			tx.Commit();
 			while (tt.IsAlive)
 			{
 				Application.DoEvents();
@@ -797,7 +797,7 @@ namespace PelneNo.Components
 						}
 						Thread tt = new Thread(new ThreadStart(tx.Commit));
 						tt.Priority = ThreadPriority.Highest;
-						tt.Start();
+						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
 						while (tt.IsAlive)
 						{
@@ -823,7 +823,7 @@ namespace PelneNo.Components
 						}
 						Thread tt = new Thread(new ThreadStart(tx.Commit));
 						tt.Priority = ThreadPriority.Highest;
-						tt.Start();
+						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
 						while (tt.IsAlive)
 						{
@@ -851,7 +851,7 @@ namespace PelneNo.Components
 						Application.DoEvents();
 						Thread tt = new Thread(new ThreadStart(tx.Commit));
 						tt.Priority = ThreadPriority.Highest;
-						tt.Start();
+						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
 						while (tt.IsAlive)
 						{
@@ -879,7 +879,7 @@ namespace PelneNo.Components
 						System.Windows.Forms.Application.DoEvents();
 						Thread tt = new Thread(new ThreadStart(tx.Commit));
 						tt.Priority = ThreadPriority.Highest;
-						tt.Start();
+						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
 						while (tt.IsAlive)
 						{
@@ -893,8 +893,8 @@ namespace PelneNo.Components
 				}
 				catch (Exception ex)
 				{
-					// Rollback is attempted only when WasCommitted is true.
-					if (tx != null && tx.WasCommitted) tx.Rollback();
+					// Rollback is attempted only when WasCommitted is false.
+					if (tx != null && !tx.WasCommitted) tx.Rollback();
 					log.Error(ex);
 					XtraMessageBox.Show(string.Format("{0}: {1}", RevizeResources.GetString("MessageCannotDeleteObject"), ex.Message));
 				}
@@ -1163,7 +1163,7 @@ namespace PelneNo.Components
 				}
 				catch (Exception ex)
 				{
-					if (tx != null && tx.WasCommitted) tx.Rollback();
+					if (tx != null && !tx.WasCommitted) tx.Rollback();
 					log.Error(ex);
 					childForm.AppendLog("{2}: {0} - {1}", source, ex.Message, RevizeResources.GetString("LogCouldNotMoveCustomer"));
 					errorNodes.Add(node);
@@ -1253,7 +1253,7 @@ namespace PelneNo.Components
 					}
 					catch (Exception ex)
 					{
-						if (tx != null && tx.WasCommitted) tx.Rollback();
+						if (tx != null && !tx.WasCommitted) tx.Rollback();
 						log.Error(ex);
 						childForm.AppendLog("{2}: '{0}' - {1}", source, ex.Message, RevizeResources.GetString("CouldNotCreatePlace"));
 						errorNodes.Add(node);
@@ -1375,7 +1375,7 @@ namespace PelneNo.Components
 				}
 				catch (Exception ex)
 				{
-					if (tx != null && tx.WasCommitted) tx.Rollback();
+					if (tx != null && !tx.WasCommitted) tx.Rollback();
 					log.Error(ex);
 					childForm.AppendLog("{2}: '{0}' - {1}", source, ex.Message, RevizeResources.GetString("LogCouldNotMovePlace"));
 					errorNodes.Add(node);
@@ -1457,7 +1457,7 @@ namespace PelneNo.Components
 				}
 				catch (Exception ex)
 				{
-					if (tx != null && tx.WasCommitted) tx.Rollback();
+					if (tx != null && !tx.WasCommitted) tx.Rollback();
 					log.Error(ex);
 					childForm.AppendLog("{2}: '{0}' - {1}", source, ex.Message, RevizeResources.GetString("LogCouldNotCopyEquipment"));
 					errorNodes.Add(node);
