@@ -173,8 +173,14 @@ namespace PelneNo.Components
 			}
 			catch
 			{
-				NHibernateHelper.OpenSession();
-				customer = BrabeTroDao<Customer>.Load(customer.uid);
+				lock (NHibernateHelper.LockObject)
+				{
+					NHibernateHelper.OpenSession();
+					customer = BrabeTroDao<Customer>.Load(customer.uid);
+					// The cells below read UserValues, so it is loaded before the session closes.
+					count = customer.UserValues.Count;
+					NHibernateHelper.CloseSession();
+				}
 			}
 			if (e.IsGetData)
 			{
@@ -549,6 +555,7 @@ namespace PelneNo.Components
 				return;
 			}
 			Customer c;
+			lock (NHibernateHelper.LockObject)
 			lock (tableControl.placeLock)
 			{
 				c = ((GridView) sender).GetRow(rows[0]) as Customer;
@@ -615,7 +622,7 @@ namespace PelneNo.Components
 			{
 				int rowHandle = getRowHandle(c);
 				gridControlCustomers.BeginUpdate();
-				customers.Remove(c);
+				bindingSourceCustomer.Remove(c);
 				gridControlCustomers.EndUpdate();
 				
 				gridCustomerView.Invalidate();
@@ -725,6 +732,10 @@ namespace PelneNo.Components
 			if (cust.uid > 0)
 			{
 				cust = PelneNo.Dao.BrabeTroDao<PelneNo.Dao.Customer>.Get(cust.uid);
+				if (((Customer) customers[index]).uid.Equals(cust.uid))
+				{
+					customers[index] = cust;
+				}
 			}
 			
 			ce.ownerDirectory = tableControl.ChildForm.Directory;
