@@ -364,7 +364,7 @@ namespace PelneNo.Components
             if (actualPlace is Place)
             {
                 TreeListNode node = getNode(actualPlace as Place, treeList1.Nodes);
-                if (node.ParentNode != null)
+                if (node != null && node.ParentNode != null)
                     return node.ParentNode.Tag;
             }
             
@@ -518,6 +518,7 @@ namespace PelneNo.Components
             {
                 e.Valid = false;
                 XtraMessageBox.Show(RevizeResources.GetString("ErrorCouldNotSaveRepair"), RevizeResources.GetString("ErrorTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                isInProcess = false;
                 return;
             }
 
