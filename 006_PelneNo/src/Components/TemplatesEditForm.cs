@@ -588,6 +588,7 @@ namespace PelneNo.Components
             // buttons are re-enabled or disabled by dataChanged.
             gridValuesView1.DeleteRow(i);
             dataChanged();
+            changed = true;
         }
 
         private void gridValuesView1_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
@@ -756,6 +757,7 @@ namespace PelneNo.Components
             NHibernate.ISession config = NHibernateHelper.OpenConfigSession();
             int i = gridValuesView1.FocusedRowHandle;
             EquipmentTemplate temp = (EquipmentTemplate)gridValuesView1.GetRow(i);
+            if (temp == null) { config.Close(); return; }
             exportTemplate(config, temp);
             XtraMessageBox.Show(RevizeResources.GetString("GlobalSettingUpdated"), "BrabeTro");
             config.Flush();
