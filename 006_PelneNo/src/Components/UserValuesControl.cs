@@ -90,12 +90,12 @@ namespace PelneNo.Components {
 
         /// <summary>
         /// Button 0 blanks both cells and flags the entry Deleted instead of removing it, so the
-        /// row stays in the list. The focused row handle is used as the list index.
+        /// row stays in the list. The entry is taken from the view by the focused row handle.
         /// </summary>
         private void repositoryItemButtonEdit1_ButtonClick(object sender, ButtonPressedEventArgs e) {
             if (e.Button.Index == 0) {
                 DevExpress.XtraGrid.Views.Base.ColumnView view = gridValues.FocusedView as DevExpress.XtraGrid.Views.Base.ColumnView;
-                UserValue v = (UserValue) bindingSource1[view.FocusedRowHandle];
+                UserValue v = (UserValue) view.GetRow(view.FocusedRowHandle);
                 gridValuesView1.SetFocusedRowCellValue("Name", "");
                 gridValuesView1.SetFocusedRowCellValue("Value", "");
                 v.Deleted = true;
