@@ -349,8 +349,9 @@ namespace PelneNo.Components
 
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // F2 saves while OK is enabled.
-            if (m.WParam == (IntPtr)Keys.F2 && btnOk.Enabled)
+            // F2 saves while OK is enabled; only its key-down message (WM_KEYDOWN, 0x0100) counts,
+            // not a typed character of the same code.
+            if (m.Msg == 0x0100 && m.WParam == (IntPtr)Keys.F2 && btnOk.Enabled)
             {
                 btnOk_Click(this, EventArgs.Empty);
                 return true;
