@@ -33,6 +33,18 @@ namespace PelneNo.Tests.Dao
                 Assert.Equal(new object[] { a1, a2 }, PlaceDao.GetEndPlaces(customer, null, "Name").Cast<object>());
                 Assert.Same(a2, Assert.Single(PlaceDao.GetEndPlaces(customer, b, "Name")));
                 Assert.Equal(3, PlaceDao.FindAll(a).Count + PlaceDao.FindAll(a2).Count);
+
+                // A place under a place that moves to another customer leaves both renumbered.
+                Customer other = CustomerDao.Create(null);
+                Place c = new Place("C", other);
+                other.AddPlace(c);
+                CustomerDao.Save(other);
+                PlaceDao.ChangeParent(a1, c, true);
+                NHibernateHelper.Session.Flush();
+
+                Assert.Same(other, a1.Owner);
+                Assert.Equal(new[] { 1, 4, 2, 3 }, new[] { c.Left, c.Right, a1.Left, a1.Right });
+                Assert.Equal(new[] { 1, 2, 3, 6, 4, 5 }, new[] { a.Left, a.Right, b.Left, b.Right, a2.Left, a2.Right });
             }
         }
 

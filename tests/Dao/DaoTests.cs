@@ -133,6 +133,13 @@ namespace PelneNo.Tests.Dao
                 Assert.Same(meas, MeasurementDao.GetByEquipmentAndDate(equipment, date));
                 Assert.Single(MeasurementDao.GetAllMeasurements());
                 Assert.Equal(">", meas.GetValue("Riso500V").Prefix);
+
+                // A copy keeps both limits of a range.
+                MeasuredValue rpe = meas.GetValue("Rpe200mA");
+                rpe.UpperLimit = 0.3f;
+                rpe.LowerLimit = 0.1f;
+                MeasuredValue copy = MeasurementDao.Clone(rpe);
+                Assert.Equal(new float?[] { 0.1f, 0.3f }, new[] { copy.LowerLimit, copy.UpperLimit });
             }
         }
 
@@ -252,6 +259,12 @@ namespace PelneNo.Tests.Dao
                 Assert.Equal(equipment.Id, ep.Id);
                 Assert.Equal(new DateTime(2025, 1, 2).ToShortDateString(), Assert.Single(ep.Measurements).Date);
                 Assert.Equal(2, ep.LastMeasurement.ValuesAll.Count);
+
+                // Two measurements of one equipment print under that one equipment.
+                RevizeReportList byMeasurement = new RevizeReportList();
+                foreach (Measurement meas in equipment.Measurements)
+                    byMeasurement.LoadData((object)meas);
+                Assert.Equal(2, Assert.Single(byMeasurement.Equipments).Measurements.Count);
             }
         }
     }

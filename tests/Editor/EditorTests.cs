@@ -99,6 +99,12 @@ namespace PelneNo.Tests.Editor
                 s.Click("namnožitMenuItem_Click");
                 var ids = EditorSession.Stored().SPOTREBIC.Select("spoStromID = " + target.Substring(1), "spoIDText").Select(r => r["spoIDText"]);
                 Assert.Equal(new object[] { "A1", "A2", "A3" }, ids);
+
+                // The copies are numbered after the given ID, one for each copy asked for.
+                EditorSession.Answer<ed.CopyForm>(f => { f.textSpoID.Text = "B1"; f.textSpoCount.Text = "1"; f.DialogResult = DialogResult.OK; });
+                s.Click("namnožitMenuItem_Click");
+                ids = EditorSession.Stored().SPOTREBIC.Select("spoStromID = " + target.Substring(1), "spoIDText").Select(r => r["spoIDText"]);
+                Assert.Equal(new object[] { "A1", "A2", "A3", "B2" }, ids);
                 Assert.Empty(s.Unanswered);
             }
         }

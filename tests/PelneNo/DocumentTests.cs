@@ -184,7 +184,12 @@ namespace PelneNo.Tests.PelneNo
                 Focus(list, list.Nodes[0]);
                 var pane = Pane<CustomerControl>(child, "customerControl1");
                 Type(F<TextEdit>(pane, "textEditId"), "Z0007");
-                Ok(pane);
+                // A typed "q" is a letter, not F2 (both are code 113).
+                var firm = Editor(pane, "Firm");
+                PelneNoApp.User(firm, firm.ClientRectangle, "click 1");
+                PelneNoApp.KeyInMessageLoop("a q u a");
+                var ok = F<SimpleButton>(pane, "btnOk");
+                PelneNoApp.User(ok, ok.ClientRectangle, "click 1");
                 // The equipment's Id and note are typed into its pane and saved with OK.
                 Focus(list, list.Nodes[0].Nodes[0].Nodes[0]);
                 var equipmentPane = Pane<EquipmentControl>(child, "equipmentControl1");
@@ -219,6 +224,7 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal("vadná zástrčka", Editor(Pane<EquipmentControl>(child, "equipmentControl1"), "Note").EditValue);
                 Assert.Equal(reports, Directory.GetFiles(Path.Combine(child.Directory, "Reports")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
                 customer = LoadCustomer(Tree(child).Nodes[0]);
+                Assert.Equal("aqua", customer.Firm);
                 var attachment = (Dao.Attachment)customer.Attachments[0];
                 Assert.Equal("protokol", attachment.FileName);
                 Assert.Equal("revize 2026", File.ReadAllText(child.Directory + attachment.FullPath));
@@ -257,6 +263,10 @@ namespace PelneNo.Tests.PelneNo
                 Assert.False(copy.IsSaved);
                 Assert.StartsWith("* ", copy.Text);
                 Assert.Equal(1, Tree(copy).Nodes.Count);
+                // Yes to saving, then Cancel in the save dialog, keeps the file open.
+                app.Answer = f => f.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.Cancel;
+                app.Click("barFileClose");
+                Assert.False(copy.IsDisposed);
                 asked = app.Dialogs.Count;
                 app.Answer = f => DialogResult.No;
                 app.Click("barFileClose");
