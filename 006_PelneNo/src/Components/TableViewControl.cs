@@ -301,10 +301,6 @@ namespace PelneNo.Components
 			Customer updated = e.NewCustomer;
 			NHibernateHelper.OpenSession();
 			ITransaction tx = NHibernateHelper.Session.BeginTransaction();
-			// The commit runs on the UI thread inside the try below, on the same thread that began
-			// the transaction; tt is created but not started.
-			Thread tt = new Thread(new ThreadStart(tx.Commit));
-			tt.Priority = ThreadPriority.Highest;
 			// While false, TableViewControl_Validating cancels validation, so focus cannot leave
 			// this control mid-save.
 			canValidatePage = false;
@@ -312,13 +308,7 @@ namespace PelneNo.Components
 			{
 				NHibernateHelper.Session.Save(updated);
 				tx.Commit();
-				// tt is never started, so this loop does not wait; any exception thrown by Commit
-				// is caught by the catch below.
-				while (tt.IsAlive)
-				{
-					Thread.Sleep(50);
-					Application.DoEvents();
-				}
+				// Any exception thrown by Commit is caught by the catch below.
 				ChildForm.OnModified(true);
 			}
 			catch (Exception ex)
@@ -342,8 +332,6 @@ namespace PelneNo.Components
 			DateTime date = DateTime.Now;
 			NHibernateHelper.OpenSession();
 			ITransaction tx = NHibernateHelper.Session.BeginTransaction();
-			Thread tt = new Thread(new ThreadStart(tx.Commit));
-			tt.Priority = ThreadPriority.Highest;
 			Enabled = false;
 			canValidatePage = false;
 			// Each changed customer is updated inside one shared transaction; the first failure
@@ -375,11 +363,6 @@ namespace PelneNo.Components
 				}
 			}
 			tx.Commit();
-			while (tt.IsAlive)
-			{
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
 			NHibernateHelper.Session.Flush();
 			NHibernateHelper.CloseSession();
 			Enabled = true;
@@ -449,8 +432,6 @@ namespace PelneNo.Components
 			DateTime date = DateTime.Now;
 			NHibernateHelper.OpenSession();
 			ITransaction tx = NHibernateHelper.Session.BeginTransaction();
-			Thread tt = new Thread(new ThreadStart(tx.Commit));
-			tt.Priority = ThreadPriority.Highest;
 			Enabled = false;
 			canValidatePage = false;
 			foreach (System.Collections.Generic.KeyValuePair<int, Place> item in e.ChangedPlaces)
@@ -478,11 +459,6 @@ namespace PelneNo.Components
 				}
 			}
 			tx.Commit();
-			while (tt.IsAlive)
-			{
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
 			NHibernateHelper.Session.Flush();
 			NHibernateHelper.CloseSession();
 			canValidatePage = true;
@@ -528,8 +504,6 @@ namespace PelneNo.Components
 			DateTime date = DateTime.Now;
 			NHibernateHelper.OpenSession();
 			ITransaction tx = NHibernateHelper.Session.BeginTransaction();
-			Thread tt = new Thread(new ThreadStart(tx.Commit));
-			tt.Priority = ThreadPriority.Highest;
 			Enabled = false;
 			canValidatePage = false;
 			foreach (System.Collections.Generic.KeyValuePair<int, Equipment> item in e.ChangedEquipments)
@@ -560,11 +534,6 @@ namespace PelneNo.Components
 				}
 			}
 			tx.Commit();
-			while (tt.IsAlive)
-			{
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
 			NHibernateHelper.Session.Flush();
 			NHibernateHelper.CloseSession();
 			Enabled = true;
@@ -692,8 +661,6 @@ namespace PelneNo.Components
 			DateTime date = DateTime.Now;
 			NHibernateHelper.OpenSession();
 			ITransaction tx = NHibernateHelper.Session.BeginTransaction();
-			Thread tt = new Thread(new ThreadStart(tx.Commit));
-			tt.Priority = ThreadPriority.Highest;
 			Enabled = false;
 			canValidatePage = false;
 			foreach (System.Collections.Generic.KeyValuePair<int, Measurement> item in e.ChangedMeasurements)
@@ -726,11 +693,6 @@ namespace PelneNo.Components
 				}
 			}
 			tx.Commit();
-			while (tt.IsAlive)
-			{
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
 			NHibernateHelper.Session.Flush();
 			NHibernateHelper.CloseSession();
 			Enabled = true;
@@ -795,15 +757,8 @@ namespace PelneNo.Components
 							Application.DoEvents();
 							CustomerDao.Delete(cust);
 						}
-						Thread tt = new Thread(new ThreadStart(tx.Commit));
-						tt.Priority = ThreadPriority.Highest;
 						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
-						while (tt.IsAlive)
-						{
-							Application.DoEvents();
-							Thread.Sleep(50);
-						}
 						tableViewCustomerControl1.DeleteObjects(dictCust);
 						tableViewCustomerControl1.Refresh();
 					}
@@ -821,15 +776,8 @@ namespace PelneNo.Components
 							PlaceDao.Delete(pla);
 							tableViewPlaceControl1.RemoveRow(pla);
 						}
-						Thread tt = new Thread(new ThreadStart(tx.Commit));
-						tt.Priority = ThreadPriority.Highest;
 						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
-						while (tt.IsAlive)
-						{
-							Application.DoEvents();
-							Thread.Sleep(50);
-						}
 						tableViewCustomerControl1.Refresh();
 					}
 					else if (obj is Dictionary<int, Equipment>)
@@ -849,15 +797,8 @@ namespace PelneNo.Components
 							Application.DoEvents();
 						}
 						Application.DoEvents();
-						Thread tt = new Thread(new ThreadStart(tx.Commit));
-						tt.Priority = ThreadPriority.Highest;
 						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
-						while (tt.IsAlive)
-						{
-							Application.DoEvents();
-							Thread.Sleep(50);
-						}
 						tableViewEquipmentControl1.DeleteObjects(dictEquip);
 						tableViewPlaceControl1.Refresh();
 					}
@@ -877,15 +818,8 @@ namespace PelneNo.Components
 							tableViewEquipmentControl1.ReloadObject(equip);
 						}
 						System.Windows.Forms.Application.DoEvents();
-						Thread tt = new Thread(new ThreadStart(tx.Commit));
-						tt.Priority = ThreadPriority.Highest;
 						tx.Commit();
 						ChildForm.StartProgress(RevizeResources.GetString("DeleteObject"));
-						while (tt.IsAlive)
-						{
-							Application.DoEvents();
-							Thread.Sleep(50);
-						}
 						tableViewMeasurementControl1.DeleteObjects(dictMeasur);
 						tableViewEquipmentControl1.Refresh();
 					}
