@@ -334,10 +334,10 @@ namespace PelneNo.Components
 		
 		protected override bool ProcessKeyPreview(ref Message m)
 		{
-			// F2 arrives as virtual-key code 113; it saves only while OK is enabled, so it does
-			// nothing when nothing changed or in table mode, where the buttons stay disabled.
-			// Only the key-down message (WM_KEYDOWN, 0x0100) counts.
-			if (m.Msg == 0x0100 && m.WParam.ToInt32() == 113 && btnOk.Enabled)
+			// F2 saves only while OK is enabled, so it does nothing when nothing changed or in
+			// table mode, where the buttons stay disabled. Only the key-down message (WM_KEYDOWN,
+			// 0x0100) counts.
+			if (m.Msg == 0x0100 && m.WParam.ToInt32() == (int)Keys.F2 && btnOk.Enabled)
 			{
 				btnOk_Click(this,EventArgs.Empty);
 				return true;
