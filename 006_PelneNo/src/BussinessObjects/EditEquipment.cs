@@ -220,9 +220,7 @@ namespace PelneNo.BussinessObjects
                     // pouze editovane prilohy
                     if (orig.IsEdited)
                     {
-                        // Despite its name, found is true when no same-named attachment exists on
-                        // the item, and that is the case that adds a clone.
-                        bool found = true;
+                        bool missing = true;
                         foreach (Attachment old in equip.Attachments)
                         {
                             if (old.FileName.Equals(orig.FileName) && old.Extension.Equals(orig.Extension))
@@ -230,11 +228,11 @@ namespace PelneNo.BussinessObjects
                                 old.FilePath = orig.FilePath;
                                 old.FileSize = orig.FileSize;
                                 old.ModifiedDate = orig.ModifiedDate;
-                                found = false;
+                                missing = false;
                                 break;
                             }
                         }
-                        if (found)
+                        if (missing)
                         {
                             Attachment att = AttachmentDao.Clone(orig);
                             equip.Attachments.Add(att);

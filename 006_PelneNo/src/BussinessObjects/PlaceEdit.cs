@@ -118,7 +118,7 @@ namespace PelneNo.BussinessObjects
 		            {
 			            continue;
 		            }
-		            bool found = true;
+		            bool missing = true;
 		            foreach (Attachment place_att in place.Attachments)
 		            {
 			            if (!place_att.FileName.Equals(att.FileName) || !place_att.Extension.Equals(att.Extension))
@@ -128,12 +128,10 @@ namespace PelneNo.BussinessObjects
 			            place_att.FilePath = att.FilePath;
 			            place_att.FileSize = att.FileSize;
 			            place_att.ModifiedDate = att.ModifiedDate;
-			            // Despite its name, found is cleared when a match exists, and a clone is
-			            // added only when no match exists.
-			            found = false;
+			            missing = false;
 			            break;
 		            }
-		            if (!found)
+		            if (!missing)
 		            {
 			            continue;
 		            }
