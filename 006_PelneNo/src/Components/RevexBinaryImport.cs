@@ -352,7 +352,7 @@ namespace PelneNo.Components
 
                         #region BRABETRO 2,4 CustomerImport
                         //
-                        // Problem #53 : Test na neprazdne Id 
+                        // Test na neprazdne Id
                         //
 
                         if (eq.Id == null) throw new Exception("Equipment ID is NULL, data are corrupted. Aborting...") ;
