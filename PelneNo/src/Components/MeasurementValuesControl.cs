@@ -147,9 +147,8 @@ namespace PelneNo.Components
 
             MeasuredValue mv = (MeasuredValue)gridValuesView1.GetRow(e.RowHandle);
             if (mv == null) return;
-            MeasuredValueChanged handler = measValueChanged;
-            if (handler != null)
-                handler(sender);
+            if (measValueChanged != null)
+                measValueChanged(sender);
         }
 
         private void gridValues_ProcessGridKey(object sender, KeyEventArgs e)
@@ -271,9 +270,8 @@ namespace PelneNo.Components
                 gridValues.Invalidate();
                 // There is no grid cell behind this change, so a new object is passed as the
                 // sender.
-                MeasuredValueChanged handler = measValueChanged;
-                if (handler != null)
-                    handler(new object()); // raise event
+                if (measValueChanged != null)
+                    measValueChanged(new object()); // raise event
             }
         }
         #endregion
