@@ -21,7 +21,7 @@ namespace PelneNo.Components
             TreeListNode GroupB = y as TreeListNode;
             // Culture-sensitive, case-sensitive comparison of column 0 text; null strings sort
             // before non-null ones.
-            return String.Compare(GroupA.GetValue(0) == null ? null : GroupA.GetValue(0).ToString(), GroupB.GetValue(0) == null ? null : GroupB.GetValue(0).ToString());
+            return String.Compare(GroupA.GetValue(0)?.ToString(), GroupB.GetValue(0)?.ToString());
         }
     }
 }
