@@ -554,6 +554,26 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal("L1", measurement.Inspector.LicenseNumber);
                 Assert.Equal("UNKNOWN-EQUIPMENTS e1--001", rest.Name + " " + ((Equipment)rest.Equipments[0]).Id);
                 Assert.Equal("1234", import.GetMeasuringInstruments().Single().SerialNumber);
+
+                // Two places "A" in the place "Hala", each with equipment: the second one's equipment joins the first.
+                image = new List<byte> { 0x01, 0x02 };
+                Field(image, 0x30, "C2");
+                image.Add(0x03);
+                Field(image, 0x20, "Hala");
+                foreach (string id in new[] { "E3", "E4" })
+                {
+                    image.Add(0x03);
+                    Field(image, 0x20, "A");
+                    image.Add(0x04);
+                    Field(image, 0x50, id);
+                    image.AddRange(new byte[] { 0xF4, 0xF3 });
+                }
+                image.AddRange(new byte[] { 0xF3, 0xF2, 0xF1, 0 });
+                import = new RevexBinaryImport(null);
+                import.LoadData(image.ToArray(), image.Count);
+                import.DecodeData();
+                Place a = ((Place)((Customer)import.GetCustomers().Cast<object>().Single()).RootPlaces[0]).Childs.Cast<Place>().Single();
+                Assert.Equal(new[] { "E3", "E4" }, a.Equipments.Cast<Equipment>().Select(e => e.Id));
             }
         }
 

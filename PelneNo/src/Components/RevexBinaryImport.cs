@@ -454,7 +454,7 @@ namespace PelneNo.Components
                                         continue;
                                     } else {
                                         foreach (Equipment e in pl.Equipments){
-                                            try { p.AddEquipment(e);}
+                                            try { plcus.AddEquipment(e);}
                                             catch (EquipmentCreationFailedException){ unplacedEquipments.Add(e);}
                                             catch(Exception exc){ throw exc; }
                                         }
