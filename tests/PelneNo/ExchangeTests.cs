@@ -130,6 +130,13 @@ namespace PelneNo.Tests.PelneNo
                 app.Click("barFileNew");
                 Click(app, "barFileImportCsv", csv);
                 Assert.Equal(exported.Replace("Z1 Firma A", "Z1 "), Data(limits: false));
+
+                // A file with some columns only changes these in the stored equipment.
+                DateTime created = EquipmentDao.GetByIdText("S2").CreatedDate;
+                File.WriteAllText(csv, "Id;Name\nS2;Bruska\n", Encoding.GetEncoding(1250));
+                Click(app, "barFileImportCsv", csv);
+                Assert.Equal(exported.Replace("Z1 Firma A", "Z1 ").Replace("Vrtačka 2, ", "Bruska"), Data(limits: false));
+                Assert.Equal(created, EquipmentDao.GetByIdText("S2").CreatedDate);
             }
         }
 

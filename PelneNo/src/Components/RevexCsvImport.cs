@@ -70,6 +70,11 @@ namespace PelneNo.Components
         char quoteChar = '"';
         string filename = "";
         /// <summary>
+        /// The columns of the file last read. UpdateEquipments copies onto stored equipment only
+        /// the properties that these columns carry.
+        /// </summary>
+        string[] headers = new string[0];
+        /// <summary>
         /// Customers whose place tree was extended during UpdateEquipments. Each is saved once at
         /// the end in its own transaction, and the Contains check in addToExistingTree keeps
         /// duplicates out.
@@ -160,7 +165,7 @@ namespace PelneNo.Components
                 // Headers are matched exactly and case-sensitively against the RevexCsvBase column
                 // constants in the switch. A header that differs only in case falls through to the
                 // default branch.
-                string[] headers = reader.GetFieldHeaders();
+                headers = reader.GetFieldHeaders();
                 // ln starts at 1 for the header. Afterwards it grows only when a record with an Id
                 // is kept, so in error messages it counts kept records plus the header. It is not
                 // the physical line number when rows are skipped.
@@ -566,26 +571,27 @@ namespace PelneNo.Components
                 }
                 else
                 {
-                    // always preffer data from file
-                    test.Category = ef.eq.Category;
-                    test.ConnectionMethod = ef.eq.ConnectionMethod;
-                    test.CordLength = ef.eq.CordLength;
-                    test.CreatedDate = ef.eq.CreatedDate;
-                    test.EquipmentClass = ef.eq.EquipmentClass;
-                    test.Group = ef.eq.Group;
-                    test.InvertoryNumber = ef.eq.InvertoryNumber;
+                    // always preffer data from file; a property that no column of the file
+                    // carries keeps its stored value
+                    if (inFile(eqCat)) test.Category = ef.eq.Category;
+                    if (inFile(eqConection)) test.ConnectionMethod = ef.eq.ConnectionMethod;
+                    if (inFile(eqCord)) test.CordLength = ef.eq.CordLength;
+                    if (inFile("CreatedDate")) test.CreatedDate = ef.eq.CreatedDate;
+                    if (inFile(eqEqClass)) test.EquipmentClass = ef.eq.EquipmentClass;
+                    if (inFile(eqGroup)) test.Group = ef.eq.Group;
+                    if (inFile(eqInvNum)) test.InvertoryNumber = ef.eq.InvertoryNumber;
                     test.ModifiedDate = ef.eq.ModifiedDate;
-                    test.Name = ef.eq.Name;
-                    test.Note = ef.eq.Note;
-                    test.ProtectionClass = ef.eq.ProtectionClass;
-                    test.RevisionInterval = ef.eq.RevisionInterval;
-                    test.SerialNumber = ef.eq.SerialNumber;
-                    test.SortingKey = ef.eq.SortingKey;
-                    test.TakenIntoEvidence = ef.eq.TakenIntoEvidence;
+                    if (inFile(eqName)) test.Name = ef.eq.Name;
+                    if (inFile(eqNote)) test.Note = ef.eq.Note;
+                    if (inFile(eqProtect)) test.ProtectionClass = ef.eq.ProtectionClass;
+                    if (inFile(eqRevInterv)) test.RevisionInterval = ef.eq.RevisionInterval;
+                    if (inFile(eqSerial)) test.SerialNumber = ef.eq.SerialNumber;
+                    if (inFile(eqSortKey)) test.SortingKey = ef.eq.SortingKey;
+                    if (inFile(eqIntoEv)) test.TakenIntoEvidence = ef.eq.TakenIntoEvidence;
                     // The user-values collection is replaced by the row's collection, not merged
                     // into the stored one.
-                    test.UserValues = ef.eq.UserValues;
-                    test.Year = ef.eq.Year;
+                    if (Array.Exists(headers, h => h.StartsWith(eqUserVal))) test.UserValues = ef.eq.UserValues;
+                    if (inFile("Year")) test.Year = ef.eq.Year;
 
                     // test if we already have such measurement
                     bool found = false;
@@ -704,6 +710,11 @@ namespace PelneNo.Components
             // customers is never cleared, so a second UpdateEquipments call on the same instance
             // saves the earlier customers again.
             this.childForm.UpdateCustomers(uids);
+        }
+
+        private bool inFile(string column)
+        {
+            return Array.IndexOf(headers, column) >= 0;
         }
 
         /// <summary>
