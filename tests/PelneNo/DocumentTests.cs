@@ -196,6 +196,16 @@ namespace PelneNo.Tests.PelneNo
                 Type(F<TextEdit>(equipmentPane, "textEditId"), "000777");
                 Type(Editor(equipmentPane, "Note"), "vadná zástrčka");
                 Ok(equipmentPane);
+                // A note typed into the measurement's pane while its details are shown is saved with OK.
+                Focus(list, list.Nodes[0].Nodes[0].Nodes[0].Nodes[0]);
+                var measurementPane = Pane<MeasurementControl>(child, "measurementControl1");
+                var details = F<DropDownButton>(measurementPane, "dropDownDetails");
+                PelneNoApp.User(details, details.ClientRectangle, "click 1");
+                var note = F<MemoEdit>(measurementPane, "memoNote");
+                PelneNoApp.User(note, note.ClientRectangle, "click 1");
+                PelneNoApp.KeyInMessageLoop("o k Tab");
+                ok = F<SimpleButton>(measurementPane, "btnOk");
+                PelneNoApp.User(ok, ok.ClientRectangle, "click 1");
                 // A file attached to the customer.
                 string attached = Path.Combine(PelneNoApp.Storage, "protokol.txt");
                 File.WriteAllText(attached, "revize 2026");
@@ -222,6 +232,8 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Contains("000777", tree);
                 Focus(Tree(child), Tree(child).Nodes[0].Nodes[0].Nodes[0]);
                 Assert.Equal("vadná zástrčka", Editor(Pane<EquipmentControl>(child, "equipmentControl1"), "Note").EditValue);
+                Focus(Tree(child), Tree(child).Nodes[0].Nodes[0].Nodes[0].Nodes[0]);
+                Assert.Equal("ok", F<MemoEdit>(Pane<MeasurementControl>(child, "measurementControl1"), "memoNote").EditValue);
                 Assert.Equal(reports, Directory.GetFiles(Path.Combine(child.Directory, "Reports")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
                 customer = LoadCustomer(Tree(child).Nodes[0]);
                 Assert.Equal("aqua", customer.Firm);

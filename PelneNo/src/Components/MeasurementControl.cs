@@ -412,8 +412,7 @@ namespace PelneNo.Components
 
         private void buttonEditReport_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            // A button click counts as user interaction. It ends the loading state that
-            // showPopupDetails set while the popup was open.
+            // A button click counts as user interaction and ends any loading state.
             isLoading = false;
             measurementValuesControl1.IsLoading = this.isLoading;
 
@@ -842,6 +841,10 @@ namespace PelneNo.Components
             location = Point.Add(location, this.dropDownDetails.Size);
             location = Point.Add(location, new Size(-popupControlDetails.Width - 5, 0));
             popupControlDetails.ShowPopup(location);
+
+            // Only the showing counts as loading: the panel is edited while the popup stays open.
+            isLoading = false;
+            measurementValuesControl1.IsLoading = this.isLoading;
         }
 
         private void showPopupAttachements()
