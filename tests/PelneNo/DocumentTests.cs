@@ -196,6 +196,17 @@ namespace PelneNo.Tests.PelneNo
                 Type(F<TextEdit>(equipmentPane, "textEditId"), "000777");
                 Type(Editor(equipmentPane, "Note"), "vadná zástrčka");
                 Ok(equipmentPane);
+                // The measurement gets a public supplier.
+                var supplier = new Dao.Supplier { Firm = "Elektro", ICO = "1", IsPrivate = false };
+                Dao.NHibernateHelper.OpenSession();
+                Dao.SupplierDao.SaveAndFlush(supplier);
+                Dao.BrabeTroDao<Dao.Measurement>.Load(RevizeNode.Parse(list.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Tag).Uid).Supplier = supplier;
+                Dao.NHibernateHelper.Session.Flush();
+                Dao.NHibernateHelper.CloseSession();
+                Dao.NHibernateHelper.OpenSession();
+                DateTime supplierDate = Dao.SupplierDao.Load(supplier.uid).ModifiedDate;
+                Dao.NHibernateHelper.CloseSession();
+                PelneNoApp.Pump(1000);
                 // A note typed into the measurement's pane while its details are shown is saved with OK.
                 Focus(list, list.Nodes[0].Nodes[0].Nodes[0].Nodes[0]);
                 var measurementPane = Pane<MeasurementControl>(child, "measurementControl1");
@@ -205,6 +216,14 @@ namespace PelneNo.Tests.PelneNo
                 PelneNoApp.User(note, note.ClientRectangle, "click 1");
                 PelneNoApp.KeyInMessageLoop("o k Tab");
                 ok = F<SimpleButton>(measurementPane, "btnOk");
+                PelneNoApp.User(ok, ok.ClientRectangle, "click 1");
+                // The public supplier, confirmed in the details with OK, is copied; the stored one stays as it was.
+                PelneNoApp.User(details, details.ClientRectangle, "click 1");
+                var supplierEdit = F<ButtonEdit>(measurementPane, "buttonEditSupplier");
+                var editSupplier = supplierEdit.Controls.OfType<Button>().First(b => b.Tag == supplierEdit.Properties.Buttons[0]);
+                app.Answer = ChooseOk;
+                PelneNoApp.User(editSupplier, editSupplier.ClientRectangle, "click 1");
+                app.Answer = f => DialogResult.Cancel;
                 PelneNoApp.User(ok, ok.ClientRectangle, "click 1");
                 // A file attached to the customer.
                 string attached = Path.Combine(PelneNoApp.Storage, "protokol.txt");
@@ -234,6 +253,10 @@ namespace PelneNo.Tests.PelneNo
                 Assert.Equal("vadná zástrčka", Editor(Pane<EquipmentControl>(child, "equipmentControl1"), "Note").EditValue);
                 Focus(Tree(child), Tree(child).Nodes[0].Nodes[0].Nodes[0].Nodes[0]);
                 Assert.Equal("ok", F<MemoEdit>(Pane<MeasurementControl>(child, "measurementControl1"), "memoNote").EditValue);
+                Dao.NHibernateHelper.OpenSession();
+                Assert.Equal(supplierDate, Dao.SupplierDao.Load(supplier.uid).ModifiedDate);
+                Assert.True(((Dao.Measurement)((Dao.Equipment)Dao.EquipmentDao.GetAllEquipments()[0]).Measurements[0]).Supplier.IsPrivate);
+                Dao.NHibernateHelper.CloseSession();
                 Assert.Equal(reports, Directory.GetFiles(Path.Combine(child.Directory, "Reports")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
                 customer = LoadCustomer(Tree(child).Nodes[0]);
                 Assert.Equal("aqua", customer.Firm);

@@ -306,8 +306,10 @@ namespace PelneNo.Components
             if (!this.dxErrorProvider1.HasErrors)
             {
                 // The modified date is set only when every field passes validation; on failure the
-                // user stays in the dialog.
-                inspectorObject.ModifiedDate = DateTime.Now;
+                // user stays in the dialog. In global mode GetDataObject fills a new inspector, dated
+                // when it is made, and the loaded one is left unchanged.
+                if (!globalMode)
+                    inspectorObject.ModifiedDate = DateTime.Now;
                 return true;
             }
             else

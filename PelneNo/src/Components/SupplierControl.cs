@@ -138,8 +138,10 @@ namespace PelneNo.Components
             if (!dxErrorProvider1.HasErrors)
             {
                 // ModifiedDate is set here, but the fields are copied only when GetDataObject or
-                // SaveObjectTo runs.
-                supplierObject.ModifiedDate = DateTime.Now;
+                // SaveObjectTo runs. In global mode GetDataObject fills a new supplier, dated when
+                // it is made, and the loaded one is left unchanged.
+                if (!globalMode)
+                    supplierObject.ModifiedDate = DateTime.Now;
                 return true;
             }
             else
